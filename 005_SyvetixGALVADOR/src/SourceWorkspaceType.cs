@@ -1,0 +1,13 @@
+namespace Syvetix.GALVADOR
+{
+	public enum SourceWorkspaceType
+	{
+		/// <summary>
+		/// DMF workspaces skip the liability-versus-withheld checks.
+		/// </summary>
+		GO = 0,
+		GSC = 1,
+		GSCUpload = 2,
+		DMF = 3
+	}
+}

@@ -1,0 +1,12 @@
+namespace Syvetix.GALVADOR
+{
+	public enum SubmissionType
+	{
+		/// <summary>
+		/// Both Filing and FilingAndPayment count as filings for the state UI validator.
+		/// </summary>
+		Filing = 0,
+		Payment = 1,
+		FilingAndPayment = 2
+	}
+}

@@ -1,0 +1,9 @@
+namespace Syvetix.Submitter.FireSubmitter
+{
+    class FireSubmitterState : CommonSubmitterWizardState
+    {
+        public FireSubmitterState()
+        {
+        }
+    }
+}

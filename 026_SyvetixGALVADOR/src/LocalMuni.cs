@@ -1,0 +1,46 @@
+namespace Syvetix.GALVADOR
+{
+    /// <summary>
+    /// Identifies a locality by its local code and municipality code together.
+    /// </summary>
+    public class LocalMuni
+    {
+        public string LocalCode { get; set; }
+        public string MunicipalityCode { get; set; }
+
+        /// <summary>
+        /// Two instances are equal only when both codes match by ordinal string comparison; two
+        /// null codes count as equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            LocalMuni other = obj as LocalMuni;
+
+            // A null or a non-LocalMuni argument is never equal.
+            if (other == null)
+            {
+                return false;
+            }
+
+            return other.LocalCode == this.LocalCode && other.MunicipalityCode == this.MunicipalityCode;
+        }
+    }
+
+    /// <summary>
+    /// One row of the map from an old local tax code to its new reporting fields; every field is a
+    /// plain string with no checks.
+    /// </summary>
+    public class GALVADOROldToNewLocalMappingInfo
+    {
+        public string GSLocalTaxCode { get; set; }
+        public string ReportingJurisdiction { get; set; }
+        public string State { get; set; }
+        public string LocalCode { get; set; }
+        public string MunicipalityCode { get; set; }
+        public string PSDCode { get; set; }
+        public string TaxType { get; set; }
+        public string LocalTaxType { get; set; }
+        public string LocalityName { get; set; }
+        public string ReportingJurisdictionName { get; set; }
+    }
+}
