@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Syvetix.GSUtils
+{
+    public static class VisualUtils
+    {
+        public static void ShowError(string message, string caption)
+        {
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+#!/bin/bash
+# Builds everything, starts what the tests need, runs all tests under Mono, stops what it started.
+set -u
+cd "$(dirname "$0")"
+export LANG=en_US.UTF-8 MONO_IOMAP=all
+dotnet build Syvetix.sln -c Release -nologo -v q || exit 1
+
+started=()
+cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; }
+trap cleanup EXIT
+
+if [ -z "${DISPLAY:-}" ]; then
+    export DISPLAY=:97
+    Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    started+=($!)
+    sleep 1
+fi
+
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
+mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noappdomain -parallel none -xml "$results" "$@"
+rc=$?
+if [ -f "$results" ]; then
+    passed=$(grep -o 'passed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
+    failed=$(grep -o 'failed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
+    echo "${passed:-0} passed, ${failed:-0} failed"
+fi
+exit $rc
