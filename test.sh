@@ -9,16 +9,12 @@ started=()
 cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; }
 trap cleanup EXIT
 
-if [ -z "${DISPLAY:-}" ]; then
-    export DISPLAY=:97
-    Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
-    started+=($!)
-    sleep 1
-fi
+xvfb=()
+[ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
-mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noappdomain -parallel none -xml "$results" "$@"
+"${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noappdomain -parallel none -xml "$results" "$@"
 rc=$?
 if [ -f "$results" ]; then
     passed=$(grep -o 'passed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
