@@ -8,6 +8,9 @@ namespace Syvetix.GALVADOR
 		GO = 0,
 		GSC = 1,
 		GSCUpload = 2,
-		DMF = 3
+		DMF = 3,
+		PTM = 4,
+		SubmitterOffline = 5,
+		FilerOrWebInquiry = 6
 	}
 }

@@ -3,23 +3,6 @@ namespace TalveNix.PeldaRelSpace {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="UploadPartialFile2Response", WrapperNamespace="http://www.syvetix.com/webservices/peldarel/", IsWrapped=true)]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    public partial class UploadPartialFile2Response {
-        
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.syvetix.com/webservices/peldarel/", Order=0)]
-        public string UploadPartialFile2Result;
-        
-        public UploadPartialFile2Response() {
-        }
-        
-        public UploadPartialFile2Response(string UploadPartialFile2Result) {
-            this.UploadPartialFile2Result = UploadPartialFile2Result;
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="UploadPartialFileWithPost", WrapperNamespace="http://www.syvetix.com/webservices/peldarel/", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]

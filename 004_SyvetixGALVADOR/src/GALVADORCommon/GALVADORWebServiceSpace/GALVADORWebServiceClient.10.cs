@@ -40,12 +40,12 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// result and any error are discarded.
         /// </summary>
         private void OnGetWageBaseForJurisdicationAndStartDateCompleted(object state) {
-            if ((this.GetWageBaseForJurisdicationAndStartDateCompleted != null)) {
+            if ((this.GetWageBaseForJurisdicationAndStartDateCompletedField != null)) {
                 // e.Results holds the single-element array from
                 // OnEndGetWageBaseForJurisdicationAndStartDate. e.Error is set instead when the
                 // service call failed, and the two arrive together in the event args.
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetWageBaseForJurisdicationAndStartDateCompleted(this, new GetWageBaseForJurisdicationAndStartDateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetWageBaseForJurisdicationAndStartDateCompletedField(this, new GetWageBaseForJurisdicationAndStartDateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -4,46 +4,6 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
     
     public partial class GALVADORWebServiceClient : System.ServiceModel.ClientBase<GALVADORWebService>, GALVADORWebService {
         /// <summary>
-        /// Each operation keeps three lazily created delegates (begin, end, completed) so that
-        /// repeated Async calls reuse them instead of allocating new ones.
-        /// </summary>
-        private System.ServiceModel.ClientBase<GALVADORWebService>.BeginOperationDelegate onBeginGetFilingTrackingInfosForCompanyDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.EndOperationDelegate onEndGetFilingTrackingInfosForCompanyDelegate;
-
-        private System.Threading.SendOrPostCallback onGetFilingTrackingInfosForCompanyCompletedDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.BeginOperationDelegate onBeginGetPaymentTrackingInfosForCompanyDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.EndOperationDelegate onEndGetPaymentTrackingInfosForCompanyDelegate;
-
-        private System.Threading.SendOrPostCallback onGetPaymentTrackingInfosForCompanyCompletedDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.BeginOperationDelegate onBeginSaveFilingTrackingInfosForCompanyDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.EndOperationDelegate onEndSaveFilingTrackingInfosForCompanyDelegate;
-
-        private System.Threading.SendOrPostCallback onSaveFilingTrackingInfosForCompanyCompletedDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.BeginOperationDelegate onBeginSavePaymentTrackingInfosForCompanyDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.EndOperationDelegate onEndSavePaymentTrackingInfosForCompanyDelegate;
-
-        private System.Threading.SendOrPostCallback onSavePaymentTrackingInfosForCompanyCompletedDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.BeginOperationDelegate onBeginGetSupportedTypeJursForPayrollViewerSourceDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.EndOperationDelegate onEndGetSupportedTypeJursForPayrollViewerSourceDelegate;
-
-        private System.Threading.SendOrPostCallback onGetSupportedTypeJursForPayrollViewerSourceCompletedDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.BeginOperationDelegate onBeginGetSupportedTypeJursForPayrollViewerSourceNewDelegate;
-
-        private System.ServiceModel.ClientBase<GALVADORWebService>.EndOperationDelegate onEndGetSupportedTypeJursForPayrollViewerSourceNewDelegate;
-
-        private System.Threading.SendOrPostCallback onGetSupportedTypeJursForPayrollViewerSourceNewCompletedDelegate;
-
-        /// <summary>
         /// This follows the event-based async pattern. Arguments are boxed into an object array
         /// whose order must match the unpacking in the matching OnBegin method.
         /// </summary>
@@ -111,15 +71,15 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
 
         /// <summary>
-        /// Runs on the posted context. If no handler is attached to bx, the result, including any
+        /// Runs on the posted context. If no handler is attached to GetPaymentTrackingInfosForCompanyCompleted, the result, including any
         /// error, is silently dropped.
         /// </summary>
         private void OnGetPaymentTrackingInfosForCompanyCompleted(object state) {
-            if ((this.bx != null)) {
+            if ((this.GetPaymentTrackingInfosForCompanyCompleted != null)) {
                 // The state is the InvokeAsyncCompletedEventArgs built by ClientBase. An error
                 // from the End call arrives in e.Error instead of being thrown.
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bx(this, new GetPaymentTrackingInfosForCompanyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetPaymentTrackingInfosForCompanyCompleted(this, new GetPaymentTrackingInfosForCompanyCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -196,9 +156,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// save failures go unnoticed.
         /// </summary>
         private void OnSaveFilingTrackingInfosForCompanyCompleted(object state) {
-            if ((this.bz != null)) {
+            if ((this.SaveFilingTrackingInfosForCompanyCompleted != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.bz(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.SaveFilingTrackingInfosForCompanyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -264,9 +224,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// Failures reach callers only through ca handlers.
         /// </summary>
         private void OnSavePaymentTrackingInfosForCompanyCompleted(object state) {
-            if ((this.ca != null)) {
+            if ((this.SavePaymentTrackingInfosForCompanyCompleted != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.ca(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.SavePaymentTrackingInfosForCompanyCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -329,9 +289,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// Without a cb handler, the returned TypeJur array and any error are discarded.
         /// </summary>
         private void OnGetSupportedTypeJursForPayrollViewerSourceCompleted(object state) {
-            if ((this.cb != null)) {
+            if ((this.GetSupportedTypeJursForPayrollViewerSourceCompleted != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.cb(this, new GetSupportedTypeJursForPayrollViewerSourceCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetSupportedTypeJursForPayrollViewerSourceCompleted(this, new GetSupportedTypeJursForPayrollViewerSourceCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -395,9 +355,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// Reported through cc handlers only.
         /// </summary>
         private void OnGetSupportedTypeJursForPayrollViewerSourceNewCompleted(object state) {
-            if ((this.cc != null)) {
+            if ((this.GetSupportedTypeJursForPayrollViewerSourceNewCompleted != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.cc(this, new GetSupportedTypeJursForPayrollViewerSourceNewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetSupportedTypeJursForPayrollViewerSourceNewCompleted(this, new GetSupportedTypeJursForPayrollViewerSourceNewCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 

@@ -15,7 +15,7 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
                 // The field is read once before the loop. Later passes reuse the value returned by
                 // CompareExchange rather than reading the field again, so each pass works from the
                 // value the failed exchange actually saw.
-                System.EventHandler<GetContactIDCompletedEventArgs> inverseMonitor = this.u;
+                System.EventHandler<GetContactIDCompletedEventArgs> inverseMonitor = this.GetContactIDCompletedField;
                 System.EventHandler<GetContactIDCompletedEventArgs> monitor;
                 do {
                     // monitor is the value this pass expects to replace. inverseMonitor gets
@@ -37,7 +37,7 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
                     // it. Example: the field holds [A], and threads adding B and C both read [A].
                     // The first stores [A,B]. The second's exchange returns [A,B], which differs
                     // from [A], so it retries and stores [A,B,C].
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.u, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetContactIDCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -45,7 +45,7 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
                 // The remove accessor uses the same lock-free retry as add. A removal racing with
                 // an add on another thread cannot undo that add, because whichever exchange loses
                 // rebuilds from the winner's value.
-                System.EventHandler<GetContactIDCompletedEventArgs> inverseMonitor = this.u;
+                System.EventHandler<GetContactIDCompletedEventArgs> inverseMonitor = this.GetContactIDCompletedField;
                 System.EventHandler<GetContactIDCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
@@ -57,7 +57,7 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
                     // If the exchange fails, the next pass calls Remove again on the newer list. A
                     // handler another thread added meanwhile therefore survives, and value is
                     // still removed once.
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.u, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetContactIDCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -69,24 +69,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> GetAllDataProviderFieldsCompleted {
             add {
-                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> inverseMonitor = this.v;
+                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetAllDataProviderFieldsCompletedField;
                 System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     // Combine builds a fresh delegate on each pass, so a failed pass discards its
                     // result without side effects and the retry starts clean.
                     System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.v, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllDataProviderFieldsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> inverseMonitor = this.v;
+                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetAllDataProviderFieldsCompletedField;
                 System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.v, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllDataProviderFieldsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -98,22 +98,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetDataProviderFieldsCompletedEventArgs> GetDataProviderFieldsCompleted {
             add {
-                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> inverseMonitor = this.w;
+                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldsCompletedField;
                 System.EventHandler<GetDataProviderFieldsCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldsCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.w, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> inverseMonitor = this.w;
+                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldsCompletedField;
                 System.EventHandler<GetDataProviderFieldsCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldsCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.w, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -125,22 +125,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> GetDataProviderFieldDisplayInfoCompleted {
             add {
-                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> inverseMonitor = this.x;
+                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldDisplayInfoCompletedField;
                 System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.x, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldDisplayInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> inverseMonitor = this.x;
+                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldDisplayInfoCompletedField;
                 System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.x, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldDisplayInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -152,22 +152,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<IsOptionalParameterCompletedEventArgs> IsOptionalParameterCompleted {
             add {
-                System.EventHandler<IsOptionalParameterCompletedEventArgs> inverseMonitor = this.y;
+                System.EventHandler<IsOptionalParameterCompletedEventArgs> inverseMonitor = this.IsOptionalParameterCompletedField;
                 System.EventHandler<IsOptionalParameterCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<IsOptionalParameterCompletedEventArgs> newMonitor = ((System.EventHandler<IsOptionalParameterCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.y, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.IsOptionalParameterCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<IsOptionalParameterCompletedEventArgs> inverseMonitor = this.y;
+                System.EventHandler<IsOptionalParameterCompletedEventArgs> inverseMonitor = this.IsOptionalParameterCompletedField;
                 System.EventHandler<IsOptionalParameterCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<IsOptionalParameterCompletedEventArgs> newMonitor = ((System.EventHandler<IsOptionalParameterCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.y, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.IsOptionalParameterCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -179,22 +179,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetAllEParametersCompletedEventArgs> GetAllEParametersCompleted {
             add {
-                System.EventHandler<GetAllEParametersCompletedEventArgs> inverseMonitor = this.z;
+                System.EventHandler<GetAllEParametersCompletedEventArgs> inverseMonitor = this.GetAllEParametersCompletedField;
                 System.EventHandler<GetAllEParametersCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetAllEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllEParametersCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.z, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllEParametersCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetAllEParametersCompletedEventArgs> inverseMonitor = this.z;
+                System.EventHandler<GetAllEParametersCompletedEventArgs> inverseMonitor = this.GetAllEParametersCompletedField;
                 System.EventHandler<GetAllEParametersCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetAllEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllEParametersCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.z, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllEParametersCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -206,22 +206,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetGlobalEParametersCompletedEventArgs> GetGlobalEParametersCompleted {
             add {
-                System.EventHandler<GetGlobalEParametersCompletedEventArgs> inverseMonitor = this.aa;
+                System.EventHandler<GetGlobalEParametersCompletedEventArgs> inverseMonitor = this.GetGlobalEParametersCompletedField;
                 System.EventHandler<GetGlobalEParametersCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetGlobalEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetGlobalEParametersCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.aa, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetGlobalEParametersCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetGlobalEParametersCompletedEventArgs> inverseMonitor = this.aa;
+                System.EventHandler<GetGlobalEParametersCompletedEventArgs> inverseMonitor = this.GetGlobalEParametersCompletedField;
                 System.EventHandler<GetGlobalEParametersCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetGlobalEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetGlobalEParametersCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.aa, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetGlobalEParametersCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -233,22 +233,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetEParameterCompletedEventArgs> GetEParameterCompleted {
             add {
-                System.EventHandler<GetEParameterCompletedEventArgs> inverseMonitor = this.ab;
+                System.EventHandler<GetEParameterCompletedEventArgs> inverseMonitor = this.GetEParameterCompletedField;
                 System.EventHandler<GetEParameterCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetEParameterCompletedEventArgs> newMonitor = ((System.EventHandler<GetEParameterCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ab, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetEParameterCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetEParameterCompletedEventArgs> inverseMonitor = this.ab;
+                System.EventHandler<GetEParameterCompletedEventArgs> inverseMonitor = this.GetEParameterCompletedField;
                 System.EventHandler<GetEParameterCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetEParameterCompletedEventArgs> newMonitor = ((System.EventHandler<GetEParameterCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ab, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetEParameterCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -261,22 +261,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> ApproveForGALVADORBuildAndSubmissionCompleted {
             add {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> inverseMonitor = this.ac;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmissionCompletedField;
                 System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ac, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmissionCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> inverseMonitor = this.ac;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmissionCompletedField;
                 System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ac, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmissionCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -288,22 +288,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> ApproveForGALVADORBuildAndSubmission2Completed {
             add {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> inverseMonitor = this.ad;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmission2CompletedField;
                 System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ad, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmission2CompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> inverseMonitor = this.ad;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmission2CompletedField;
                 System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ad, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmission2CompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -315,22 +315,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> GetSubmissionTotalsBySubmissionIDCompleted {
             add {
-                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> inverseMonitor = this.ae;
+                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionTotalsBySubmissionIDCompletedField;
                 System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ae, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionTotalsBySubmissionIDCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> inverseMonitor = this.ae;
+                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionTotalsBySubmissionIDCompletedField;
                 System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ae, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionTotalsBySubmissionIDCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -342,22 +342,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> GetSubmissionInfoFromFriendlySubmissionIDCompleted {
             add {
-                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> inverseMonitor = this.af;
+                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField;
                 System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.af, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> inverseMonitor = this.af;
+                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField;
                 System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.af, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -369,22 +369,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> GetSubmissionInfoFromOtherInfoCompleted {
             add {
-                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> inverseMonitor = this.ag;
+                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromOtherInfoCompletedField;
                 System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ag, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromOtherInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> inverseMonitor = this.ag;
+                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromOtherInfoCompletedField;
                 System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ag, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromOtherInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -397,22 +397,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<CancelSubmissionCompletedEventArgs> CancelSubmissionCompleted {
             add {
-                System.EventHandler<CancelSubmissionCompletedEventArgs> inverseMonitor = this.ah;
+                System.EventHandler<CancelSubmissionCompletedEventArgs> inverseMonitor = this.CancelSubmissionCompletedField;
                 System.EventHandler<CancelSubmissionCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<CancelSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<CancelSubmissionCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ah, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.CancelSubmissionCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<CancelSubmissionCompletedEventArgs> inverseMonitor = this.ah;
+                System.EventHandler<CancelSubmissionCompletedEventArgs> inverseMonitor = this.CancelSubmissionCompletedField;
                 System.EventHandler<CancelSubmissionCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<CancelSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<CancelSubmissionCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ah, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.CancelSubmissionCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -423,22 +423,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> GetLiabilitySubTypesCompleted {
             add {
-                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> inverseMonitor = this.ai;
+                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> inverseMonitor = this.GetLiabilitySubTypesCompletedField;
                 System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> newMonitor = ((System.EventHandler<GetLiabilitySubTypesCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ai, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetLiabilitySubTypesCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> inverseMonitor = this.ai;
+                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> inverseMonitor = this.GetLiabilitySubTypesCompletedField;
                 System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> newMonitor = ((System.EventHandler<GetLiabilitySubTypesCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ai, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetLiabilitySubTypesCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -449,22 +449,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetScriptsCompletedEventArgs> GetScriptsCompleted {
             add {
-                System.EventHandler<GetScriptsCompletedEventArgs> inverseMonitor = this.aj;
+                System.EventHandler<GetScriptsCompletedEventArgs> inverseMonitor = this.GetScriptsCompletedField;
                 System.EventHandler<GetScriptsCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetScriptsCompletedEventArgs> newMonitor = ((System.EventHandler<GetScriptsCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.aj, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetScriptsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetScriptsCompletedEventArgs> inverseMonitor = this.aj;
+                System.EventHandler<GetScriptsCompletedEventArgs> inverseMonitor = this.GetScriptsCompletedField;
                 System.EventHandler<GetScriptsCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetScriptsCompletedEventArgs> newMonitor = ((System.EventHandler<GetScriptsCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.aj, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetScriptsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -475,22 +475,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetFilingInfoCompletedEventArgs> GetFilingInfoCompleted {
             add {
-                System.EventHandler<GetFilingInfoCompletedEventArgs> inverseMonitor = this.ak;
+                System.EventHandler<GetFilingInfoCompletedEventArgs> inverseMonitor = this.GetFilingInfoCompletedField;
                 System.EventHandler<GetFilingInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetFilingInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetFilingInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ak, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetFilingInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetFilingInfoCompletedEventArgs> inverseMonitor = this.ak;
+                System.EventHandler<GetFilingInfoCompletedEventArgs> inverseMonitor = this.GetFilingInfoCompletedField;
                 System.EventHandler<GetFilingInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetFilingInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetFilingInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ak, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetFilingInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -502,22 +502,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> GetMediaFilingSubmissionInfoCompleted {
             add {
-                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> inverseMonitor = this.al;
+                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> inverseMonitor = this.GetMediaFilingSubmissionInfoCompletedField;
                 System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.al, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetMediaFilingSubmissionInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> inverseMonitor = this.al;
+                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> inverseMonitor = this.GetMediaFilingSubmissionInfoCompletedField;
                 System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.al, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetMediaFilingSubmissionInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -530,26 +530,26 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateBuiltMarriedSubmissionsCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseMonitor = this.am;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseMonitor = this.UpdateBuiltMarriedSubmissionsCompletedField;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     // A null value leaves the list unchanged, so subscribing null is a no-op
                     // rather than an error.
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newMonitor = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.am, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.UpdateBuiltMarriedSubmissionsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseMonitor = this.am;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseMonitor = this.UpdateBuiltMarriedSubmissionsCompletedField;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     // Removing a handler that was never added returns the same delegate, so this
                     // loop ends after one pass and changes nothing.
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newMonitor = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.am, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.UpdateBuiltMarriedSubmissionsCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -560,22 +560,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetPaymentInfoCompletedEventArgs> GetPaymentInfoCompleted {
             add {
-                System.EventHandler<GetPaymentInfoCompletedEventArgs> inverseMonitor = this.an;
+                System.EventHandler<GetPaymentInfoCompletedEventArgs> inverseMonitor = this.GetPaymentInfoCompletedField;
                 System.EventHandler<GetPaymentInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetPaymentInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetPaymentInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.an, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetPaymentInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetPaymentInfoCompletedEventArgs> inverseMonitor = this.an;
+                System.EventHandler<GetPaymentInfoCompletedEventArgs> inverseMonitor = this.GetPaymentInfoCompletedField;
                 System.EventHandler<GetPaymentInfoCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetPaymentInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetPaymentInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.an, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetPaymentInfoCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
@@ -587,22 +587,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> GetWageBaseForJurisdicationAndStartDateCompleted {
             add {
-                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> inverseMonitor = this.ao;
+                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> inverseMonitor = this.GetWageBaseForJurisdicationAndStartDateCompletedField;
                 System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> newMonitor = ((System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ao, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetWageBaseForJurisdicationAndStartDateCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }
             remove {
-                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> inverseMonitor = this.ao;
+                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> inverseMonitor = this.GetWageBaseForJurisdicationAndStartDateCompletedField;
                 System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> monitor;
                 do {
                     monitor = inverseMonitor;
                     System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> newMonitor = ((System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ao, newMonitor, monitor);
+                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetWageBaseForJurisdicationAndStartDateCompletedField, newMonitor, monitor);
                 }
                     while (((object)monitor != (object)inverseMonitor));
             }

@@ -616,10 +616,10 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
 
         private void OnGetContactIDCompleted(object state)
         {
-            if ((this.GetContactIDCompleted != null))
+            if ((this.GetContactIDCompletedField != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetContactIDCompleted(this, new GetContactIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetContactIDCompletedField(this, new GetContactIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -688,10 +688,10 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
 
         private void OnGetAllDataProviderFieldsCompleted(object state)
         {
-            if ((this.GetAllDataProviderFieldsCompleted != null))
+            if ((this.GetAllDataProviderFieldsCompletedField != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetAllDataProviderFieldsCompleted(this, new GetAllDataProviderFieldsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetAllDataProviderFieldsCompletedField(this, new GetAllDataProviderFieldsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -761,10 +761,10 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         /// </summary>
         private void OnGetDataProviderFieldsCompleted(object state)
         {
-            if ((this.GetDataProviderFieldsCompleted != null))
+            if ((this.GetDataProviderFieldsCompletedField != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetDataProviderFieldsCompleted(this, new GetDataProviderFieldsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetDataProviderFieldsCompletedField(this, new GetDataProviderFieldsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 

@@ -47,13 +47,13 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         private void OnGetDataProviderFieldDisplayInfoCompleted(object state) {
             // With no subscriber the result, including any error, is dropped without notice.
             // Callers that need the outcome must subscribe before starting the call.
-            if ((this.GetDataProviderFieldDisplayInfoCompleted != null)) {
+            if ((this.GetDataProviderFieldDisplayInfoCompletedField != null)) {
                 // The state posted by InvokeAsync is always an InvokeAsyncCompletedEventArgs, so
                 // the direct cast holds for this path.
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                 // Results, Error, Cancelled and UserState are copied unchanged into the typed
                 // args. When Error is set, Results carries no usable return value.
-                this.GetDataProviderFieldDisplayInfoCompleted(this, new GetDataProviderFieldDisplayInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetDataProviderFieldDisplayInfoCompletedField(this, new GetDataProviderFieldDisplayInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -125,9 +125,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         /// any fault are discarded.
         /// </summary>
         private void OnIsOptionalParameterCompleted(object state) {
-            if ((this.IsOptionalParameterCompleted != null)) {
+            if ((this.IsOptionalParameterCompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.IsOptionalParameterCompleted(this, new IsOptionalParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.IsOptionalParameterCompletedField(this, new IsOptionalParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -187,9 +187,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         }
         
         private void OnGetAllEParametersCompleted(object state) {
-            if ((this.GetAllEParametersCompleted != null)) {
+            if ((this.GetAllEParametersCompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetAllEParametersCompleted(this, new GetAllEParametersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetAllEParametersCompletedField(this, new GetAllEParametersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -248,9 +248,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         }
         
         private void OnGetGlobalEParametersCompleted(object state) {
-            if ((this.GetGlobalEParametersCompleted != null)) {
+            if ((this.GetGlobalEParametersCompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetGlobalEParametersCompleted(this, new GetGlobalEParametersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetGlobalEParametersCompletedField(this, new GetGlobalEParametersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -310,9 +310,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         }
         
         private void OnGetEParameterCompleted(object state) {
-            if ((this.GetEParameterCompleted != null)) {
+            if ((this.GetEParameterCompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetEParameterCompleted(this, new GetEParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetEParameterCompletedField(this, new GetEParameterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -409,9 +409,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         /// OnEndApproveForGALVADORBuildAndSubmission.
         /// </summary>
         private void OnApproveForGALVADORBuildAndSubmissionCompleted(object state) {
-            if ((this.ApproveForGALVADORBuildAndSubmissionCompleted != null)) {
+            if ((this.ApproveForGALVADORBuildAndSubmissionCompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ApproveForGALVADORBuildAndSubmissionCompleted(this, new ApproveForGALVADORBuildAndSubmissionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ApproveForGALVADORBuildAndSubmissionCompletedField(this, new ApproveForGALVADORBuildAndSubmissionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -510,9 +510,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         /// OnEndApproveForGALVADORBuildAndSubmission2.
         /// </summary>
         private void OnApproveForGALVADORBuildAndSubmission2Completed(object state) {
-            if ((this.ApproveForGALVADORBuildAndSubmission2Completed != null)) {
+            if ((this.ApproveForGALVADORBuildAndSubmission2CompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ApproveForGALVADORBuildAndSubmission2Completed(this, new ApproveForGALVADORBuildAndSubmission2CompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ApproveForGALVADORBuildAndSubmission2CompletedField(this, new ApproveForGALVADORBuildAndSubmission2CompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -584,9 +584,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace
         /// Without a subscriber the totals array and any fault are discarded.
         /// </summary>
         private void OnGetSubmissionTotalsBySubmissionIDCompleted(object state) {
-            if ((this.GetSubmissionTotalsBySubmissionIDCompleted != null)) {
+            if ((this.GetSubmissionTotalsBySubmissionIDCompletedField != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetSubmissionTotalsBySubmissionIDCompleted(this, new GetSubmissionTotalsBySubmissionIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetSubmissionTotalsBySubmissionIDCompletedField(this, new GetSubmissionTotalsBySubmissionIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -1,7 +1,5 @@
 namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class GALVADORWebServiceClient : System.ServiceModel.ClientBase<GALVADORWebService>, GALVADORWebService {
         
         public void GetSubmissionTotalsBySubmissionIDAsync(int submissionID, object userState) {
@@ -44,9 +42,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetSubmissionInfoFromFriendlySubmissionIDCompleted(object state) {
-            if ((this.GetSubmissionInfoFromFriendlySubmissionIDCompleted != null)) {
+            if ((this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetSubmissionInfoFromFriendlySubmissionIDCompleted(this, new GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField(this, new GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -101,9 +99,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetSubmissionInfoFromOtherInfoCompleted(object state) {
-            if ((this.GetSubmissionInfoFromOtherInfoCompleted != null)) {
+            if ((this.GetSubmissionInfoFromOtherInfoCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetSubmissionInfoFromOtherInfoCompleted(this, new GetSubmissionInfoFromOtherInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetSubmissionInfoFromOtherInfoCompletedField(this, new GetSubmissionInfoFromOtherInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -159,9 +157,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnCancelSubmissionCompleted(object state) {
-            if ((this.CancelSubmissionCompleted != null)) {
+            if ((this.CancelSubmissionCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.CancelSubmissionCompleted(this, new CancelSubmissionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.CancelSubmissionCompletedField(this, new CancelSubmissionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -211,9 +209,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetLiabilitySubTypesCompleted(object state) {
-            if ((this.GetLiabilitySubTypesCompleted != null)) {
+            if ((this.GetLiabilitySubTypesCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetLiabilitySubTypesCompleted(this, new GetLiabilitySubTypesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetLiabilitySubTypesCompletedField(this, new GetLiabilitySubTypesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -264,9 +262,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetScriptsCompleted(object state) {
-            if ((this.GetScriptsCompleted != null)) {
+            if ((this.GetScriptsCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetScriptsCompleted(this, new GetScriptsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetScriptsCompletedField(this, new GetScriptsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -316,9 +314,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetFilingInfoCompleted(object state) {
-            if ((this.GetFilingInfoCompleted != null)) {
+            if ((this.GetFilingInfoCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetFilingInfoCompleted(this, new GetFilingInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetFilingInfoCompletedField(this, new GetFilingInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -365,9 +363,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetMediaFilingSubmissionInfoCompleted(object state) {
-            if ((this.GetMediaFilingSubmissionInfoCompleted != null)) {
+            if ((this.GetMediaFilingSubmissionInfoCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetMediaFilingSubmissionInfoCompleted(this, new GetMediaFilingSubmissionInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetMediaFilingSubmissionInfoCompletedField(this, new GetMediaFilingSubmissionInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -414,9 +412,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnUpdateBuiltMarriedSubmissionsCompleted(object state) {
-            if ((this.UpdateBuiltMarriedSubmissionsCompleted != null)) {
+            if ((this.UpdateBuiltMarriedSubmissionsCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.UpdateBuiltMarriedSubmissionsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.UpdateBuiltMarriedSubmissionsCompletedField(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -465,9 +463,9 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         }
         
         private void OnGetPaymentInfoCompleted(object state) {
-            if ((this.GetPaymentInfoCompleted != null)) {
+            if ((this.GetPaymentInfoCompletedField != null)) {
                 System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<GALVADORWebService>.InvokeAsyncCompletedEventArgs)(state));
-                this.GetPaymentInfoCompleted(this, new GetPaymentInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetPaymentInfoCompletedField(this, new GetPaymentInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
