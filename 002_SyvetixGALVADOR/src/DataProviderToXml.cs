@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml;
 using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 
 namespace Syvetix.GALVADOR
 {

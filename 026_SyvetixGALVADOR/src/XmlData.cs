@@ -5,6 +5,7 @@ using System.Xml;
 using System.Reflection;
 using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 
 namespace Syvetix.GALVADOR {
   public class XmlData {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 using Syvetix.GALVADOR.GALVADORCommon;
 
 namespace Syvetix.GALVADOR
