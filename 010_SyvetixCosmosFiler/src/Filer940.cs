@@ -85,7 +85,7 @@ namespace Syvetix.Cosmos.Filer
 		/// to electronically submit the file
 		/// </summary>
 		/// <param name="efw"></param>
-		private void eFileFromWizardCallback(Syvetix.Cosmos.eFileWizard efw)
+		private void eFileFromWizardCallback(eFileWizard efw)
 		{
 			if (efw == null)
 				throw new System.Exception("An instance of the eFileWizard is required.");
@@ -244,6 +244,22 @@ namespace Syvetix.Cosmos.Filer
 		}
 
 
+		/// <summary>
+		/// This filer does not AutoMail; the method completes the IFiler contract.
+		/// </summary>
+		public override void AutoMail(System.Xml.XmlTextReader formreader, int compid, int emps, CompanyInfo ci)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// This filer takes no form arguments.
+		/// </summary>
+		public override Panel GetFormArguments()
+		{
+			return null;
+		}
+
 		#region Properties
 		/// <summary>
 		/// Indicates that this filer supports e-filing functionality
@@ -302,7 +318,7 @@ namespace Syvetix.Cosmos.Filer
 		/// rejects.
 		/// </summary>
 		private System.DateTime repdate = DateTime.MaxValue;
-		private Syvetix.Cosmos.eFileWizard efw = null;
+		private eFileWizard efw = null;
 		private System.String filename = null;
 		#endregion
 	}

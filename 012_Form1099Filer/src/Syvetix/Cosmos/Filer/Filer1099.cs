@@ -8,7 +8,7 @@ using Syvetix.InternetFilers.com.syvetix.www;
 
 namespace Syvetix.Cosmos.Filer
 {
-	public class Filer1099 : IFiler.IFiler
+	public class Filer1099 : IFiler
 	{
 		public Filer1099()
 		{
@@ -107,7 +107,7 @@ namespace Syvetix.Cosmos.Filer
 
 			// This local efw hides the field. The field is set only when the wizard calls back
 			// into eFileFromWizardCallback.
-			eFileWizard efw = new InternetFilers.eFileWizard("1099", new EFileDelegate(this.eFileFromWizardCallback), (IFiler.IFiler)this, ci, mi);
+			eFileWizard efw = new eFileWizard("1099", new EFileDelegate(this.eFileFromWizardCallback), this, ci, mi);
 			
 			efw.ShowDialog();
 		}

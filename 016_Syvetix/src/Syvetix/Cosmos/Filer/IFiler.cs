@@ -9,8 +9,7 @@ using System.Windows.Forms;
 
 using SyveTix;
 using Syvetix.FileBuilder;
-using Syvetix.Cosmos.Panels;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace Syvetix.Cosmos.Filer

@@ -1,0 +1,4 @@
+// FormTextBox and FormCheckBox import this namespace; nothing of it is used.
+namespace utils
+{
+}
