@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using Syvetix.GALVADOR.Editor;
-using UtilizedDataCollector;
+using static Syvetix.GALVADOR.UtilizedDataCollector;
 
 namespace Syvetix.GALVADOR.Editor.Controls
 {

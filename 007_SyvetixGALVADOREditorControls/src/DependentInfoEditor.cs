@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
-using Syvetix.Common.Data;
 using System.Data;
 
 namespace Syvetix.GALVADOR.Editor.Controls

@@ -12,7 +12,7 @@ namespace Syvetix.GALVADOR.Editor.Controls
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
     using Syvetix.GALVADOR.Editor;
-    using UtilizedDataCollector;
+    using static Syvetix.GALVADOR.UtilizedDataCollector;
 
     public partial class EmployeeLocalInfoEditor : BasePTSEditControl
     {

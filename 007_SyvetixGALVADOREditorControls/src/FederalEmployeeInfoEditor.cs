@@ -12,9 +12,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Syvetix.Common;
-using IDataProvider;
-using UtilizedDataCollector;
+using static Syvetix.GALVADOR.UtilizedDataCollector;
 
 namespace Syvetix.GALVADOR.Editor.Controls
 {
@@ -62,7 +60,7 @@ namespace Syvetix.GALVADOR.Editor.Controls
             }
         }
 
-        public override void Init(List<UtilizedDataField> utilizedData, IDataProvider.IDataProvider dataProvider, string companyID, string state, string localCode, string atlasType, PTSEditForm parentEditForm)
+        public override void Init(List<UtilizedDataField> utilizedData, IDataProvider dataProvider, string companyID, string state, string localCode, string atlasType, PTSEditForm parentEditForm)
         {
             base.Init(utilizedData, dataProvider, companyID, state, localCode, atlasType, parentEditForm);
 
@@ -402,7 +400,7 @@ namespace Syvetix.GALVADOR.Editor.Controls
             }
         }
 
-        public override void Init(List<UtilizedDataField> utilizedData, IDataProvider.IDataProvider dataProvider, string companyID, string state, string localCode, string atlasType, PTSEditForm parentEditForm)
+        public override void Init(List<UtilizedDataField> utilizedData, IDataProvider dataProvider, string companyID, string state, string localCode, string atlasType, PTSEditForm parentEditForm)
         {
             base.Init(utilizedData, dataProvider, companyID, state, localCode, atlasType, parentEditForm);
 

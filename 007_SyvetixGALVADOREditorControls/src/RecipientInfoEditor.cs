@@ -5,7 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
-using UtilizedDataCollector;
+using static Syvetix.GALVADOR.UtilizedDataCollector;
 
 namespace Syvetix.GALVADOR.Editor.Controls
 {

@@ -1,13 +1,11 @@
 using System;
-using UtilizedDataCollector;
+using static Syvetix.GALVADOR.UtilizedDataCollector;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using TotalMyselfDataProvider;
-using IDataProvider;
 
 namespace Syvetix.GALVADOR.Editor.Controls
 {
@@ -57,7 +55,7 @@ namespace Syvetix.GALVADOR.Editor.Controls
 
         public override void Init(List<UtilizedDataField> utilizedData, IDataProvider dataProvider, string companyID, string state, string localCode, string atlasType, PTSEditForm parentEditForm)
         {
-            base.Init(utilizedData, dataProvider, companyID, state, atlasType, localCode, parentEditForm);
+            base.Init(utilizedData, dataProvider, companyID, state, localCode, atlasType, parentEditForm);
             this.EditControls = new Dictionary<string, TotalControlInfo>();
                       
             // ToDictionary throws ArgumentException if TotalColumns holds two entries with the
@@ -126,8 +124,6 @@ namespace Syvetix.GALVADOR.Editor.Controls
                     // of that object sees IsTotal as false from now on.
                     ti.UtilizedDataObject.IsTotal = false;
                 }
-
-                if (!ti.UtilizedDataObject.IsTotal) return;
 
                 // readOnly is the inverse of IsTotal. Preset totals can be edited, while
                 // calculated ones are read-only and refreshed by UpdateTotal.

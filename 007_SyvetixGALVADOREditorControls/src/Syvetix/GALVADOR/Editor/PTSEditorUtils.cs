@@ -6,8 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Syvetix.GALVADOR.Editor.Controls;
 using Syvetix.GALVADOR.GALVADORCommon;
-using UtilizedDataCollector;
+using static Syvetix.GALVADOR.UtilizedDataCollector;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 using System.Text.RegularExpressions;
 
 namespace Syvetix.GALVADOR.Editor {
