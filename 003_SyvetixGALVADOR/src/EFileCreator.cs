@@ -577,9 +577,13 @@ namespace Syvetix.GALVADOR
         [XmlExecutor.Method("Gets the correct settlement date for CA fset returns")]
         public DateTime GetCASettlementDate()
         {
-            // "Pacific Standard Time" is the Windows time zone id. Conversion follows Pacific
-            // daylight rules, so the 3 PM cutoff is local Pacific time all year.
-            DateTime cst = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, TimeZoneInfo.FindSystemTimeZoneById("Pacific Standard Time"));
+            // "Pacific Standard Time" is the Windows time zone id; elsewhere (Mono) the zone is
+            // "America/Los_Angeles". Conversion follows Pacific daylight rules, so the 3 PM cutoff
+            // is local Pacific time all year.
+            TimeZoneInfo pacific;
+            try { pacific = TimeZoneInfo.FindSystemTimeZoneById("Pacific Standard Time"); }
+            catch (TimeZoneNotFoundException) { pacific = TimeZoneInfo.FindSystemTimeZoneById("America/Los_Angeles"); }
+            DateTime cst = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, pacific);
             DateTime settlement = GetRelativeDate(cst, RelativeDateType.BussinessDateTwoAfter);
 
             // At or after 3 PM Pacific, a further two business days are added on top of the first

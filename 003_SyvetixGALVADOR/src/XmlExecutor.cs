@@ -680,6 +680,12 @@ namespace Syvetix.GALVADOR
         #endregion
     }
 
+    public enum TotalClassification
+    {
+        Company,
+        Overall
+    }
+
     public enum RelativeOperator
     {
         Equal,

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
+using static Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 
 namespace Syvetix.GALVADOR

@@ -2,6 +2,7 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// Colorado withholding totals; exactly one of the overpayment or balance-due lines is added.
@@ -48,7 +49,7 @@ namespace Syvetix.GALVADOR
         {
             List<GALVADORTotal> galvadorTotals = new List<GALVADORTotal>();
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("CO");
+            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("CO").ToList();
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

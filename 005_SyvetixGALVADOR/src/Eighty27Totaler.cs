@@ -12,7 +12,7 @@ namespace Syvetix.GALVADOR
 
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            return submissionType == SubmissionType.ElectronicFile;
+            return submissionType == SubmissionType.Filing;
         }
 
         public bool SupportsAtlasType(string atlasType)

@@ -278,7 +278,7 @@ namespace Syvetix.GALVADOR
                         var fileCreator = new EFileCreatorText();
 
                         byte[] detailbytes = null;
-                        var efileBytes = fileCreator.CreateEFile(spec.File, dataProvider, ref detailbytes, validateOnly);
+                        var efileBytes = fileCreator.CreateEFile(spec.File, dataProvider, out detailbytes, validateOnly);
                         result.Files.Add(new EFile("EFile") { SpecID = spec.SpecID, FileName = fileCreator.FileName, FileBytes = efileBytes, IsPrimary = spec.IsPrimary });
 
                         string detailFileType = "DetailFile";
@@ -345,7 +345,7 @@ namespace Syvetix.GALVADOR
                         var fileCreator = new EFileCreatorExcel();
 
                         byte[] detailbytes = null;
-                        var efileBytes = fileCreator.CreateEFile(spec.File, dataProvider, ref detailbytes, validateOnly);
+                        var efileBytes = fileCreator.CreateEFile(spec.File, dataProvider, out detailbytes, validateOnly);
                         result.Files.Add(new EFile("EFile") { SpecID = spec.SpecID, FileName = fileCreator.FileName, FileBytes = efileBytes, IsPrimary = spec.IsPrimary });
 
                         string detailFileType = "DetailFile";
@@ -432,14 +432,14 @@ namespace Syvetix.GALVADOR
             var fileCreatorErrors = result.Errors.Where(e => e.ErrorType == GALVADORErrorType.Uncategorized
                                                           && e.Severity == GALVADORErrorSeverity.Error).ToList();
 
-            var xsdValidationErrors = result.Errors.Where(e => e.ErrorType == GALVADORErrorType.XSD
+            var xsdErrors = result.Errors.Where(e => e.ErrorType == GALVADORErrorType.XSD
                                                             && e.Severity == GALVADORErrorSeverity.Error).ToList();
 
             // Union keeps each error once, so one that falls in both the validation and EFile
             // groups is counted a single time. Errors whose EFile message mentions "You attempted
             // to validate the total" are left out of the blocking set.
             var errors = validationErrors.Union(missingTotalValidationErrors).ToList();
-            var errorsAfterWriting = fileCreatorErrors.Union(xsdValidationErrors).ToList();
+            var errorsAfterWriting = fileCreatorErrors.Union(xsdErrors).ToList();
 
             // When validation or missing-total errors exist, the creator and XSD errors are
             // dropped from the result and do not cause the throw below. This lets the user see

@@ -2,6 +2,7 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// Georgia withholding totals; the lines added depend on the company's own PaymentFrequency,
@@ -48,7 +49,7 @@ namespace Syvetix.GALVADOR
         {
             List<GALVADORTotal> galvadorTotals = new List<GALVADORTotal>();
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("GA");
+            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("GA").ToList();
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

@@ -2,6 +2,7 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// Illinois withholding totals; exactly one of Total Amount Due or Credit Due is added for each
@@ -51,7 +52,7 @@ namespace Syvetix.GALVADOR
 
             eFiling.DefaultFrequency = GALVADORCore.GetFilingFrequencyFromReportingDates(reportingPeriodStart, reportingPeriodEnd);
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("IL");
+            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("IL").ToList();
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

@@ -11,7 +11,7 @@ namespace Syvetix.GALVADOR
     {
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            return (submissionType == SubmissionType.FilingOnly || submissionType == SubmissionType.FilingAndPayment);
+            return (submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment);
         }
 
         public bool SupportsAtlasType(string atlasType)

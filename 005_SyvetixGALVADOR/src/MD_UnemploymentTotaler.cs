@@ -16,7 +16,7 @@ namespace Syvetix.GALVADOR
         /// </summary>
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            return (submissionType == SubmissionType.FilingOnly || submissionType == SubmissionType.FilingAndPayment);
+            return (submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment);
         }
 
         /// <summary>

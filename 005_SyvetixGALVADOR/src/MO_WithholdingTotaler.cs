@@ -2,6 +2,7 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
 
 
@@ -55,7 +56,7 @@ namespace Syvetix.GALVADOR
             string missouriJurisdiction = "US-"+stateAbbr;
 
             // Get Companies that have employees in this state
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr);
+            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr).ToList();
             foreach (Dictionary<string, object> company in companies)
             {
                 string companyId = company.GetString("CompanyID");

@@ -17,7 +17,7 @@ namespace Syvetix.GALVADOR
         /// <returns></returns>
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            if (submissionType == SubmissionType.FilingOnly || submissionType == SubmissionType.FilingAndPayment)
+            if (submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment)
                 return true;
             else
                 return false;

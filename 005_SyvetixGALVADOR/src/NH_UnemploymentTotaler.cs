@@ -19,7 +19,7 @@ namespace Syvetix.GALVADOR
         {
             // Only filing submissions are accepted. Any other submission type leaves this totaler
             // out.
-            if (submissionType == SubmissionType.FilingOnly || submissionType == SubmissionType.FilingAndPayment)
+            if (submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment)
                 return true;
             else
                 return false;

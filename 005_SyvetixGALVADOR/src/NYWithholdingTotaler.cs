@@ -11,7 +11,7 @@ namespace Syvetix.GALVADOR
     public class NYWithholdingTotaler : IEFPTotaler
     {
         public bool SupportsSubmissionType(SubmissionType submissionType) =>
-            submissionType == SubmissionType.Default || submissionType == SubmissionType.FilingAndPayment;
+            submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment;
 
         public bool SupportsAtlasType(string atlasType) =>
             atlasType == "Withholding";

@@ -11,7 +11,7 @@ namespace Syvetix.GALVADOR
     {
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            if (submissionType == SubmissionType.FilingOnly)
+            if (submissionType == SubmissionType.Filing)
             {
                 return true;
             }

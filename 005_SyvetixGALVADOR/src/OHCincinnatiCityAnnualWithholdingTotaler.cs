@@ -15,7 +15,7 @@ namespace Syvetix.GALVADOR
     {
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            if (submissionType == SubmissionType.Default || submissionType == SubmissionType.FilingAndPayment)
+            if (submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment)
                 return true;
             return false;
         }

@@ -2,6 +2,7 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// Ohio withholding totals; a refund line is added only when payments and credits exceed the
@@ -53,7 +54,7 @@ namespace Syvetix.GALVADOR
             // even when one was already set.
             eFiling.DefaultFrequency = GALVADORCore.GetFilingFrequencyFromReportingDates(reportingPeriodStart, reportingPeriodEnd);
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("OH");
+            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("OH").ToList();
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

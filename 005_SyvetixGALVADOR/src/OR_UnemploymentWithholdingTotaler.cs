@@ -12,7 +12,7 @@ namespace Syvetix.GALVADOR
     internal class OR_UnemploymentWithholdingTotaler : IEFPTotaler
     {
         public bool SupportsSubmissionType(SubmissionType submissionType) =>
-            submissionType == SubmissionType.Default || submissionType == SubmissionType.FilingAndPayment;
+            submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment;
 
         public bool SupportsAtlasType(string atlasType) =>
             atlasType == "Unemployment-Withholding";

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Syvetix.GALVADOR.Payment;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 
 namespace Syvetix.GALVADOR

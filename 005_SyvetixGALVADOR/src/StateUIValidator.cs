@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 
 
 namespace Syvetix.GALVADOR

@@ -17,7 +17,7 @@ namespace Syvetix.GALVADOR
         /// </summary>
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            return submissionType == SubmissionType.ElectronicFile;
+            return submissionType == SubmissionType.Filing;
         }
 
         /// <summary>

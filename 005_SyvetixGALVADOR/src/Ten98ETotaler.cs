@@ -13,7 +13,7 @@ namespace Syvetix.GALVADOR
 
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            if (submissionType == SubmissionType.Electronic)
+            if (submissionType == SubmissionType.Filing)
                 return true;
             else
                 return false;

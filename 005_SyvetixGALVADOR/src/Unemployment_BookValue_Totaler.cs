@@ -11,7 +11,7 @@ namespace Syvetix.GALVADOR
     internal class MN_UnemploymentTotaler : IEFPTotaler
     {
         public bool SupportsSubmissionType(SubmissionType submissionType) =>
-            submissionType == SubmissionType.Default || submissionType == SubmissionType.FilingAndPayment;
+            submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment;
 
         public bool SupportsAtlasType(string atlasType) =>
             atlasType == "Unemployment";
@@ -94,7 +94,7 @@ namespace Syvetix.GALVADOR
     internal class MI_UnemploymentTotaler : IEFPTotaler
     {
         public bool SupportsSubmissionType(SubmissionType submissionType) =>
-            submissionType == SubmissionType.Default || submissionType == SubmissionType.FilingAndPayment;
+            submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment;
 
         public bool SupportsAtlasType(string atlasType) =>
             atlasType == "Unemployment";

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions; 
 using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 
 namespace Syvetix.GALVADOR
 {

@@ -13,7 +13,7 @@ namespace Syvetix.GALVADOR
     {
         public bool SupportsSubmissionType(SubmissionType submissionType)
         {
-            if (submissionType == SubmissionType.FilingOnly || submissionType == SubmissionType.FilingAndPayment)
+            if (submissionType == SubmissionType.Filing || submissionType == SubmissionType.FilingAndPayment)
             {
                 return true;
             }

@@ -16,7 +16,7 @@ namespace Syvetix.GALVADOR
         /// payment.
         /// </summary>
         public bool SupportsSubmissionType(SubmissionType submissionType) =>
-            submissionType == SubmissionType.Default;
+            submissionType == SubmissionType.Filing;
 
         public bool SupportsAtlasType(string atlasType) =>
             atlasType == "New Hire" || atlasType == "Contractor New Hire";

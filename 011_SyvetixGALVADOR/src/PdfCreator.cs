@@ -6,7 +6,7 @@ using System.IO;
 
 using iTextSharp.text.pdf;
 using iTextSharp.text;
-using XmlExecutor;
+using static Syvetix.GALVADOR.XmlExecutor;
 using System.Text.RegularExpressions;
 using System.Collections;
 
@@ -207,9 +207,8 @@ namespace Syvetix.GALVADOR
         private List<string> GetFieldNames(PdfStamper pageStamper)
         {
             List<string> fieldNames = new List<string>();
-            foreach (DictionaryEntry entry in pageStamper.AcroFields.Fields)
+            foreach (string name in pageStamper.AcroFields.Fields.Keys)
             {
-                string name = entry.Key as string;
                 // Keeps only the part after the last '.', so a full name such as
                 // "form1.page1.Amount[0]" becomes "Amount[0]"; a name with no '.' is kept whole.
                 fieldNames.Add(name.Substring(name.LastIndexOf('.') + 1));

@@ -7,6 +7,8 @@ using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 using System.Xml.Serialization;
 using Syvetix.GALVADOR.GALVADORCommon.CRMSpace;
+using SubmissionType = Syvetix.GALVADOR.SubmissionType;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 
 namespace Syvetix.StandAloneFiler
 {
@@ -64,7 +66,7 @@ namespace Syvetix.StandAloneFiler
             Type = filingInfo.Type;
             // The catalogue overrides the submissionType argument: a nonzero AssociatedEPaymentID
             // means the filing has a linked payment, so EfileETAP is used.
-            SubmissionType = filingInfo.AssociatedEPaymentID == 0 ? SubmissionType.Efile : SubmissionType.EfileETAP;
+            SubmissionType = filingInfo.AssociatedEPaymentID == 0 ? SubmissionType.Filing : SubmissionType.FilingAndPayment;
             FormName = filingInfo.FormName;
             PaymentFrequency = filingInfo.OnlyNeededIfPaymentFrequencyIs;
             ZeroWageFilingRequired = filingInfo.ZeroWageFilingRequired;
@@ -127,7 +129,7 @@ namespace Syvetix.StandAloneFiler
             else if (filingInfoMatches.Length == 1)
             {
                 AtlasID = filingInfoMatches[0].EFilingID;
-                SubmissionType = filingInfoMatches[0].AssociatedEPaymentID == 0 ? SubmissionType.Efile : SubmissionType.EfileETAP;
+                SubmissionType = filingInfoMatches[0].AssociatedEPaymentID == 0 ? SubmissionType.Filing : SubmissionType.FilingAndPayment;
                 FormName = filingInfoMatches[0].FormName;
                 ZeroWageFilingRequired = filingInfoMatches[0].ZeroWageFilingRequired;
                 DefaultSubmissionMethod =  filingInfoMatches[0].DefaultSubmissioinMethod;
@@ -153,7 +155,7 @@ namespace Syvetix.StandAloneFiler
                     if (filingInfoMatches[i].OnlyNeededIfPaymentFrequencyIs == "any" || (paymentFrequency != null && filingInfoMatches[i].OnlyNeededIfPaymentFrequencyIs.Contains(paymentFrequency)))
                     {
                         AtlasID = filingInfoMatches[i].EFilingID;
-                        SubmissionType = filingInfoMatches[i].AssociatedEPaymentID == 0 ? SubmissionType.Efile : SubmissionType.EfileETAP;
+                        SubmissionType = filingInfoMatches[i].AssociatedEPaymentID == 0 ? SubmissionType.Filing : SubmissionType.FilingAndPayment;
                         FormName = filingInfoMatches[i].FormName;
                         ZeroWageFilingRequired = filingInfoMatches[i].ZeroWageFilingRequired;
                         DefaultSubmissionMethod =  filingInfoMatches[i].DefaultSubmissioinMethod;

@@ -2,12 +2,13 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using Syvetix.GALVADOR;
-using Syvetix.GALVADOR.GALVADORCore;
+using static Syvetix.GALVADOR.GALVADORCore;
 using Syvetix.Utils;
 using Syvetix.GALVADOR.GALVADORCommon;
-using Syvetix.GALVADOR.GALVADORCommon.Interfaces;
 using Syvetix.GSUtils;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORError = Syvetix.GALVADOR.GALVADORError;
+using SubmissionParameter = Syvetix.GALVADOR.SubmissionParameter;
 
 namespace Syvetix.StandAloneFiler
 {

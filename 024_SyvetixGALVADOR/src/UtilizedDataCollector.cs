@@ -10,6 +10,7 @@ using System.Xml;
 using System.Xml.Linq;
 using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+using GALVADORWebService = Syvetix.GALVADOR.GALVADORCommon.GALVADORWebService;
 
 namespace Syvetix.GALVADOR
 {

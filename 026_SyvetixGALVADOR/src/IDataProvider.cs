@@ -151,5 +151,7 @@ namespace Syvetix.GALVADOR
         decimal TotalSubjectWagesBetweenDates(string companyID, string jurisdiction, string type, string subType, DateTime start, DateTime end);
         decimal GetEParameterDecimal(string name);
         bool GetEParameterBoolean(string name);
+        decimal TotalEmployeesForLocalPAColumn(string companyID, string state, string localCode, string municipalityCode, string column);
+        int CountEmployeesForLocalPAColumn(string companyID, string state, string localCode, string municipalityCode, string column);
     }
 }

@@ -513,6 +513,19 @@ namespace Syvetix.GALVADOR
             return FederalEmployees(companyID).Where(row => row.Keys.Any(k => k.Contains("EmployeeShareMonth")));
         }
 
+        /// <summary>
+        /// Local column totals for PA that leave out the locals exempt from Act 32 (Philadelphia).
+        /// </summary>
+        public virtual decimal TotalEmployeesForLocalPAColumn(string companyID, string state, string localCode, string municipalityCode, string column)
+        {
+            return Sum(EmployeesForLocal(companyID, state, localCode, municipalityCode).Where(e => !LoopingMethodHelper.PaAct32ExemptLocals.Contains(e.GetString("LocalCode"))), column);
+        }
+
+        public virtual int CountEmployeesForLocalPAColumn(string companyID, string state, string localCode, string municipalityCode, string column)
+        {
+            return Count(EmployeesForLocal(companyID, state, localCode, municipalityCode).Where(e => !LoopingMethodHelper.PaAct32ExemptLocals.Contains(e.GetString("LocalCode"))), column);
+        }
+
         private static decimal Sum(IEnumerable<Dictionary<string, object>> rows, string column)
         {
             return rows.Sum(row => row.GetDecimal(column));
