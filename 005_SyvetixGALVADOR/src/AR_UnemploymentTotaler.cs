@@ -32,10 +32,10 @@ namespace Syvetix.GALVADOR
         }
 
         /// <summary>
-        /// Priority 4 here compared with 1 in some other state totalers; only the caller knows how
+        /// Priority 2 here compared with 1 in some other state totalers; only the caller knows how
         /// these are ranked.
         /// </summary>
-        public int Priority => 4;
+        public int Priority => 2;
 
         public List<GALVADORTotal> GetTotals(IDataProvider dataProvider, FilingInfo eFiling, DateTime reportingPeriodStart, DateTime reportingPeriodEnd, List<GALVADORTotal> totalsFromCreator, List<GALVADORError> additionalErrors, SourceWorkspaceType sourceWorkspaceType)
         {

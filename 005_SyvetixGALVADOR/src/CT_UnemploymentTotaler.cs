@@ -48,7 +48,7 @@ namespace Syvetix.GALVADOR
 
         public int Priority
         {
-            get { return 4; }
+            get { return 2; }
         }
 
         public List<GALVADORTotal> GetTotals(IDataProvider dataProvider,

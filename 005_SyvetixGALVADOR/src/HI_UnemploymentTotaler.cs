@@ -53,7 +53,7 @@ namespace Syvetix.GALVADOR
         /// </summary>
         public int Priority
         {
-            get { return 4; }
+            get { return 2; }
         }
 
         public List<GALVADORTotal> GetTotals(IDataProvider dataProvider,

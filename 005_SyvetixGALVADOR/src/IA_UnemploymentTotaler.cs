@@ -26,13 +26,13 @@ namespace Syvetix.GALVADOR
         }
 
         /// <summary>
-        /// Priority 4, the same as Kentucky, Kansas and Indiana.
+        /// Priority 2, the same as Kentucky, Kansas and Indiana.
         /// </summary>
         public int Priority
         {
             get
             {
-                return 4;
+                return 2;
             }
         }
 

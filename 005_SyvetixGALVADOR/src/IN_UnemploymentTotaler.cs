@@ -25,13 +25,13 @@ namespace Syvetix.GALVADOR
         }
 
         /// <summary>
-        /// Priority 4, the same as Kentucky, Kansas and Iowa.
+        /// Priority 2, the same as Kentucky, Kansas and Iowa.
         /// </summary>
         public int Priority
         {
             get
             {
-                return 4;
+                return 2;
             }
         }
 

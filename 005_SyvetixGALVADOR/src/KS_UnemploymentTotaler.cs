@@ -26,13 +26,13 @@ namespace Syvetix.GALVADOR
         }
 
         /// <summary>
-        /// Priority 4, the same as Kentucky, Indiana and Iowa.
+        /// Priority 2, the same as Kentucky, Indiana and Iowa.
         /// </summary>
         public int Priority
         {
             get
             {
-                return 4;
+                return 2;
             }
 
         }

@@ -26,13 +26,13 @@ namespace Syvetix.GALVADOR
         }
 
         /// <summary>
-        /// Priority 4, unlike the Maryland, Louisiana and Idaho totalers, which use 1.
+        /// Priority 2, unlike the Maryland, Louisiana and Idaho totalers, which use 1.
         /// </summary>
         public int Priority
         {
             get
             {
-                return 4;
+                return 2;
             }
 
         }

@@ -52,14 +52,14 @@ namespace Syvetix.GALVADOR
 
         /// <summary>
         /// A priority used to alert the caller about which totaler is best when multiple may be applicable.
-        /// Larger is better.
+        /// Lower is chosen first, ahead of the default state totaler (3).
         /// </summary>
         public int Priority
         {
             get
             {
                 // This is the same priority as the other state unemployment totalers.
-                return 4;
+                return 2;
             }
         }
 

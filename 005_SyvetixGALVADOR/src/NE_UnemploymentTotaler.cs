@@ -52,7 +52,7 @@ namespace Syvetix.GALVADOR
 
         /// <summary>
         /// A priority used to alert the caller about which totaler is best when multiple may be applicable.
-        /// Larger is better.
+        /// Lower is chosen first, ahead of the default state totaler (3).
         /// </summary>
         public int Priority
         {
@@ -60,7 +60,7 @@ namespace Syvetix.GALVADOR
             {
                 // This is the same priority as the other state unemployment totalers, so the
                 // jurisdiction check decides which one applies.
-                return 4;
+                return 2;
             }
         }
 

@@ -55,15 +55,15 @@ namespace Syvetix.GALVADOR
 
         /// <summary>
         /// A priority used to alert the caller about which totaler is best when multiple may be applicable.
-        /// Larger is better.
+        /// Lower is chosen first, ahead of the default state totaler (3).
         /// </summary>
         public int Priority
         {
             get
             {
-                // Every state unemployment totaler shown here returns 4, so priority alone cannot
+                // Every state unemployment totaler shown here returns 2, so priority alone cannot
                 // choose between them. The jurisdiction check is what separates them.
-                return 4;
+                return 2;
             }
         }
 

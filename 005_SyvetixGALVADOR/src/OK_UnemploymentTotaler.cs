@@ -32,10 +32,10 @@ namespace Syvetix.GALVADOR
         }
 
         /// <summary>
-        /// Priority 4 matches the Arkansas totaler; only the caller decides how priorities are
+        /// Priority 2 matches the Arkansas totaler; only the caller decides how priorities are
         /// compared.
         /// </summary>
-        public int Priority => 4;
+        public int Priority => 2;
 
         public List<GALVADORTotal> GetTotals(IDataProvider dataProvider, FilingInfo eFiling, DateTime reportingPeriodStart, DateTime reportingPeriodEnd, List<GALVADORTotal> totalsFromCreator, List<GALVADORError> additionalErrors, SourceWorkspaceType sourceWorkspaceType)
         {

@@ -34,10 +34,11 @@ namespace Syvetix.GALVADOR
 				var stateSUTAIsValid = true;
 				if (atlasType.Contains("Unemployment"))
 				{
-					// Only the last company's result is kept, so a bad ID on an earlier company is
-					// overwritten by a later valid one.
+					// Only the company being validated is checked.
 					foreach (var c in dataprovider.CompaniesForState(stateAbbrev))
 					{
+						if (c.GetString("CompanyID") != companyID)
+							continue;
 						var stateEin = "";
 						if (c.ContainsKey("StateSutaID"))
 						{
@@ -54,6 +55,8 @@ namespace Syvetix.GALVADOR
 				{
 					foreach (var c in dataprovider.CompaniesForState(stateAbbrev))
 					{
+						if (c.GetString("CompanyID") != companyID)
+							continue;
 						var stateEin = "";
 						if (c.ContainsKey("StateW2ID"))
 						{
