@@ -1,6 +1,6 @@
 using Syvetix.GALVADOR;
 using Syvetix.GALVADOR.Editor;
-using Syvetix.GALVADOR.GALVADORCore;
+using static Syvetix.GALVADOR.GALVADORCore;
 using System;
 using System.IO;
 using System.Windows.Forms;
