@@ -9,8 +9,14 @@ case "${1:-}" in
         shift
         exec mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
+    payments|filings|periods)
+        # The deadline calculator examples (J17, J18, J19).
+        case "$1" in payments) e=PaymentDueDates;; filings) e=FilingDueDates;; periods) e=DepositPeriods;; esac
+        dotnet build examples/$e/$e.csproj -c Release -nologo -v q || exit 1
+        exec mono examples/$e/bin/Release/net48/$e.exe
+        ;;
     *)
-        echo "usage: ./start.sh login [args]" >&2
+        echo "usage: ./start.sh login|payments|filings|periods [args]" >&2
         exit 2
         ;;
 esac

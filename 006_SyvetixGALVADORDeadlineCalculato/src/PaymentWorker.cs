@@ -200,7 +200,17 @@ namespace Syvetix.GALVADOR.DeadlineCalculator
 
             // normalize
             DateTime temp = liability.DueDate.Date.AddHours(11);
-            liability.DueDate = TimeZoneInfo.ConvertTimeToUtc(temp, TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time"));
+            TimeZoneInfo eastern;
+            try
+            {
+                eastern = TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
+            }
+            catch (TimeZoneNotFoundException)
+            {
+                // Mono on Linux knows the zone by its IANA id only.
+                eastern = TimeZoneInfo.FindSystemTimeZoneById("America/New_York");
+            }
+            liability.DueDate = TimeZoneInfo.ConvertTimeToUtc(temp, eastern);
 
             // adjust substantially for Syvetix
             if (alsoAdjustToGetDueToSyvetix)
@@ -654,7 +664,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator
             DateTime startOfThisBalance = DateTime.MinValue;
             DateTime endOfThisBalance = DateTime.MinValue;
             int currentQuarter = -1;
-            foreach (BasicLiability bpd in payrollViewer.GetPaymentLiabilitiesGroupedByDate(new TypeJur("Withholding", "US"), currentLiabilityTransaction.ReportingPeriodStartDate, currentLiabilityTransaction.ReportingPeriodEndDate))
+            foreach (BasicLiability bpd in payrollViewer.GetPaymentLiabilitiesGroupedByDate(new TypeJur("Withholding", "US"), currentLiabilityTransaction.ReportingPeriodStartDate, currentLiabilityTransaction.ReportingPeriodEndDate.AddDays(1)))
             {
                 // skip the remaining ones
                 if (bpd.CheckDate > currentLiabilityTransaction.TransactionDate)

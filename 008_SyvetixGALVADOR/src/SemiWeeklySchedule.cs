@@ -22,7 +22,7 @@ namespace Syvetix.GALVADOR
             DatePeriod period = new DatePeriod();
             period.Start = reportingPeriodStartDate.Date;
             // tryGetToday lets a start date that already falls on a start day close the first
-            // period the day before, so it holds no days of its own.
+            // period the day before.
             period.End = ScheduleDateUtils.GetNextDayOfWeek(reportingPeriodStartDate, this.startDayOfWeek1, tryGetToday: true, getLastSecondOfDay: true).AddDays(-1);
 
             DayOfWeek lastWeekDayStart = this.startDayOfWeek2; //This driller is to handle the case where the reporting period start date has the same day of week as one of the semiweekly start days
@@ -36,7 +36,11 @@ namespace Syvetix.GALVADOR
                 lastWeekDayStart = this.startDayOfWeek1;
             }
 
-            Periods.Add(period);
+            // A start on the first start day has no days before it: no first period then.
+            if (period.End > period.Start)
+            {
+                Periods.Add(period);
+            }
 
             DatePeriod newPeriod;
             DateTime lastDayOfPrevPeriod = period.End;

@@ -18,8 +18,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
         }
 
         /// <summary>
-        /// A case label must match a code in this list character for character. A listed code whose
-        /// case label differs falls to the default case and stays Monthly.
+        /// A case label must match a code in this list character for character.
         /// </summary>
         List<string> jursSupported = new List<string>() {
 "US-OH-MarionCity",
@@ -27,7 +26,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 "US-OH-SylvaniaCity",
 "US-OH-TrentonCity",
 "US-OH-WashingtonCity",
-"US-OH-OttawaHilsCity",
+"US-OH-OttawaHillsCity",
 "US-OH-DelawareCity"
                             };
 
