@@ -7,6 +7,10 @@ namespace Syvetix.GALVADOR
 		/// </summary>
 		Filing = 0,
 		Payment = 1,
-		FilingAndPayment = 2
+		FilingAndPayment = 2,
+		/// <summary>
+		/// A test submission, which is sent to no agency.
+		/// </summary>
+		Test = 3
 	}
 }

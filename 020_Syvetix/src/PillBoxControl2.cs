@@ -12,8 +12,9 @@ using System.ServiceModel;
 using Syvetix.StandAloneFiler;
 using Syvetix.Registration;
 using Syvetix.GALVADOR;
-using Syvetix.GALVADOR.GALVADORCore;
+using static Syvetix.GALVADOR.GALVADORCore;
 using Syvetix.GSUtils;
+using Syvetix.GALVADOR.GALVADORCommon.CRMSpace;
 using TalveNix;
 using TalveNix.PeldaRelSpace;
 using System.Reflection;
@@ -285,7 +286,7 @@ namespace Syvetix
                 try
                 {
                     SyveTix.InternalDll gsIntDll = new SyveTix.InternalDll();
-                    this.oldFileBuilder = new FileBuilder(oldFilingInfo);
+                    this.oldFileBuilder = new StandAloneFiler.FileBuilder(oldFilingInfo);
                 }
                 catch { }
             }
@@ -382,7 +383,7 @@ namespace Syvetix
             try
             {
                 SyveTix.InternalDll gsIntDll = new SyveTix.InternalDll();
-                this.oldFileBuilder = new FileBuilder(fi);
+                this.oldFileBuilder = new StandAloneFiler.FileBuilder(fi);
             }
             catch (Exception oldFileBuilderException)
             {
@@ -937,8 +938,8 @@ namespace Syvetix
 
                 this.oldFileBuilder.Build(FilingInfoFeedback);
 
-                FileBuilder.FillMediaLabel(FilingInfo);
-                FileBuilder.FillTransmittalInfos(FilingInfo);
+                StandAloneFiler.FileBuilder.FillMediaLabel(FilingInfo);
+                StandAloneFiler.FileBuilder.FillTransmittalInfos(FilingInfo);
 
                 oldFileBuilder.FilingInfo.Status =  oldFileBuilder.FilingInfo.ErrorCount > 0 ? StandAloneFiler.FilingStatus.Error : StandAloneFiler.FilingStatus.Complete;
             }

@@ -19,8 +19,8 @@ namespace Syvetix.StandAloneFiler
         /// Static cache shared by every instance; it is filled once per process and never
         /// refreshed, so catalogue changes on the service need a restart to be seen.
         /// </summary>
-        private static List<FilingInfo> _atlasEFilingInfoFromWS;
-        internal static List<FilingInfo> AtlasEFilingInfoFromWS
+        private static List<Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace.FilingInfo> _atlasEFilingInfoFromWS;
+        internal static List<Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace.FilingInfo> AtlasEFilingInfoFromWS
         {
             get
             {
@@ -29,7 +29,7 @@ namespace Syvetix.StandAloneFiler
                 // empty list and later lookups find nothing.
                 if (_atlasEFilingInfoFromWS == null)
                 {
-                    _atlasEFilingInfoFromWS = new List<FilingInfo>();
+                    _atlasEFilingInfoFromWS = new List<Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace.FilingInfo>();
                     _atlasEFilingInfoFromWS.AddRange(GALVADORWebService.Client.GetAllEFilings());
                 }
                 return _atlasEFilingInfoFromWS;
@@ -54,7 +54,7 @@ namespace Syvetix.StandAloneFiler
 
             // SingleOrDefault throws if the catalogue holds two rows with this ID; no match leaves
             // IsValid false and only the passed-in values set.
-            FilingInfo filingInfo = AtlasEFilingInfoFromWS.Where(a => a.EFilingID == atlasID).SingleOrDefault();
+            Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace.FilingInfo filingInfo = AtlasEFilingInfoFromWS.Where(a => a.EFilingID == atlasID).SingleOrDefault();
 
             if (filingInfo == null)
             {
@@ -120,7 +120,7 @@ namespace Syvetix.StandAloneFiler
 
             // Jurisdiction and Type alone may match several catalogue rows; a single match is
             // taken as is, and several are narrowed by payment frequency below.
-            FilingInfo[] filingInfoMatches = AtlasEFilingInfoFromWS.Where(a => a.Jurisdiction == Jurisdiction && a.Type == Type).ToArray();
+            Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace.FilingInfo[] filingInfoMatches = AtlasEFilingInfoFromWS.Where(a => a.Jurisdiction == Jurisdiction && a.Type == Type).ToArray();
             if (filingInfoMatches.Length == 0)
             {
                 IsValid = false;

@@ -261,6 +261,11 @@ namespace Syvetix.WizardControl
                 content.Controls.Remove(current);
             current = page;
             page.wizardControl = this;
+            if (page.State == null)
+            {
+                MultiStateBaseFactory multi = factory as MultiStateBaseFactory;
+                page.WizLoadState(multi != null ? multi.StateFor(page) : factory.GetState());
+            }
             page.Dock = DockStyle.Fill;
             content.Controls.Clear();
             content.Controls.Add(page);

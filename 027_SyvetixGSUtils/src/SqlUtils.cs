@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Security;
 using System.Text;
+using Syvetix.GSUtils;
 
 namespace Syvetix
 {
@@ -53,6 +55,38 @@ namespace Syvetix
                 sb.AppendLine();
             }
             File.WriteAllText(path, sb.ToString());
+        }
+
+        /// <summary>
+        /// The earliest date SQL Server stores; the payroll export writes it for "no date".
+        /// </summary>
+        public static readonly DateTime DateMinValue = new DateTime(1900, 1, 1);
+
+        /// <summary>
+        /// Writes the table as a spreadsheet (an HTML table Excel opens) under the title and
+        /// description; with no path, to &lt;data directory&gt;\Reports\&lt;title&gt;.xls. Returns the path.
+        /// </summary>
+        public static string WriteTableToExcel(DataTable dt, string path, string title, string desc)
+        {
+            if (path == null)
+            {
+                string dir = Path.Combine(GeneralProperties.GSCDataDirectory, "Reports");
+                Directory.CreateDirectory(dir);
+                path = Path.Combine(dir, FileUtils.GetFileSafeName(title) + ".xls");
+            }
+            StringBuilder sb = new StringBuilder("<html><body><h3>" + SecurityElement.Escape(title) + "</h3><p>" + SecurityElement.Escape(desc) + "</p><table border=\"1\"><tr>");
+            foreach (DataColumn c in dt.Columns)
+                sb.Append("<th>").Append(SecurityElement.Escape(c.ColumnName)).Append("</th>");
+            sb.Append("</tr>");
+            foreach (DataRow r in dt.Rows)
+            {
+                sb.Append("<tr>");
+                foreach (object v in r.ItemArray)
+                    sb.Append("<td>").Append(SecurityElement.Escape(v.ToString())).Append("</td>");
+                sb.Append("</tr>");
+            }
+            File.WriteAllText(path, sb.Append("</table></body></html>").ToString());
+            return path;
         }
     }
 }

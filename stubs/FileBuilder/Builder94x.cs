@@ -5,9 +5,9 @@ using System.IO;
 
 namespace Syvetix.FileBuilder
 {
-	public enum Type94x { F940, F941 }
+	public enum Type94x { F940, F941, f940 = F940, f94x = F941 }
 
-	public class Builder94x
+	public partial class Builder94x
 	{
 		// The spec ids of the 940 and 941 filers (010, 013).
 		public const int Form940 = 430;

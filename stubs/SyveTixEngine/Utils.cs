@@ -7,7 +7,7 @@ using System.Text;
 
 namespace SyveTix
 {
-	public class Utils
+	public partial class Utils
 	{
 		public static byte[] EncryptBytes(byte[] data, string key)
 		{

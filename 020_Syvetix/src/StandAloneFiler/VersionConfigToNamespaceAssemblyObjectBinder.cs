@@ -1,4 +1,5 @@
 using System;
+using Syvetix.Registration;
 
 namespace Syvetix.StandAloneFiler
 {

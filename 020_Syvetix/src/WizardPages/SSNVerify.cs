@@ -13,7 +13,6 @@ using Syvetix.GSUtils;
 using TalveNix;
 
 using TalveNix.PeldaRelSpace;
-using Syvetix.DataProvider.Service.RemoteService.Submitter;
 
 namespace Syvetix.WizardPages {
 	/// <summary>

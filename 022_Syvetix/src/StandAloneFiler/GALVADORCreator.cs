@@ -34,7 +34,7 @@ namespace Syvetix.StandAloneFiler
         /// Unmatched types, including 1099 subtypes not listed, are returned unchanged. oldSubType
         /// is lowered for LocalW2 and LocalOther, so it must not be null for those types.
         /// </summary>
-        private string GetAtlasType(string oldTaxType, string oldSubType)
+        internal static string GetAtlasType(string oldTaxType, string oldSubType)
         {
             if (oldTaxType == "LocalW2")
             { 
@@ -94,7 +94,7 @@ namespace Syvetix.StandAloneFiler
         /// Longer codes pass through unchanged, so local codes are expected to arrive already in
         /// "US-XX-..." form.
         /// </summary>
-        private string GetAtlasJurisdiction(string oldJurisdictionAbbr)
+        internal static string GetAtlasJurisdiction(string oldJurisdictionAbbr)
         {
             if (oldJurisdictionAbbr == "US")
             {

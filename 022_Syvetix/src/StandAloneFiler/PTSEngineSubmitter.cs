@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using Syvetix.Licensing;
 using Syvetix.GALVADOR;
-using Syvetix.GALVADOR.UtilizedDataCollector;
-using Syvetix.StandAloneFiler.IEFPBuilder;
 using Syvetix.Registration;
 
 namespace Syvetix.StandAloneFiler

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Syvetix.Licensing;
 using Syvetix.GALVADOR;
-using Syvetix.GALVADOR.UtilizedDataCollector;
-using Syvetix.StandAloneFiler.IEFPBuilder;
 
 
 namespace Syvetix.StandAloneFiler

@@ -11,8 +11,10 @@ using System.Text.RegularExpressions;
 using Syvetix.GALVADOR;
 using Syvetix.GALVADOR.GALVADORCommon;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
-using Syvetix.AtlasEFilingTransmission;
-using Syvetix.GALVADOR.GALVADORCore;
+using static Syvetix.GALVADOR.GALVADORCore;
+using GALVADORError = Syvetix.GALVADOR.GALVADORError;
+using SubmissionParameter = Syvetix.GALVADOR.SubmissionParameter;
+using SubmissionType = Syvetix.GALVADOR.SubmissionType;
 
 using Syvetix.GSUtils;
 using System.Xml.Serialization;

@@ -11,6 +11,7 @@ using Syvetix.StandAloneFiler.HistoryClasses;
 using System.IO;
 using Syvetix.GSUtils;
 using Syvetix.GALVADOR;
+using DeadlineCalculator = Syvetix.GALVADOR.DeadlineCalculator;
 using SyveTix.EFileProvider.Utilities;
 
 

@@ -7,8 +7,6 @@ using System.Xml;
 using System.Text.RegularExpressions;
 
 using Syvetix.GALVADOR;
-using Syvetix.GALVADOR.UtilizedDataCollector;
-using Syvetix.StandAloneFiler.IEFPBuilder;
 
 namespace Syvetix.WizardPages
 {

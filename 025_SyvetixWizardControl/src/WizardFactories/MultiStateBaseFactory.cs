@@ -45,7 +45,10 @@ namespace Syvetix.WizardControl.WizardFactories
             return page;
         }
 
-        private WizardState StateFor(WizardPage page)
+        /// <summary>
+        /// The state a page of this factory is given (pages a factory creates itself get it when shown).
+        /// </summary>
+        internal WizardState StateFor(WizardPage page)
         {
             foreach (WizardState s in otherStates)
             {

@@ -2,12 +2,22 @@ namespace Syvetix.GALVADOR.GALVADORCommon.CRMSpace
 {
     /// <summary>
     /// Maps an Atlas jurisdiction and filing type ("US-OH", "Annual Withholding") onto the CRM's
-    /// jurisdiction, magnetic-media type and subtype ("OH", "W2", "Annual").
+    /// jurisdiction, magnetic-media type and subtype ("OH", "W2", "Annual"), and back.
     /// </summary>
     public class JurType
     {
+        /// <summary>
+        /// From the CRM's jurisdiction, type and subtype ("OH", "W2", "Annual").
+        /// </summary>
+        public JurType(string jurisdictionAbbr, string taxType, string subType)
+            : this(Syvetix.StandAloneFiler.GALVADORCreator.GetAtlasJurisdiction(jurisdictionAbbr), Syvetix.StandAloneFiler.GALVADORCreator.GetAtlasType(taxType, subType))
+        {
+        }
+
         public JurType(string jurisdiction, string type)
         {
+            AtlasJurisdiction = jurisdiction;
+            AtlasType = type;
             jurisdiction = jurisdiction ?? "";
             type = type ?? "";
             bool local = jurisdiction.Split('-').Length > 2;
@@ -41,6 +51,8 @@ namespace Syvetix.GALVADOR.GALVADORCommon.CRMSpace
                 CrmMagMediaType = type;
         }
 
+        public string AtlasJurisdiction { get; set; }
+        public string AtlasType { get; set; }
         public string CrmJurisdiction { get; set; }
         public string CrmMagMediaType { get; set; }
         public string CrmSubType { get; set; }

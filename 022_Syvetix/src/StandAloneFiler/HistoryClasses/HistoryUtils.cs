@@ -4,11 +4,9 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.IO;
-using Syvetix.GALVADOREngineService.Filer.Shared.WebRequestObjects;
 using Syvetix.GSUtils;
 using System.Windows.Forms;
 using Syvetix.StandAloneFiler.HistoryClasses;
-using Syvetix.StandAloneFiler.DataDictionnary;
 
 namespace Syvetix.StandAloneFiler.HistoryClasses
 {
