@@ -9,12 +9,19 @@ started=()
 cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; }
 trap cleanup EXIT
 
+# The web-service stand-in (stubs/WebServices) on 127.0.0.1; it prints "ready" once it listens.
+ws_log=$(mktemp)
+mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$ws_log" 2>&1 &
+started+=($!)
+for _ in $(seq 60); do grep -q ready "$ws_log" && break; sleep 0.5; done
+grep -q ready "$ws_log" || { echo "web-service stand-in did not start:"; cat "$ws_log"; exit 1; }
+
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
-"${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noappdomain -parallel none -xml "$results" "$@"
+"${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -parallel none -xml "$results" "$@"
 rc=$?
 if [ -f "$results" ]; then
     passed=$(grep -o 'passed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)

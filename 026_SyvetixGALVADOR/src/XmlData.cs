@@ -422,9 +422,9 @@ namespace Syvetix.GALVADOR {
     }
 
     /// <summary>
-    /// Returns one cumulative dictionary per parameter combination that matched children; later
-    /// matches overwrite earlier values with the same key. If nothing matched, this record's own
-    /// data is returned once.
+    /// Returns one dictionary per parameter combination that matched children: this record's data
+    /// with those children's, later matches overwriting earlier values with the same key. If
+    /// nothing matched, this record's own data is returned once.
     /// </summary>
     protected IEnumerable<Dictionary<string, object>> GetMyDataAndChildDataWithSearchParameters(List<SearchParameter> searchParameters, string excludeChildrenWithName = null) {
       var searchParameterLists = new List<List<SearchParameter>>();
@@ -453,6 +453,7 @@ namespace Syvetix.GALVADOR {
 
       foreach (var sps in searchParameterListOfLists) {
         bool dataFound = false;
+        combinedDict = XmlData.CombineDictionaries(new Dictionary<string, object>(), this.GetData());
 
         foreach (var data in this.GetChildDataWithSearchParameters(sps, excludeChildDataWithName: excludeChildrenWithName)) {
           combinedDict = XmlData.CombineDictionaries(combinedDict, data);

@@ -1,0 +1,34 @@
+// Stand-in for the vendor's web services, which are not available: it hosts the GALVADOR e-file
+// service (WCF, basicHttpBinding, the contract of 004) and the PeldaRel service (SOAP, the
+// contract of 023) on 127.0.0.1, at the addresses in its app.config. Only the operations the
+// project calls answer, computed from the tables under data/. It runs until it is stopped.
+using System;
+using System.Configuration;
+using System.ServiceModel;
+using System.Threading;
+
+namespace Syvetix.Stubs.WebServices
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            var galvador = Host(typeof(GALVADORService), typeof(IGALVADORService), "GALVADORAddress");
+            var peldaRel = Host(typeof(PeldaRelService), typeof(IPeldaRelService), "PeldaRelAddress");
+            Console.WriteLine("ready");
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        private static ServiceHost Host(Type service, Type contract, string addressKey)
+        {
+            var binding = new BasicHttpBinding();
+            binding.MaxReceivedMessageSize = int.MaxValue;
+            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+            var host = new ServiceHost(service);
+            host.AddServiceEndpoint(contract, binding, ConfigurationManager.AppSettings[addressKey]);
+            host.Open();
+            return host;
+        }
+    }
+}
