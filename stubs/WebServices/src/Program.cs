@@ -22,6 +22,7 @@ namespace Syvetix.Stubs.WebServices
         private static ServiceHost Host(Type service, Type contract, string addressKey)
         {
             var binding = new BasicHttpBinding();
+            binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
             binding.MaxReceivedMessageSize = int.MaxValue;
             binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
