@@ -113,9 +113,13 @@ namespace Syvetix.GALVADOR
             output.Append(string.Join(delimiter ?? "", fields.Select(f => f.Text)) + "\r\n");
         }
 
+        /// <summary>
+        /// The friendly copy: a header row of the named fields whenever the layout changes, then the record's values.
+        /// </summary>
         void WriteDetail(string name, List<RecordField> fields)
         {
-            string header = "Record\t" + string.Join("\t", fields.Select(f => f.Name ?? ""));
+            fields = fields.Where(f => f.Name != null).ToList();
+            string header = "Record\t" + string.Join("\t", fields.Select(f => f.Name));
             if (header != lastDetailHeader)
                 detail.Append(header + "\r\n");
             lastDetailHeader = header;

@@ -626,12 +626,16 @@ namespace Syvetix.GALVADOR
 
         #region Formatting helpers
         /// <summary>
-        /// The text of a typed value as e-files write it: money with two decimals, dates MM/dd/yyyy.
+        /// The text of a typed value as e-files write it: amounts with (at least) two decimals, dates MM/dd/yyyy.
         /// </summary>
         public string FormatTypedValue(object value)
         {
             if (value == null) return "";
-            if (value is decimal || value is double || value is float) return Convert.ToDecimal(value).ToString("0.00", CultureInfo.InvariantCulture);
+            if (value is decimal || value is double || value is float)
+            {
+                decimal d = Convert.ToDecimal(value);
+                return (d == Math.Round(d, 2) ? d.ToString("0.00", CultureInfo.InvariantCulture) : d.ToString(CultureInfo.InvariantCulture));
+            }
             if (value is DateTime) return ((DateTime)value).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             if (value is bool) return (bool)value ? "Y" : "N";
             return Convert.ToString(value, CultureInfo.InvariantCulture);
