@@ -21,7 +21,7 @@ xvfb=()
 
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
-"${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -parallel none -xml "$results" "$@"
+"${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noshadow -parallel none -xml "$results" "$@"
 rc=$?
 if [ -f "$results" ]; then
     passed=$(grep -o 'passed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)

@@ -279,6 +279,7 @@ namespace Syvetix.WizardControl
             {
                 page.WizSetupPage(nd);
                 page.WizPerformPageAction(nd);
+                UpdateButtons(page);
             }
             if (IsHandleCreated)
                 BeginInvoke((MethodInvoker)delegate { if (current == page) page.WizPerformDelayedAction(); });

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Syvetix.Registration;
+using Syvetix.StandAloneFiler;
+using Xunit;
+
+namespace Syvetix.Tests
+{
+    /// <summary>
+    /// The submitter wizard: each submitter from the first page to its last.
+    /// </summary>
+    public class SubmitterTests
+    {
+        public static readonly RegistrationInfo Registration = new RegistrationInfo { ParentCompanyID = 4711, RegistrationKey = "TESTKEY", CompanyName = "Keystone Widgets Inc", TheirCompanyName = "Keystone Widgets Inc", TheirID = "C1", AccountingPackage = new AccountingPackage { ID = 1, Name = "Dynamics SL" } };
+
+        public static Syvetix.WizardControl.WizardControl Wizard(Form form)
+        {
+            return (Syvetix.WizardControl.WizardControl)UiDriver.Field(form, "wizardControl");
+        }
+
+        public static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// A built OH unemployment filing of the old path, to be submitted on the given media.
+        /// </summary>
+        public static FilingInfo BuiltFiling(string taxType, string jurisdiction, params EFileOption[] options)
+        {
+            FilerTests.NewDataDirectory();
+            FilingInfo fi = new FilingInfo { SpecGroup = new SpecGroup(taxType, "Quarterly", jurisdiction), ActualCompanyName = "Keystone Widgets Inc", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = Registration };
+            Directory.CreateDirectory(fi.OutputDirectory);
+            fi.OutputFile = fi.OutputDirectory + "MM42.txt";
+            File.WriteAllText(fi.OutputFile, "SPEC42\r\n123456789~Ann~Lee\r\n");
+            fi.TotalEmployees = 1;
+            fi.EFileOptions = options;
+            fi.SelectedEFileOption = options[0];
+            return fi;
+        }
+
+        [Fact]
+        public void J14_CDSubmissionWritesTheFileAndShowsTheLabel()
+        {
+            EFileOption cd = new EFileOption { Format = "CD", SpecID = 42, JurisdictionAbbr = "OH", TaxType = "Suta", SubType = "Quarterly", AgencyInfo = new AgencyInfo { Name = "OH Department of Job and Family Services", Address1 = "PO Box 182413", Address2 = "Columbus OH 43218" } };
+            FilingInfo fi = BuiltFiling("Suta", "OH", cd);
+            StandAloneFiler.FileBuilder.FillMediaLabel(fi);
+            string media = Path.Combine(Path.GetDirectoryName(fi.OutputDirectory.TrimEnd('/')), "cd-drive");
+            Directory.CreateDirectory(media);
+            bool submitted = false;
+            string label = null, mailing = null;
+            UiDriver.Run(() =>
+            {
+                SubmitterWizard form = new SubmitterWizard(fi, Registration, "OH Unemployment");
+                form.SubmissionCompleteEvent += success => submitted = success;
+                form.Show();
+                var wizard = Wizard(form);
+                wizard.ClickNextButton();
+                Find(form, "tbFolder").Text = media;
+                wizard.ClickNextButton();
+                label = Find(form, "richMedia").Text;
+                mailing = Find(form, "richMailing").Text;
+                wizard.ClickNextButton();
+                ((Button)Find(form, "btnFinish")).PerformClick();
+            });
+            Assert.Equal(File.ReadAllText(fi.OutputFile), File.ReadAllText(Path.Combine(media, "MM42.txt")));
+            Assert.Contains("Keystone Widgets Inc", label);
+            Assert.Contains("File: MM42.txt", label);
+            Assert.Contains("PO Box 182413", mailing);
+            Assert.True(submitted);
+        }
+    }
+}
