@@ -2234,7 +2234,7 @@ namespace Syvetix.StandAloneFiler
             {
                 if (company.ContainsKey("IsSubmitter"))
                 {
-                    if (company["IsSubmitter"] == (object)"1" || company["IsSubmitter"].ToString() == "True")
+                    if (company["IsSubmitter"].ToString() == "1" || company["IsSubmitter"].ToString() == "True")
                     {
                         foundSubmitter = true;
 
