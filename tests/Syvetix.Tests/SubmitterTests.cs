@@ -70,5 +70,25 @@ namespace Syvetix.Tests
             Assert.Contains("PO Box 182413", mailing);
             Assert.True(submitted);
         }
+    
+        [Fact]
+        public void J14_OnlineSubmissionShowsTheInstructionsAndRecordsTheSubmission()
+        {
+            string dir = Path.Combine(FilerTests.NewDataDirectory(), "built");
+            Directory.CreateDirectory(dir);
+            bool finished = false;
+            UiDriver.Run(() =>
+            {
+                SubmitterWizard form = new SubmitterWizard("Contractor New Hire", "US-OH", new DateTime(2025, 12, 31), Registration, dir, "Filing", 107, "OH Contractor New Hire Report", "Ohio New Hire Reporting Center");
+                form.Show();
+                var wizard = Wizard(form);
+                wizard.ClickNextButton();
+                ((Button)Find(form, "btnFinish")).PerformClick();
+                finished = form.GetFinishedState();
+            });
+            Assert.Contains("upload your contractor file for the period ending 12/31/2025", File.ReadAllText(Path.Combine(dir, "SubmissionInstructions.html")));
+            Assert.Contains("Manual", File.ReadAllText(Path.Combine(dir, "GALVADORSubmissionCollection.xml")));
+            Assert.True(finished);
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace Syvetix.Diskette
 				disketteSubmitterWizardState.AtlasID.ToString(),
 				disketteSubmitterWizardState.SubmissionType);
 
-			// Loads an empty page so that Document exists before Write is called.
+			// Loads an empty page before the HTML below is set.
 			this.wbInstructions.Navigate("about:blank");
 			StringBuilder sb = new StringBuilder();
 
@@ -68,7 +68,7 @@ namespace Syvetix.Diskette
 			newInstructions = newInstructions.Replace("@@ReportingDate", disketteSubmitterWizardState.ReportingPeriodEndDate.ToShortDateString());		
 			
 			sb.Append(newInstructions);
-			this.wbInstructions.Document.Write(sb.ToString());
+			this.wbInstructions.DocumentText = sb.ToString();
 			this.wbInstructions.Visible = true;
 			this.wbInstructions.Navigating += new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 			this.wbInstructions.BringToFront();

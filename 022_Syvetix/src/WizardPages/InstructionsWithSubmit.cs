@@ -340,8 +340,7 @@ namespace Syvetix.WizardPages {
 			// is detached while the blank page loads and the HTML is written, and reattached only
 			// afterwards, so the page's own load is not cancelled.
 			this.wbHtmlInstructions.Navigating -= new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
-			// Loading about:blank gives the control a Document, which the Document.Write call
-			// further down needs.
+			// Loading about:blank clears the page before the HTML further down is set.
 			this.wbHtmlInstructions.Navigate("about:blank");
 			System.Text.StringBuilder html = new System.Text.StringBuilder();
 			foreach (string instr in instruction) {
@@ -367,7 +366,7 @@ namespace Syvetix.WizardPages {
 			}
 			// Overwrites any earlier copy in the data directory on each setup.
 			File.WriteAllText(System.IO.Path.Combine(ptsEngineSubmitterWizardState.dataDir, "SubmissionInstructions.html"), html.ToString());
-			this.wbHtmlInstructions.Document.Write(html.ToString());
+			this.wbHtmlInstructions.DocumentText = html.ToString();
 			this.wbHtmlInstructions.Visible = true;
 			this.wbHtmlInstructions.Navigating += new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 			this.wbHtmlInstructions.BringToFront();
