@@ -90,5 +90,37 @@ namespace Syvetix.Tests
             Assert.Contains("Manual", File.ReadAllText(Path.Combine(dir, "GALVADORSubmissionCollection.xml")));
             Assert.True(finished);
         }
+    
+        [Fact]
+        public void J14_FireSubmissionUploadsAndItsHistoryShowsTheStatus()
+        {
+            EFileOption auto = new EFileOption { Format = "AUTO", SpecID = 77, JurisdictionAbbr = "US", TaxType = "1099", SubType = "MISC" };
+            EFileOption fire = new EFileOption { Format = "FIRE", SpecID = 78, JurisdictionAbbr = "US", TaxType = "1099", SubType = "MISC" };
+            FilingInfo fi = BuiltFiling("1099", "US", auto, fire);
+            string result = null, status = null, id = null;
+            UiDriver.Run(() =>
+            {
+                SubmitterWizard form = new SubmitterWizard(fi, Registration, "Federal 1099-MISC");
+                form.Show();
+                var wizard = Wizard(form);
+                wizard.ClickNextButton();
+                wizard.ClickNextButton();
+                ((Button)Find(form, "btnSubmit")).PerformClick();
+                result = Find(form, "labResult").Text;
+                ((Button)Find(form, "btnFinish")).PerformClick();
+
+                FilingInfo history = StandAloneFiler.StandAloneFiler.GetSerializedFilingInfo(fi.OutputDirectory);
+                history.FromHistory = true;
+                form = new SubmitterWizard(history, Registration, "Federal 1099-MISC");
+                form.Show();
+                Wizard(form).ClickNextButton();
+                status = Find(form, "labStatus").Text;
+                id = Find(form, "labEFileID").Text;
+                form.Close();
+            });
+            Assert.Contains("submitted", result);
+            Assert.Equal("Received", status);
+            Assert.Equal(fi.EFileID, id);
+        }
     }
 }
