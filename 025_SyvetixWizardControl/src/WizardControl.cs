@@ -118,13 +118,33 @@ namespace Syvetix.WizardControl
         }
 
         /// <summary>
-        /// Starts the wizard over with the factory's first page.
+        /// Starts the wizard over with the factory's first page, which is asked for when the wizard
+        /// is first shown (or first moved on), so the host can fill the state after Init.
         /// </summary>
         public void Init(IWizardFactory wizardFactory)
         {
             factory = wizardFactory;
             history.Clear();
+            current = null;
+            started = false;
+            if (Visible && IsHandleCreated)
+                EnsureStarted();
+        }
+
+        private bool started;
+
+        private void EnsureStarted()
+        {
+            if (started || factory == null)
+                return;
+            started = true;
             ShowPage(factory.GetFirst(), NavigationDirection.Forward);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            EnsureStarted();
         }
 
         #region Skins
@@ -201,6 +221,7 @@ namespace Syvetix.WizardControl
         /// </summary>
         public void ClickNextButton()
         {
+            EnsureStarted();
             if (current != null && current.nextEnabled)
                 ButtonClicked(WizardButton.Next);
         }

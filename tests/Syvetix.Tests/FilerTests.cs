@@ -37,5 +37,30 @@ namespace Syvetix.Tests
             Assert.StartsWith("K1231" + "1234567" + "KEYSTONE WIDGETS INC THE".PadRight(35), record);
             Assert.True(File.Exists(fi.OutputDirectory + "fi.dat"));
         }
+    
+        [Fact]
+        public void J16_HistoryEntryPointsReopenASavedBuild()
+        {
+            string data = NewDataDirectory();
+            FilingInfo fi = new FilingInfo { SpecGroup = new SpecGroup("EEO", "EEO-1", "US"), InputXML = Data("eeo-payroll.xml"), ActualCompanyName = "The Keystone Widgets Inc.", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };
+            new StandAloneFiler.FileBuilder(fi).Build((ticks, total) => { });
+            string edit = Path.Combine(data, "merged.xml");
+            File.WriteAllText(edit, "<Merged SpecId=\"42\" CompanyName=\"Susquehanna Gear Co\" ReportingDate=\"2025-12-31\" ContactName=\"Pat Jones\"><Employee SSN=\"123456789\"/></Merged>");
+            string xml = Path.Combine(data, "out.xml");
+            File.Copy(Data("efile-wizard-payroll.xml"), xml);
+            var opened = UiDriver.Run(() =>
+            {
+                StandAloneFiler.StandAloneFiler.DisplaySubmissionWizardFrom(fi.OutputDirectory, SubmitterTests.Registration);
+                StandAloneFiler.StandAloneFiler.RebuildFrom(fi.OutputDirectory, SubmitterTests.Registration);
+                StandAloneFiler.StandAloneFiler.BuildEditFile(edit, SubmitterTests.Registration);
+                StandAloneFiler.StandAloneFiler.ReBuildFromXML(xml, SubmitterTests.Registration);
+                var newBuild = new StandAloneFiler.StandAloneFiler();
+                newBuild.InitForNewBuild(xml, 107, "Filing", "US-OH", "Contractor New Hire", "OH Contractor New Hire Report", "Ohio New Hire Reporting Center",
+                    new DateTime(2026, 1, 31), new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), "Susquehanna Gear Co", SubmitterTests.Registration);
+                newBuild.ShowDialog();
+            });
+            Assert.Equal(new[] { "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.Equal(File.ReadAllText(Data("eeo-payroll.xml")), File.ReadAllText(fi.OutputDirectory + "out.xml"));
+        }
     }
 }
