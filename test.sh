@@ -19,6 +19,7 @@ grep -q ready "$ws_log" || { echo "web-service stand-in did not start:"; cat "$w
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
+# The tests run in xunit's app domain, which takes Syvetix.Tests.dll.config (the stand-in's endpoints).
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
 "${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -parallel none -xml "$results" "$@"
