@@ -179,5 +179,24 @@ namespace Syvetix.Tests
             Assert.DoesNotContain("StateWithholdingFilingValidator", oh);
             Assert.DoesNotContain("PaymentValidator", pa);
         }
+
+        [Fact]
+        public void TheFilingTeamValidatesApprovesBuildsAndCancels()
+        {
+            var validation = GALVADORCore.ValidateForGALVADORBuildAndSubmit(Payroll(), SubmissionType.Filing, 102, Q4Start, Q4End, Q4End, 1, 1, "T1", SourceWorkspaceType.GSC, 9, 1, Q4End);
+            Assert.Empty(validation.Errors);
+            bool waiting;
+            int spouse;
+            string id = GALVADORCore.ApproveForGALVADORBuildAndSubmit(SubmissionType.Filing, 102, SourceWorkspaceType.GSC, 9, 1, Q4End, Q4Start, Q4End, null, "test", "host", Payroll(), out waiting, out spouse);
+            Assert.Equal(SubmissionStatus.Approved, GALVADORCore.GetSubmissionStatus(id));
+
+            var built = GALVADORCore.BuildForGALVADORBuildAndSubmit(id, Payroll(), SourceWorkspaceType.GSC);
+
+            Assert.Contains(built.Files, f => f.FileName == "PA_WITHHOLDING.xml");
+            Assert.Contains(built.SubmissionParameters, p => p.Name == "BSOUserID");
+            Assert.Equal(SubmissionStatus.Built, GALVADORCore.GetSubmissionStatus(id));
+            Assert.True(GALVADORCore.CancelSubmission(id, "test"));
+            Assert.Equal(SubmissionStatus.Cancelled, GALVADORCore.GetSubmissionStatus(id));
+        }
     }
 }
