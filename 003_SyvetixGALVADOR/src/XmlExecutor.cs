@@ -38,8 +38,8 @@ namespace Syvetix.GALVADOR
     /// parameter's type (string, int, decimal, bool, DateTime, enums by name; object keeps what it got).
     /// Inside text and attributes, text methods are called inline with positional arguments:
     /// Get(FederalWages), TotalTaxLiability(US,Withholding,), nested calls allowed; text that is one call
-    /// keeps the call's typed result. An unknown element adds a SpecXml error and is skipped; a method that
-    /// throws adds an Uncategorized error.
+    /// keeps the call's typed result. An unknown element adds a SpecXml error and only its content runs; a
+    /// method that throws adds an Uncategorized error.
     /// </summary>
     public class XmlExecutor
     {
@@ -261,7 +261,9 @@ namespace Syvetix.GALVADOR
                 if (methods.TryGetValue(name, out mi) || textMethods.TryGetValue(name, out mi))
                     return Invoke(mi, element, true);
 
+                // The content still runs, so the calls inside an element another creator knows are made.
                 Errors.Add(new GALVADORError("The spec calls the method '" + name + "', which this creator does not have.", GALVADORErrorType.SpecXml, GALVADORErrorSeverity.Warning));
+                EvaluateContent(element);
             }
             catch (Exception ex)
             {

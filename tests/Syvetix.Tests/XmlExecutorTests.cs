@@ -75,7 +75,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void VariablesAreFoundFirstAndUnknownMethodsAreSkipped()
+        public void VariablesAreFoundFirstAndUnknownMethodsAreReported()
         {
             EFileCreatorText creator;
             string file = Run("<ForEachSubmitter><SetVariable Name=\"CompanyName\">Q4-FormatDate(Get(ReportingDate),yyyy)</SetVariable>"
