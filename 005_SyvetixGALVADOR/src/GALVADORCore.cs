@@ -1001,7 +1001,8 @@ namespace Syvetix.GALVADOR
             buildResult.Errors.AddRange(result.Errors);
 
             var PostValidateResult = PostValidate(dataProvider, submissionType, sourceWorkspaceType, sourceWorkspaceID, atlasID, reportingPeriodStartDate, reportingPeriodEndDate, type, jurisdiction, FileInfo, PayInfo);
-            buildResult.Errors.AddRange(PostValidateResult.Errors);
+            // Validators that check the same before and after the build report it once.
+            buildResult.Errors.AddRange(PostValidateResult.Errors.Where(p => !result.Errors.Any(e => e.ErrorID == p.ErrorID && e.Message == p.Message && e.CompanyID == p.CompanyID)));
             
             return buildResult;
         }

@@ -148,7 +148,7 @@ namespace Syvetix.Tests
             var result = GALVADORCore.ValidateForSelfSubmit(provider, SubmissionType.Filing, 102, Q4Start, Q4End, SourceWorkspaceType.PTM);
 
             Assert.Contains(result.Errors, e => e.Message == "The required field 'EIN' is missing." && e.ErrorType == GALVADORErrorType.Validation && e.Severity == GALVADORErrorSeverity.Error);
-            Assert.Contains(result.Errors, e => e.ErrorID == 3044 && e.DataColumn == "StateW2ID");
+            Assert.Single(result.Errors, e => e.ErrorID == 3044 && e.DataColumn == "StateW2ID");
         }
 
         static T Choose<T>(string method, params object[] args)
