@@ -84,5 +84,15 @@ namespace Syvetix.Tests
             Assert.Equal("Q4-2025", file);
             Assert.Equal(GALVADORErrorType.SpecXml, creator.Errors.Single().ErrorType);
         }
+
+        [Fact]
+        public void TheCaliforniaSettlementDateFindsThePacificZone()
+        {
+            EFileCreatorText creator;
+            string file = Run("<Field><FormatDate Format=\"yyyy-MM-dd\"><GetCASettlementDate/></FormatDate></Field>", out creator);
+
+            Assert.Empty(creator.Errors);
+            Assert.True(System.DateTime.Parse(file) >= System.DateTime.UtcNow.Date.AddDays(2));
+        }
     }
 }

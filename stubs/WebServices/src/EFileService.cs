@@ -1,6 +1,6 @@
 // Part of the web-service stand-in: the GALVADOR operations of the e-file engine (specs, filing and
 // payment info, XSD schemas, parameter scripts, e-file parameters, wage bases, tax rates, account-number
-// patterns) answered from the tables under data/efile/, and the filing team's submission operations
+// patterns, Kenton County and OH local tables) answered from the tables under data/efile/, and the filing team's submission operations
 // (validate-cache, approve, store, insert, status, cancel) kept in memory while the stand-in runs.
 using System;
 using System.Collections.Generic;
@@ -31,6 +31,8 @@ namespace Syvetix.Stubs.WebServices
         [OperationContract] Form940StateReductionRate[] Get940StateCreditReductionRates(int year);
         [OperationContract] bool DoesAZPasswordNeedToBeChanged(string sourceWorkspaceType, int sourceWorkspaceID, string newPassword);
         [OperationContract] TaxRate[] GetTaxRates(string jurisdiction, string type, string subType, DateTime? effectiveDate);
+        [OperationContract] LocalCodeDetails[] GetKentonLocalTaxDetails();
+        [OperationContract] ReportingJurisdictionMapping[] GetOHEntityAlphaCodeMappings();
 
         [OperationContract]
         [return: MessageParameter(Name = "currentSpouseSubmissionRow")]
@@ -219,6 +221,16 @@ namespace Syvetix.Stubs.WebServices
                 Tier1MaxAmount = t.Tier1MaxAmount, Tier1TaxRate = t.Tier1TaxRate, Tier2MaxAmount = t.Tier2MaxAmount, Tier2TaxRate = t.Tier2TaxRate,
                 Tier3MaxAmount = t.Tier3MaxAmount, Tier3TaxRate = t.Tier3TaxRate, Tier4MaxAmount = t.Tier4MaxAmount, Tier4TaxRate = t.Tier4TaxRate
             }).ToArray();
+        }
+
+        public LocalCodeDetails[] GetKentonLocalTaxDetails()
+        {
+            return Table.Load<LocalCodeDetails>("efile/KentonLocalTaxDetails.tsv");
+        }
+
+        public ReportingJurisdictionMapping[] GetOHEntityAlphaCodeMappings()
+        {
+            return Table.Load<ReportingJurisdictionMapping>("efile/OHEntityAlphaCodes.tsv");
         }
 
         /// <summary>
