@@ -151,6 +151,19 @@ namespace Syvetix.Tests
             Assert.Single(result.Errors, e => e.ErrorID == 3044 && e.DataColumn == "StateW2ID");
         }
 
+        [Fact]
+        public void ValidationComparesTheUnemploymentWageBaseWithTheStates()
+        {
+            Assert.Empty(GALVADORCore.ValidateForSelfSubmit(Payroll(), SubmissionType.Filing, 103, Q4Start, Q4End, SourceWorkspaceType.PTM).Errors);
+
+            var result = GALVADORCore.ValidateForSelfSubmit(Payroll(x => x.Replace("9000.00\"/>\n    </CompanySutaInfo>", "8000.00\"/>\n    </CompanySutaInfo>")), SubmissionType.Filing, 103, Q4Start, Q4End, SourceWorkspaceType.PTM);
+
+            var error = result.Errors.Single();
+            Assert.Equal(3007, error.ErrorID);
+            Assert.Contains("Ohio unemployment wagebase of $8,000.00", error.Message);
+            Assert.Contains("is actually $9,000.00", error.Message);
+        }
+
         static T Choose<T>(string method, params object[] args)
         {
             return (T)typeof(GALVADORCore).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);

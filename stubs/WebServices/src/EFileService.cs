@@ -181,9 +181,7 @@ namespace Syvetix.Stubs.WebServices
         {
             var row = Table.Load<WageBaseRow>("efile/WageBases.tsv").Where(w => w.Jurisdiction == jurisidcation && w.StartDate <= reportingPeriodStart)
                 .OrderByDescending(w => w.StartDate).FirstOrDefault();
-            if (row == null)
-                return new decimal?[] { null };
-            return row.SecondWageBase.HasValue ? new decimal?[] { row.WageBase, row.SecondWageBase } : new decimal?[] { row.WageBase };
+            return row == null ? new decimal?[] { null, null } : new decimal?[] { row.WageBase, row.SecondWageBase };
         }
 
         public string GetLocalJurisdictionNameFromLocalJurisdiction(string jurisdiction)
