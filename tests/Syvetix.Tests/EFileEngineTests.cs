@@ -152,6 +152,22 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void EachCompanysAccountNumberIsCheckedOnItsOwn()
+        {
+            var provider = Payroll(x =>
+            {
+                int start = x.IndexOf("<Company "), end = x.IndexOf("</NewDataSet>");
+                string first = x.Substring(start, end - start);
+                string second = first.Replace("CompanyID=\"C1\" IsSubmitter=\"1\"", "CompanyID=\"C2\"").Replace("Keystone Widgets Inc", "Keystone West LLC");
+                return x.Substring(0, start) + first.Replace("12345678", "12-ABC") + second + x.Substring(end);
+            });
+
+            var result = GALVADORCore.ValidateForSelfSubmit(provider, SubmissionType.Filing, 102, Q4Start, Q4End, SourceWorkspaceType.PTM);
+
+            Assert.Equal("C1", result.Errors.Single(e => e.ErrorID == 3044).CompanyID);
+        }
+
+        [Fact]
         public void ValidationComparesTheUnemploymentWageBaseWithTheStates()
         {
             Assert.Empty(GALVADORCore.ValidateForSelfSubmit(Payroll(), SubmissionType.Filing, 103, Q4Start, Q4End, SourceWorkspaceType.PTM).Errors);
