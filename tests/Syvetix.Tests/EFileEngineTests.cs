@@ -148,7 +148,36 @@ namespace Syvetix.Tests
             var result = GALVADORCore.ValidateForSelfSubmit(provider, SubmissionType.Filing, 102, Q4Start, Q4End, SourceWorkspaceType.PTM);
 
             Assert.Contains(result.Errors, e => e.Message == "The required field 'EIN' is missing." && e.ErrorType == GALVADORErrorType.Validation && e.Severity == GALVADORErrorSeverity.Error);
-            Assert.Contains(result.Errors, e => e.ErrorID == 3044 && e.DataColumn == "StateW2ID");
+            Assert.Single(result.Errors, e => e.ErrorID == 3044 && e.DataColumn == "StateW2ID");
+        }
+
+        [Fact]
+        public void EachCompanysAccountNumberIsCheckedOnItsOwn()
+        {
+            var provider = Payroll(x =>
+            {
+                int start = x.IndexOf("<Company "), end = x.IndexOf("</NewDataSet>");
+                string first = x.Substring(start, end - start);
+                string second = first.Replace("CompanyID=\"C1\" IsSubmitter=\"1\"", "CompanyID=\"C2\"").Replace("Keystone Widgets Inc", "Keystone West LLC");
+                return x.Substring(0, start) + first.Replace("12345678", "12-ABC") + second + x.Substring(end);
+            });
+
+            var result = GALVADORCore.ValidateForSelfSubmit(provider, SubmissionType.Filing, 102, Q4Start, Q4End, SourceWorkspaceType.PTM);
+
+            Assert.Equal("C1", result.Errors.Single(e => e.ErrorID == 3044).CompanyID);
+        }
+
+        [Fact]
+        public void ValidationComparesTheUnemploymentWageBaseWithTheStates()
+        {
+            Assert.Empty(GALVADORCore.ValidateForSelfSubmit(Payroll(), SubmissionType.Filing, 103, Q4Start, Q4End, SourceWorkspaceType.PTM).Errors);
+
+            var result = GALVADORCore.ValidateForSelfSubmit(Payroll(x => x.Replace("9000.00\"/>\n    </CompanySutaInfo>", "8000.00\"/>\n    </CompanySutaInfo>")), SubmissionType.Filing, 103, Q4Start, Q4End, SourceWorkspaceType.PTM);
+
+            var error = result.Errors.Single();
+            Assert.Equal(3007, error.ErrorID);
+            Assert.Contains("Ohio unemployment wagebase of $8,000.00", error.Message);
+            Assert.Contains("is actually $9,000.00", error.Message);
         }
 
         static T Choose<T>(string method, params object[] args)
@@ -178,6 +207,25 @@ namespace Syvetix.Tests
             Assert.Contains("OHAR_Validator", oh);
             Assert.DoesNotContain("StateWithholdingFilingValidator", oh);
             Assert.DoesNotContain("PaymentValidator", pa);
+        }
+
+        [Fact]
+        public void TheFilingTeamValidatesApprovesBuildsAndCancels()
+        {
+            var validation = GALVADORCore.ValidateForGALVADORBuildAndSubmit(Payroll(), SubmissionType.Filing, 102, Q4Start, Q4End, Q4End, 1, 1, "T1", SourceWorkspaceType.GSC, 9, 1, Q4End);
+            Assert.Empty(validation.Errors);
+            bool waiting;
+            int spouse;
+            string id = GALVADORCore.ApproveForGALVADORBuildAndSubmit(SubmissionType.Filing, 102, SourceWorkspaceType.GSC, 9, 1, Q4End, Q4Start, Q4End, null, "test", "host", Payroll(), out waiting, out spouse);
+            Assert.Equal(SubmissionStatus.Approved, GALVADORCore.GetSubmissionStatus(id));
+
+            var built = GALVADORCore.BuildForGALVADORBuildAndSubmit(id, Payroll(), SourceWorkspaceType.GSC);
+
+            Assert.Contains(built.Files, f => f.FileName == "PA_WITHHOLDING.xml");
+            Assert.Contains(built.SubmissionParameters, p => p.Name == "BSOUserID");
+            Assert.Equal(SubmissionStatus.Built, GALVADORCore.GetSubmissionStatus(id));
+            Assert.True(GALVADORCore.CancelSubmission(id, "test"));
+            Assert.Equal(SubmissionStatus.Cancelled, GALVADORCore.GetSubmissionStatus(id));
         }
     }
 }
