@@ -216,7 +216,7 @@ namespace Syvetix.GALVADOR
             ProcessChildren(doc.Root);
         }
 
-        void ProcessChildren(XElement parent)
+        protected void ProcessChildren(XElement parent)
         {
             foreach (var child in parent.Elements())
             {
@@ -261,7 +261,7 @@ namespace Syvetix.GALVADOR
                 if (methods.TryGetValue(name, out mi) || textMethods.TryGetValue(name, out mi))
                     return Invoke(mi, element, true);
 
-                Errors.Add(new GALVADORError("The spec calls the method '" + name + "', which this creator does not have.", GALVADORErrorType.SpecXml, GALVADORErrorSeverity.Warning));
+                return UnknownElement(element);
             }
             catch (Exception ex)
             {
@@ -269,6 +269,15 @@ namespace Syvetix.GALVADOR
                     ex = ex.InnerException;
                 Errors.Add(new GALVADORError("The spec method '" + name + "' failed: " + ex.Message, GALVADORErrorType.Uncategorized, GALVADORErrorSeverity.Error, GetString("CompanyID"), GetEmployeeOrVendorID(), GetFriendlyEmployeeOrCompany()));
             }
+            return null;
+        }
+
+        /// <summary>
+        /// An element that names no method of this executor adds a SpecXml warning and is skipped.
+        /// </summary>
+        protected virtual object UnknownElement(XElement element)
+        {
+            Errors.Add(new GALVADORError("The spec calls the method '" + element.Name.LocalName + "', which this creator does not have.", GALVADORErrorType.SpecXml, GALVADORErrorSeverity.Warning));
             return null;
         }
 
@@ -474,6 +483,9 @@ namespace Syvetix.GALVADOR
             }
             if (!found)
                 EParameters.TryGetValue(value, out rt);
+            // An empty cell of the advanced mode editor comes as DBNull: no value.
+            if (rt == DBNull.Value)
+                rt = null;
             if (insideRequiredNode && (rt == null || (rt is string && ((string)rt).Trim().Length == 0)))
                 Errors.Add(new GALVADORError("The required field '" + value + "' is missing.", GALVADORErrorType.Validation, GALVADORErrorSeverity.Error, GetString("CompanyID"), GetEmployeeOrVendorID(), GetFriendlyEmployeeOrCompany(), value));
             return rt;

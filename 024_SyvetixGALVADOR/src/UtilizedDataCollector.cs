@@ -1621,6 +1621,21 @@ namespace Syvetix.GALVADOR
 
 		}
 
+		/// <summary>
+		/// Elements that only a creator knows (records, fields, totals) are walked for the data they
+		/// read: their attributes and their content.
+		/// </summary>
+		protected override object UnknownElement(XElement element)
+		{
+			foreach (var attribute in element.Attributes())
+				EvaluateText(attribute.Value);
+			if (element.HasElements)
+				ProcessChildren(element);
+			else
+				EvaluateText(element.Value);
+			return null;
+		}
+
 		public override string GetFriendlyEmployeeOrCompany()
 		{
 			return String.Empty;
