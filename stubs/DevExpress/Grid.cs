@@ -38,6 +38,7 @@ namespace DevExpress.XtraGrid
     {
         internal readonly DataGridView Grid = new DataGridView();
         internal readonly Label Footer = new Label();
+        internal readonly LinkLabel NewRowLink = new LinkLabel();
         private readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
         private readonly ViewCollection viewCollection = new ViewCollection();
         private readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel();
@@ -54,7 +55,11 @@ namespace DevExpress.XtraGrid
             Footer.AutoSize = false;
             Footer.Height = 20;
             Footer.Visible = false;
+            NewRowLink.Dock = DockStyle.Bottom;
+            NewRowLink.Text = "Click here to add a new row";
+            NewRowLink.Visible = false;
             Controls.Add(Grid);
+            Controls.Add(NewRowLink);
             Controls.Add(Footer);
         }
 

@@ -101,13 +101,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return gridControl; }
             set
             {
+                if (gridControl == value)
+                    return;
                 gridControl = value;
                 if (gridControl.MainView != this)
                     gridControl.MainView = this;
                 DataGridView grid = gridControl.Grid;
                 grid.CellValueChanged += Grid_CellValueChanged;
                 grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
-                grid.DefaultValuesNeeded += Grid_DefaultValuesNeeded;
+                gridControl.NewRowLink.LinkClicked += delegate { AddNewRow(); };
                 grid.CellMouseDown += Grid_CellMouseDown;
                 grid.CellFormatting += Grid_CellFormatting;
                 grid.CellParsing += Grid_CellParsing;
@@ -133,9 +135,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void RefreshData()
         {
-            if (Grid == null || Grid.DataSource == null || Grid.BindingContext == null)
+            if (Manager == null)
                 return;
-            ((CurrencyManager)Grid.BindingContext[Grid.DataSource, Grid.DataMember]).Refresh();
+            Manager.Refresh();
             Grid.Invalidate();
             UpdateFooter();
         }
@@ -162,13 +164,22 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>
-        /// Sets a cell; a null column does nothing.
+        /// Sets a field of a row's data item; a null column does nothing.
         /// </summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
-            if (column == null || Grid == null || rowHandle < 0 || rowHandle >= Grid.Rows.Count)
+            CurrencyManager manager = Manager;
+            if (column == null || manager == null || rowHandle < 0 || rowHandle >= manager.Count)
                 return;
-            Grid.Rows[rowHandle].Cells[column.FieldName].Value = value;
+            PropertyDescriptor property = manager.GetItemProperties()[column.FieldName];
+            if (property != null)
+                property.SetValue(manager.List[rowHandle], value);
+            Grid.InvalidateRow(rowHandle);
+        }
+
+        private CurrencyManager Manager
+        {
+            get { return Grid == null || Grid.DataSource == null || Grid.BindingContext == null ? null : (CurrencyManager)Grid.BindingContext[Grid.DataSource, Grid.DataMember]; }
         }
 
         private static string[] FieldsOf(object dataSource)
@@ -196,7 +207,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void ApplyOptions()
         {
-            Grid.AllowUserToAddRows = optionsView.NewItemRowPosition != NewItemRowPosition.None;
+            gridControl.NewRowLink.Visible = optionsView.NewItemRowPosition != NewItemRowPosition.None;
             Grid.RowHeadersVisible = optionsView.ShowIndicator;
             Grid.AutoSizeColumnsMode = optionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             if (optionsView.EnableAppearanceEvenRow && appearance.EvenRow.Options.UseBackColor)
@@ -278,10 +289,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
-        private void Grid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+        /// <summary>
+        /// The new-item row: a row is added to the data source, InitNewRow fills it and it gets the
+        /// focus. (The DataGridView's own new row is not used: under Mono it loses bound rows.)
+        /// </summary>
+        internal void AddNewRow()
         {
+            CurrencyManager manager = Manager;
+            manager.AddNew();
+            manager.EndCurrentEdit();
+            manager.Refresh();
+            int rowHandle = manager.Count - 1;
             if (InitNewRow != null)
-                InitNewRow(this, new InitNewRowEventArgs(e.Row.Index));
+                InitNewRow(this, new InitNewRowEventArgs(rowHandle));
+            manager.Refresh();
+            Grid.CurrentCell = Grid.Rows[rowHandle].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
         }
 
         /// <summary>

@@ -141,6 +141,7 @@ namespace Syvetix.GALVADOR.Editor
             // 
             // lblFiling
             // 
+            this.lblFiling.Name = "lblFiling";
             this.lblFiling.Dock = DockStyle.Top;
             this.lblFiling.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
             this.lblFiling.Height = 28;
@@ -148,12 +149,14 @@ namespace Syvetix.GALVADOR.Editor
             // 
             // tabControl1
             // 
+            this.tabControl1.Name = "tabControl1";
             this.tabControl1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.tabControl1.Location = new Point(6, 32);
             this.tabControl1.Size = new Size(988, 620);
             // 
             // lblErrors
             // 
+            this.lblErrors.Name = "lblErrors";
             this.lblErrors.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.lblErrors.AutoSize = true;
             this.lblErrors.ForeColor = Color.Red;
@@ -161,6 +164,7 @@ namespace Syvetix.GALVADOR.Editor
             // 
             // btnOK
             // 
+            this.btnOK.Name = "btnOK";
             this.btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.Location = new Point(826, 662);
@@ -169,6 +173,7 @@ namespace Syvetix.GALVADOR.Editor
             // 
             // btnCancel
             // 
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new Point(912, 662);
