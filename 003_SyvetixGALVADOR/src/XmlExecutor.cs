@@ -38,8 +38,8 @@ namespace Syvetix.GALVADOR
     /// parameter's type (string, int, decimal, bool, DateTime, enums by name; object keeps what it got).
     /// Inside text and attributes, text methods are called inline with positional arguments:
     /// Get(FederalWages), TotalTaxLiability(US,Withholding,), nested calls allowed; text that is one call
-    /// keeps the call's typed result. An unknown element adds a SpecXml error and is skipped; a method that
-    /// throws adds an Uncategorized error.
+    /// keeps the call's typed result. An unknown element adds a SpecXml error and only its content runs; a
+    /// method that throws adds an Uncategorized error.
     /// </summary>
     public class XmlExecutor
     {
@@ -216,7 +216,7 @@ namespace Syvetix.GALVADOR
             ProcessChildren(doc.Root);
         }
 
-        protected void ProcessChildren(XElement parent)
+        void ProcessChildren(XElement parent)
         {
             foreach (var child in parent.Elements())
             {
@@ -261,7 +261,9 @@ namespace Syvetix.GALVADOR
                 if (methods.TryGetValue(name, out mi) || textMethods.TryGetValue(name, out mi))
                     return Invoke(mi, element, true);
 
-                return UnknownElement(element);
+                // The content still runs, so the calls inside an element another creator knows are made.
+                Errors.Add(new GALVADORError("The spec calls the method '" + name + "', which this creator does not have.", GALVADORErrorType.SpecXml, GALVADORErrorSeverity.Warning));
+                EvaluateContent(element);
             }
             catch (Exception ex)
             {
@@ -269,15 +271,6 @@ namespace Syvetix.GALVADOR
                     ex = ex.InnerException;
                 Errors.Add(new GALVADORError("The spec method '" + name + "' failed: " + ex.Message, GALVADORErrorType.Uncategorized, GALVADORErrorSeverity.Error, GetString("CompanyID"), GetEmployeeOrVendorID(), GetFriendlyEmployeeOrCompany()));
             }
-            return null;
-        }
-
-        /// <summary>
-        /// An element that names no method of this executor adds a SpecXml warning and is skipped.
-        /// </summary>
-        protected virtual object UnknownElement(XElement element)
-        {
-            Errors.Add(new GALVADORError("The spec calls the method '" + element.Name.LocalName + "', which this creator does not have.", GALVADORErrorType.SpecXml, GALVADORErrorSeverity.Warning));
             return null;
         }
 
@@ -638,12 +631,16 @@ namespace Syvetix.GALVADOR
 
         #region Formatting helpers
         /// <summary>
-        /// The text of a typed value as e-files write it: money with two decimals, dates MM/dd/yyyy.
+        /// The text of a typed value as e-files write it: amounts with (at least) two decimals, dates MM/dd/yyyy.
         /// </summary>
         public string FormatTypedValue(object value)
         {
             if (value == null) return "";
-            if (value is decimal || value is double || value is float) return Convert.ToDecimal(value).ToString("0.00", CultureInfo.InvariantCulture);
+            if (value is decimal || value is double || value is float)
+            {
+                decimal d = Convert.ToDecimal(value);
+                return (d == Math.Round(d, 2) ? d.ToString("0.00", CultureInfo.InvariantCulture) : d.ToString(CultureInfo.InvariantCulture));
+            }
             if (value is DateTime) return ((DateTime)value).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             if (value is bool) return (bool)value ? "Y" : "N";
             return Convert.ToString(value, CultureInfo.InvariantCulture);
