@@ -18,9 +18,22 @@ namespace Syvetix.Tests
     /// </summary>
     public class EditorTests
     {
-        private static XmlDataProvider Payroll()
+        private static XmlDataProvider Payroll(Func<string, string> edit = null)
         {
-            return new XmlDataProvider(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "editor-payroll.xml")));
+            string xml = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "editor-payroll.xml"));
+            return new XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(edit == null ? xml : edit(xml)));
+        }
+
+        private static AtlasEFiling OhioW2()
+        {
+            return new AtlasEFiling(106, SubmissionType.Filing, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31));
+        }
+
+        private static string NewOutputDirectory()
+        {
+            string output = Path.Combine(Path.GetTempPath(), "editor-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(output);
+            return output;
         }
 
         private static IEnumerable<Control> All(Control parent)
@@ -81,9 +94,8 @@ namespace Syvetix.Tests
         [Fact]
         public void EditAndBuildBuildsTheEditedPayrollAndTheEditsRoundTrip()
         {
-            string output = Path.Combine(Path.GetTempPath(), "editor-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(output);
-            var eFiling = new AtlasEFiling(106, SubmissionType.Filing, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31));
+            string output = NewOutputDirectory();
+            var eFiling = OhioW2();
             string totalBefore = null, totalAfter = null, footer = null, errors = null;
             bool errorsCleared = false;
             IDataProvider edited = null;
@@ -127,6 +139,9 @@ namespace Syvetix.Tests
             Assert.Contains("$95,000.00", footer);
             Assert.Equal("1 field needs attention.", errors);
             Assert.True(errorsCleared);
+            // The preset total is handed on for the filing's state, with no local code.
+            var preset = edited.OverrideTotalsForState("C1", "OH").Single();
+            Assert.Equal("SocialSecurityTaxWithheld OH  6200.00", preset["TotalName"] + " " + preset["State"] + " " + preset["LocalCode"] + " " + preset["TotalValue"]);
 
             string[] efile = File.ReadAllLines(Path.Combine(output, "OHW2.txt"));
             Assert.Equal(new[] { "RA", "RE", "RW", "RW", "RW", "RS", "RS", "RT", "RV", "RF" }, efile.Select(l => l.Substring(0, 2)));
@@ -146,6 +161,44 @@ namespace Syvetix.Tests
             Assert.Contains("Hill 456789012 10000.00", dump(again));
             Assert.Equal(95000m, again.TotalFederalEmployeeColumn("C1", "FederalWages"));
             Directory.Delete(output, true);
+        }
+
+        [Fact]
+        public void CancelBuildsTheDataAsItWas()
+        {
+            string output = NewOutputDirectory();
+            WithEditor(() => new GALVADORStandardBuilder().EditAndBuild(OhioW2(), Payroll(), (t, n) => { }, output), form =>
+            {
+                ((TabControl)form.Controls["tabControl1"]).SelectedIndex = 1;
+                Type(Grid(form.EmployeeFederalInfoEditors["C1"]), 0, "FederalWages", "1");
+                ((Button)form.Controls["btnCancel"]).PerformClick();
+            });
+
+            Assert.StartsWith("RT0000003000000010000000", File.ReadAllLines(Path.Combine(output, "OHW2.txt")).Single(l => l.StartsWith("RT")));
+            Directory.Delete(output, true);
+        }
+
+        [Fact]
+        public void TheNewHireGridHoldsTheHiresOfTheCompanysPeriod()
+        {
+            var dp = Payroll(xml => xml.Replace("<ReportingDate Value=\"2025-12-31\"/>", "<StartDate Value=\"2025-07-01\"/><EndDate Value=\"2025-09-30\"/>")
+                .Replace("<SSN Value=\"123456789\"/>", "<SSN Value=\"123456789\"/><HireDate Value=\"2019-03-04\"/>")
+                .Replace("<SSN Value=\"234567890\"/>", "<SSN Value=\"234567890\"/><HireDate Value=\"2025-08-04\"/>"));
+            var employees = new UtilizedDataCollector.LoopingDataEntity
+            {
+                Name = "Employees",
+                Function = (Func<IDataProvider, string, DateTime, DateTime, IEnumerable<Dictionary<string, object>>>)LoopingMethodHelper.ForEachNewHireEmployee,
+                FunctionParams = new List<string> { null, null }
+            };
+            var fields = new List<UtilizedDataCollector.UtilizedDataField> { new UtilizedDataCollector.UtilizedDataField { FieldName = "HireDate", DataType = "System.DateTime", ParentDataEntity = employees } };
+            List<string> hired = null;
+            UiDriver.Run(() =>
+            {
+                var editor = new EmployeeFederalInfoEditor();
+                editor.Init(fields, dp, "C1", null, null, "New Hire", null);
+                hired = editor.FederalEmployees("C1").Select(e => (string)e["LastName"]).ToList();
+            });
+            Assert.Equal(new[] { "Diaz" }, hired);
         }
     }
 }
