@@ -51,8 +51,8 @@ namespace Syvetix.GALVADOR.Editor.Controls
                     employee.Dependents.Add(new Ten94CDependent(companyID, employee, dependent));
                 Employees.Add(employee);
             }
-            lstEmployees.DataSource = Employees;
             lstEmployees.Format += (s, e) => { var emp = (Ten94CEmployee)e.ListItem; e.Value = emp.LastName + ", " + emp.FirstName; };
+            lstEmployees.DataSource = Employees;
             ShowEmployee();
         }
 
@@ -130,6 +130,7 @@ namespace Syvetix.GALVADOR.Editor.Controls
             this.viewDependents = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.SuspendLayout();
             this.lstEmployees.Dock = DockStyle.Left;
+            this.lstEmployees.FormattingEnabled = true;
             this.lstEmployees.Width = 200;
             this.lstEmployees.SelectedIndexChanged += (s, e) => ShowEmployee();
             this.gridCoverage.Dock = DockStyle.Fill;
