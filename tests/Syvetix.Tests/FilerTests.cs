@@ -55,7 +55,7 @@ namespace Syvetix.Tests
                 StandAloneFiler.StandAloneFiler.BuildEditFile(edit, SubmitterTests.Registration);
                 StandAloneFiler.StandAloneFiler.ReBuildFromXML(xml, SubmitterTests.Registration);
                 var newBuild = new StandAloneFiler.StandAloneFiler();
-                newBuild.InitForNewBuild(xml, 107, "Filing", "US-OH", "Contractor New Hire", "OH Contractor New Hire Report", "Ohio New Hire Reporting Center",
+                newBuild.InitForNewBuild(xml, 109, "Filing", "US-OH", "Contractor New Hire", "OH Contractor New Hire Report", "Ohio New Hire Reporting Center",
                     new DateTime(2026, 1, 31), new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), "Susquehanna Gear Co", SubmitterTests.Registration);
                 newBuild.ShowDialog();
             });

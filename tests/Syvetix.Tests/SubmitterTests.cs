@@ -79,7 +79,7 @@ namespace Syvetix.Tests
             bool finished = false;
             UiDriver.Run(() =>
             {
-                SubmitterWizard form = new SubmitterWizard("Contractor New Hire", "US-OH", new DateTime(2025, 12, 31), Registration, dir, "Filing", 107, "OH Contractor New Hire Report", "Ohio New Hire Reporting Center");
+                SubmitterWizard form = new SubmitterWizard("Contractor New Hire", "US-OH", new DateTime(2025, 12, 31), Registration, dir, "Filing", 109, "OH Contractor New Hire Report", "Ohio New Hire Reporting Center");
                 form.Show();
                 var wizard = Wizard(form);
                 wizard.ClickNextButton();
