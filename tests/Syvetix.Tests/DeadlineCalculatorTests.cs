@@ -20,7 +20,7 @@ namespace Syvetix.Tests
 
         public DeadlineCalculatorTests()
         {
-            AtlasUtils.ReferenceDataFile = Path.Combine(Path.GetDirectoryName(typeof(DeadlineCalculatorTests).Assembly.Location), "atlas.xml");
+            AtlasUtils.ReferenceDataFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(DeadlineCalculatorTests).Assembly.CodeBase).LocalPath), "atlas.xml");
         }
 
         static PaymentSchedule Schedule(InMemoryPayrollViewer viewer, TypeJur tj, string frequency, params DateTime[] checkDates)
