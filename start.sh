@@ -3,6 +3,17 @@
 set -u
 cd "$(dirname "$0")"
 export LANG=en_US.UTF-8 MONO_IOMAP=all
+# Starts the web-service stand-in (stubs/WebServices) on 127.0.0.1 and stops it when this script ends.
+webservices() {
+    dotnet build stubs/WebServices/WebServices.csproj -c Release -nologo -v q >/dev/null || exit 1
+    ws_log=$(mktemp)
+    mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$ws_log" 2>&1 &
+    ws_pid=$!
+    trap 'kill $ws_pid 2>/dev/null' EXIT
+    for _ in $(seq 60); do grep -q ready "$ws_log" && return; sleep 0.5; done
+    echo "web-service stand-in did not start:" >&2; cat "$ws_log" >&2; exit 1
+}
+
 case "${1:-}" in
     login)
         dotnet build 015_SolomonCenterLogin/GSSOLLI.csproj -c Release -nologo -v q || exit 1
@@ -12,8 +23,9 @@ case "${1:-}" in
     payments|filings|periods)
         # The deadline calculator examples (J17, J18, J19).
         case "$1" in payments) e=PaymentDueDates;; filings) e=FilingDueDates;; periods) e=DepositPeriods;; esac
-        dotnet build examples/$e/$e.csproj -c Release -nologo -v q || exit 1
-        exec mono examples/$e/bin/Release/net48/$e.exe
+        dotnet build examples/$e/$e.csproj -c Release -nologo -v q >/dev/null || exit 1
+        [ "$e" = DepositPeriods ] || webservices
+        mono examples/$e/bin/Release/net48/$e.exe
         ;;
     *)
         echo "usage: ./start.sh login|payments|filings|periods [args]" >&2

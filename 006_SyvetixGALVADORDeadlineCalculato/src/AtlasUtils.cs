@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Xml.Linq;
 
 namespace Syvetix.GALVADOR.DeadlineCalculator
 {
     /// <summary>
     /// The reference data the workers read: electronic payments, their frequencies with the
-    /// weekend and holiday rules, electronic filings and holidays. Loaded once, on first use.
+    /// weekend and holiday rules, electronic filings and holidays. Fetched once from the GALVADOR
+    /// service, on first use.
     /// </summary>
     public static class AtlasUtils
     {
-        /// <summary>
-        /// Seam: the reference data is read from this file (see README) until it is fetched from
-        /// the GALVADOR service.
-        /// </summary>
-        public static string ReferenceDataFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "atlas.xml");
-
         private static List<EPayment> ePayments;
         private static Dictionary<TypeJur, List<EPaymentFrequency>> ePay_PaymentFrequencies;
         private static List<EFiling> eFilings;
@@ -55,31 +49,26 @@ namespace Syvetix.GALVADOR.DeadlineCalculator
                 if (ePayments != null)
                     return;
 
-                XElement root = XElement.Load(ReferenceDataFile);
-                eFilings = root.Elements("EFiling").Select(e => new EFiling
+                var client = GALVADORCommon.GALVADORWebService.Client;
+                eFilings = client.GetAllEFilings().Select(f => new EFiling
                 {
-                    Type = (string)e.Attribute("Type"),
-                    Jurisdiction = (string)e.Attribute("Jurisdiction"),
-                    DefaultFrequency = (string)e.Attribute("DefaultFrequency"),
-                    OnlyNeededIfPaymentFrequencyIs = (string)e.Attribute("OnlyNeededIfPaymentFrequencyIs"),
-                    StateDueDate = (DateTime?)e.Attribute("StateDueDate")
+                    Type = f.Type,
+                    Jurisdiction = f.Jurisdiction,
+                    DefaultFrequency = f.DefaultFrequency,
+                    OnlyNeededIfPaymentFrequencyIs = f.OnlyNeededIfPaymentFrequencyIs,
+                    StateDueDate = f.StateDueDate
                 }).ToList();
-                ePay_PaymentFrequencies = root.Elements("EPaymentFrequency").Select(e => new EPaymentFrequency
+                ePay_PaymentFrequencies = client.GetAllEPaymentFrequencies().Select(f => new EPaymentFrequency
                 {
-                    Type = (string)e.Attribute("Type"),
-                    Jurisdiction = (string)e.Attribute("Jurisdiction"),
-                    Frequency = (string)e.Attribute("Frequency"),
-                    DueHolidayAdjustment = (string)e.Attribute("DueHolidayAdjustment"),
-                    DueSaturdayAdjustment = (string)e.Attribute("DueSaturdayAdjustment"),
-                    DueSundayAdjustment = (string)e.Attribute("DueSundayAdjustment")
+                    Type = f.Type,
+                    Jurisdiction = f.Jurisdiction,
+                    Frequency = f.Frequency,
+                    DueHolidayAdjustment = f.DueHolidayAdjustment,
+                    DueSaturdayAdjustment = f.DueSaturdayAdjustment,
+                    DueSundayAdjustment = f.DueSundayAdjustment
                 }).GroupBy(f => new TypeJur(f.Type, f.Jurisdiction)).ToDictionary(g => g.Key, g => g.ToList());
-                holidays = root.Elements("Holiday").GroupBy(e => (string)e.Attribute("Jurisdiction"))
-                    .ToDictionary(g => g.Key, g => g.Select(e => ((DateTime)e.Attribute("Date")).Date).ToList());
-                ePayments = root.Elements("EPayment").Select(e => new EPayment
-                {
-                    Type = (string)e.Attribute("Type"),
-                    Jurisdiction = (string)e.Attribute("Jurisdiction")
-                }).ToList();
+                holidays = client.GetAllHolidays().GroupBy(h => h.Jurisdiction).ToDictionary(g => g.Key, g => g.Select(h => h.Date.Date).ToList());
+                ePayments = client.GetAllEPayments().Select(p => new EPayment { Type = p.Type, Jurisdiction = p.Jurisdiction }).ToList();
             }
         }
     }

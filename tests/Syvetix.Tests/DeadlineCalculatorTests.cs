@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Syvetix.Examples;
 using Syvetix.GALVADOR;
@@ -17,11 +16,6 @@ namespace Syvetix.Tests
     {
         static readonly TypeJur Federal = new TypeJur("Withholding", "US");
         static readonly TimeZoneInfo Eastern = TimeZoneInfo.FindSystemTimeZoneById("America/New_York");
-
-        public DeadlineCalculatorTests()
-        {
-            AtlasUtils.ReferenceDataFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(DeadlineCalculatorTests).Assembly.CodeBase).LocalPath), "atlas.xml");
-        }
 
         static PaymentSchedule Schedule(InMemoryPayrollViewer viewer, TypeJur tj, string frequency, params DateTime[] checkDates)
         {

@@ -8,7 +8,7 @@ using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 namespace Syvetix.Stubs.WebServices
 {
     [ServiceContract(Name = "GALVADORWebService", Namespace = "http://tempuri.org/")]
-    public interface IGALVADORService
+    public partial interface IGALVADORService
     {
         [OperationContract]
         DataProviderField[] GetAllDataProviderFields();
@@ -29,7 +29,7 @@ namespace Syvetix.Stubs.WebServices
     /// <summary>
     /// The service password is not checked (the client hands it on hidden).
     /// </summary>
-    public class GALVADORService : IGALVADORService
+    public partial class GALVADORService : IGALVADORService
     {
         public DataProviderField[] GetAllDataProviderFields()
         {

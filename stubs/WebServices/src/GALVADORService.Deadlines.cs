@@ -1,0 +1,46 @@
+// Part of the web-service stand-in: the GALVADOR operations that give the deadline calculator (006)
+// its reference data, read from the tables under data/ (EPayments, EPaymentFrequencies, EFilings,
+// Holidays).
+using System.ServiceModel;
+using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
+
+namespace Syvetix.Stubs.WebServices
+{
+    public partial interface IGALVADORService
+    {
+        [OperationContract]
+        PaymentInfo[] GetAllEPayments();
+
+        [OperationContract]
+        PaymentFrequencyInfo[] GetAllEPaymentFrequencies();
+
+        [OperationContract]
+        FilingInfo[] GetAllEFilings();
+
+        [OperationContract]
+        HolidayInfo[] GetAllHolidays();
+    }
+
+    public partial class GALVADORService
+    {
+        public PaymentInfo[] GetAllEPayments()
+        {
+            return Table.Load<PaymentInfo>("EPayments.tsv");
+        }
+
+        public PaymentFrequencyInfo[] GetAllEPaymentFrequencies()
+        {
+            return Table.Load<PaymentFrequencyInfo>("EPaymentFrequencies.tsv");
+        }
+
+        public FilingInfo[] GetAllEFilings()
+        {
+            return Table.Load<FilingInfo>("EFilings.tsv");
+        }
+
+        public HolidayInfo[] GetAllHolidays()
+        {
+            return Table.Load<HolidayInfo>("Holidays.tsv");
+        }
+    }
+}
