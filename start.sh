@@ -24,8 +24,9 @@ case "${1:-}" in
     payments|filings|periods)
         # The deadline calculator examples (J17, J18, J19).
         case "$1" in payments) e=PaymentDueDates;; filings) e=FilingDueDates;; periods) e=DepositPeriods;; esac
-        dotnet build examples/$e/$e.csproj -c Release -nologo -v q || exit 1
-        exec mono examples/$e/bin/Release/net48/$e.exe
+        dotnet build examples/$e/$e.csproj -c Release -nologo -v q >/dev/null || exit 1
+        [ "$e" = DepositPeriods ] || start_webservices
+        mono examples/$e/bin/Release/net48/$e.exe
         ;;
     filingteam)
         # J11 example against the web-service stand-in: ./start.sh filingteam [payroll.xml [atlasID]]
