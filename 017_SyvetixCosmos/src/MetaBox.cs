@@ -1027,7 +1027,7 @@ namespace Syvetix.Cosmos
         private void SetFormEnabled(bool setVal)
         {
             IFormBox ifb;
-            foreach (Control c in this.Controls)
+            foreach (Control c in pb.Controls)
             {
                 ifb = c as IFormBox;
                 if (ifb != null)
@@ -1382,11 +1382,15 @@ namespace Syvetix.Cosmos
             public PrinterBounds(System.Drawing.Printing.PrintPageEventArgs e)
             {
                 // PHYSICALOFFSETX and PHYSICALOFFSETY give the unprintable offset in device
-                // pixels. The HDC is released before the Graphics is used again.
-                IntPtr hdc = e.Graphics.GetHdc();
-                HardMarginLeft = GetDeviceCaps(hdc, MetaBox.PrinterBounds.PHYSICALOFFSETX);
-                HardMarginTop = GetDeviceCaps(hdc, MetaBox.PrinterBounds.PHYSICALOFFSETY);
-                e.Graphics.ReleaseHdc(hdc);
+                // pixels. The HDC is released before the Graphics is used again. Elsewhere than
+                // on Windows there is no gdi32, and the print context has no hard margin.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    IntPtr hdc = e.Graphics.GetHdc();
+                    HardMarginLeft = GetDeviceCaps(hdc, MetaBox.PrinterBounds.PHYSICALOFFSETX);
+                    HardMarginTop = GetDeviceCaps(hdc, MetaBox.PrinterBounds.PHYSICALOFFSETY);
+                    e.Graphics.ReleaseHdc(hdc);
+                }
 
                 // Converts device pixels to the hundredths of an inch used by the margin bounds.
                 // 60 pixels at 600 dpi becomes 10.
