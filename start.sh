@@ -3,11 +3,20 @@
 set -u
 cd "$(dirname "$0")"
 export LANG=en_US.UTF-8 MONO_IOMAP=all
+# the SQL Server stand-in, on a fresh copy of its seed, stopped when the program ends
+sqlserver() {
+    dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
+    mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
+    sqlpid=$!
+    trap 'kill $sqlpid 2>/dev/null' EXIT
+    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+}
 case "${1:-}" in
     login)
         dotnet build 015_SolomonCenterLogin/GSSOLLI.csproj -c Release -nologo -v q || exit 1
+        sqlserver
         shift
-        exec mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
+        mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
     *)
         echo "usage: ./start.sh login [args]" >&2

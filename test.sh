@@ -9,6 +9,11 @@ started=()
 cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; }
 trap cleanup EXIT
 
+# the SQL Server stand-in, on a fresh copy of its seed
+mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
+started+=($!)
+for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
