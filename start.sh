@@ -14,6 +14,10 @@ sqlserver() {
 case "${1:-}" in
     login)
         dotnet build 015_SolomonCenterLogin/GSSOLLI.csproj -c Release -nologo -v q || exit 1
+        # the Dynamics SL screen stand-in, where the logon looks for it (PR\0275000.exe beside it)
+        dotnet build stubs/SLScreen/SLScreen.csproj -c Release -nologo -v q || exit 1
+        mkdir -p 015_SolomonCenterLogin/bin/Release/net48/PR
+        cp stubs/SLScreen/bin/Release/net48/0275000.exe* 015_SolomonCenterLogin/bin/Release/net48/PR/
         sqlserver
         shift
         mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"

@@ -17,7 +17,9 @@ for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; s
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# the runner runs from the test folder, so that the logon finds its program folder (Application.StartupPath) there
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* tests/Syvetix.Tests/bin/Release/net48/
+runner="tests/Syvetix.Tests/bin/Release/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
 "${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noappdomain -parallel none -xml "$results" "$@"
 rc=$?

@@ -443,10 +443,10 @@ namespace SolomonCenterLogin
 
         private void UpdateGSOptionsWithCompanyAndUserID(string companyID, string database)
         {
-            //get user, default to NetID if they don't pass anything in.
+            //get user: the typed SL user, else the one found from SL, default to NetID if there is neither.
 
 
-            string user = (txtSLUserName.Text.Trim().Length == 0 ? Environment.UserName : txtSLUserName.Text.Trim());
+            string user = (txtSLUserName.Text.Trim().Length == 0 ? (string.IsNullOrEmpty(slUser) ? Environment.UserName : slUser) : txtSLUserName.Text.Trim());
             Logger.WriteToLog("username = " +user);
 
             using (SqlConnection con = new SqlConnection(CreateConnectionString()))

@@ -54,13 +54,20 @@ namespace Syvetix.Tests
 
         public static object Call(object target, string method, params object[] args)
         {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(target, args);
+            foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                    return m.Invoke(target, args);
+            throw new MissingMethodException(target.GetType().Name, method);
         }
 
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
         }
 
         public static void SetText(Control parent, string name, string text)
