@@ -3,14 +3,27 @@
 set -u
 cd "$(dirname "$0")"
 export LANG=en_US.UTF-8 MONO_IOMAP=all
+# the stand-ins started below are stopped when this script ends
+started=()
+trap 'for p in "${started[@]}"; do kill "$p" 2>/dev/null; done' EXIT
 # the SQL Server stand-in, on a fresh copy of its seed, stopped when the program ends
 sqlserver() {
     dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
     mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
-    sqlpid=$!
-    trap 'kill $sqlpid 2>/dev/null' EXIT
+    started+=($!)
     for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
 }
+# Starts the web-service stand-in (stubs/WebServices) on 127.0.0.1 for a program that calls the
+# vendor's services, and stops it when this script ends.
+start_webservices() {
+    dotnet build stubs/WebServices/WebServices.csproj -c Release -nologo -v q >/dev/null || exit 1
+    local log; log=$(mktemp)
+    mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$log" 2>&1 &
+    started+=($!)
+    for _ in $(seq 60); do grep -q ready "$log" && return; sleep 0.5; done
+    echo "web-service stand-in did not start:" >&2; cat "$log" >&2; exit 1
+}
+
 case "${1:-}" in
     login)
         dotnet build 015_SolomonCenterLogin/GSSOLLI.csproj -c Release -nologo -v q || exit 1
@@ -22,8 +35,13 @@ case "${1:-}" in
         shift
         mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
+    webservices)
+        start_webservices
+        echo "web-service stand-in listening (see stubs/WebServices/app.config); Ctrl-C stops it"
+        wait
+        ;;
     *)
-        echo "usage: ./start.sh login [args]" >&2
+        echo "usage: ./start.sh login|webservices [args]" >&2
         exit 2
         ;;
 esac
