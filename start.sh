@@ -35,13 +35,20 @@ case "${1:-}" in
         shift
         mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
+    payments|filings|periods)
+        # The deadline calculator examples (J17, J18, J19).
+        case "$1" in payments) e=PaymentDueDates;; filings) e=FilingDueDates;; periods) e=DepositPeriods;; esac
+        dotnet build examples/$e/$e.csproj -c Release -nologo -v q >/dev/null || exit 1
+        [ "$e" = DepositPeriods ] || start_webservices
+        mono examples/$e/bin/Release/net48/$e.exe
+        ;;
     webservices)
         start_webservices
         echo "web-service stand-in listening (see stubs/WebServices/app.config); Ctrl-C stops it"
         wait
         ;;
     *)
-        echo "usage: ./start.sh login|webservices [args]" >&2
+        echo "usage: ./start.sh login|webservices|payments|filings|periods [args]" >&2
         exit 2
         ;;
 esac
