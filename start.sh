@@ -42,13 +42,20 @@ case "${1:-}" in
         [ "$e" = DepositPeriods ] || start_webservices
         mono examples/$e/bin/Release/net48/$e.exe
         ;;
+    filingteam)
+        # J11 example against the web-service stand-in: ./start.sh filingteam [payroll.xml [atlasID]]
+        dotnet build examples/FilingTeam/FilingTeam.csproj -c Release -nologo -v q || exit 1
+        shift
+        start_webservices
+        mono examples/FilingTeam/bin/Release/net48/FilingTeam.exe "${1:-tests/Syvetix.Tests/data/efile-payroll.xml}" "${@:2}"
+        ;;
     webservices)
         start_webservices
         echo "web-service stand-in listening (see stubs/WebServices/app.config); Ctrl-C stops it"
         wait
         ;;
     *)
-        echo "usage: ./start.sh login|webservices|payments|filings|periods [args]" >&2
+        echo "usage: ./start.sh login|webservices|payments|filings|periods|filingteam [args]" >&2
         exit 2
         ;;
 esac

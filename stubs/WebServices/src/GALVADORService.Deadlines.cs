@@ -1,6 +1,6 @@
 // Part of the web-service stand-in: the GALVADOR operations that give the deadline calculator (006)
-// its reference data, read from the tables under data/ (EPayments, EPaymentFrequencies, EFilings,
-// Holidays).
+// its reference data, read from the tables under data/ (EPayments, EPaymentFrequencies,
+// Holidays); its e-filings come from GetAllEFilings in EFileService.cs.
 using System.ServiceModel;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 
@@ -13,9 +13,6 @@ namespace Syvetix.Stubs.WebServices
 
         [OperationContract]
         PaymentFrequencyInfo[] GetAllEPaymentFrequencies();
-
-        [OperationContract]
-        FilingInfo[] GetAllEFilings();
 
         [OperationContract]
         HolidayInfo[] GetAllHolidays();
@@ -31,11 +28,6 @@ namespace Syvetix.Stubs.WebServices
         public PaymentFrequencyInfo[] GetAllEPaymentFrequencies()
         {
             return Table.Load<PaymentFrequencyInfo>("EPaymentFrequencies.tsv");
-        }
-
-        public FilingInfo[] GetAllEFilings()
-        {
-            return Table.Load<FilingInfo>("EFilings.tsv");
         }
 
         public HolidayInfo[] GetAllHolidays()
