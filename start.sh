@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts one program under Mono with the stand-ins it needs: ./start.sh login
+# Starts one program under Mono with the stand-ins it needs: ./start.sh login | installer
 set -u
 cd "$(dirname "$0")"
 export LANG=en_US.UTF-8 MONO_IOMAP=all
@@ -22,8 +22,15 @@ case "${1:-}" in
         shift
         mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
+    installer)
+        # the installer assembly under Mono's installutil; its install package is its own folder
+        dotnet build 001_SyvetixSyvetixCenter/ZCustomInstaller.csproj -c Release -nologo -v q || exit 1
+        sqlserver
+        cd 001_SyvetixSyvetixCenter/bin/Release/net48
+        MONO_PATH="$PWD" mono /usr/lib/mono/4.5/installutil.exe ZCustomInstaller.dll
+        ;;
     *)
-        echo "usage: ./start.sh login [args]" >&2
+        echo "usage: ./start.sh login [args] | installer" >&2
         exit 2
         ;;
 esac
