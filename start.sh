@@ -9,7 +9,9 @@ sqlserver() {
     mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
     sqlpid=$!
     trap 'kill $sqlpid 2>/dev/null' EXIT
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+    log=stubs/SqlServer/bin/Release/sqlserver.log
+    for i in $(seq 100); do grep -q listening $log && break; kill -0 $sqlpid 2>/dev/null || break; sleep 0.2; done
+    grep -q listening $log || { cat $log >&2; echo "the SQL Server stand-in did not start (is port 1433 in use?)" >&2; exit 1; }
 }
 case "${1:-}" in
     login)

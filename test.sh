@@ -12,7 +12,9 @@ trap cleanup EXIT
 # the SQL Server stand-in, on a fresh copy of its seed
 mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
 started+=($!)
-for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+log=stubs/SqlServer/bin/Release/sqlserver.log
+for i in $(seq 100); do grep -q listening $log && break; kill -0 ${started[-1]} 2>/dev/null || break; sleep 0.2; done
+grep -q listening $log || { cat $log >&2; echo "the SQL Server stand-in did not start (is port 1433 in use?)" >&2; exit 1; }
 
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")

@@ -178,6 +178,21 @@ namespace Stubs.SqlServer
                 }
                 RunProcedure(Unquote(m.Groups[1].Value), args);
             }
+            else if ((m = Regex.Match(stmt, @"^SELECT\s+(@\w+\s*=.*?)(\s+FROM\b.*)?$", IC)).Success)
+            {
+                // SELECT @var = expr, … [FROM …]: the variables take the values of the last row
+                List<string> names = new List<string>(), exprs = new List<string>();
+                foreach (string part in SplitTopLevel(m.Groups[1].Value))
+                {
+                    Match a = Regex.Match(part.Trim(), @"^(@\w+)\s*=\s*(.*)$", IC);
+                    names.Add(a.Groups[1].Value);
+                    exprs.Add(a.Groups[2].Value);
+                }
+                Result r = Execute("SELECT " + string.Join(", ", exprs) + m.Groups[2].Value, pars);
+                for (int i = 0; r.Rows.Count > 0 && i < names.Count; i++)
+                    pars[names[i]] = r.Rows[r.Rows.Count - 1][i];
+                Results.Add(new Result { Affected = r.Rows.Count });
+            }
             else if (Regex.IsMatch(stmt, @"^(SET|DECLARE|PRINT)\b", IC))
             {
                 // session options, variables and messages have no effect here
@@ -239,8 +254,9 @@ namespace Stubs.SqlServer
             return decimal.Parse(value, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>Runs a stored procedure: its declared parameters get the arguments (named or in order) or their defaults.</summary>
-        public void RunProcedure(string name, List<KeyValuePair<string, object>> args)
+        /// <summary>Runs a stored procedure: its declared parameters get the arguments (named or in order) or their defaults;
+        /// returns the parameters as the procedure left them (for OUTPUT parameters).</summary>
+        public Dictionary<string, object> RunProcedure(string name, List<KeyValuePair<string, object>> args)
         {
             List<object[]> proc = Db.Rows("SELECT params, body FROM sysroutines WHERE name = @p0", name);
             if (proc.Count == 0)
@@ -261,6 +277,7 @@ namespace Stubs.SqlServer
                 pars[pname] = value;
             }
             RunBatch((string)proc[0][1], pars);
+            return pars;
         }
 
         private object Scalar(string sql, Dictionary<string, object> pars)
@@ -311,6 +328,8 @@ namespace Stubs.SqlServer
                 }
                 catch (SqliteException e)
                 {
+                    if (e.Message.Contains("UNIQUE constraint failed"))
+                        throw new SqlError(2627, "Violation of PRIMARY KEY constraint. Cannot insert duplicate key in object (" + e.Message.Replace("\r\n", " ") + ").");
                     throw new SqlError(e.Message.Contains("no such table") ? 208 : e.Message.Contains("no such column") ? 207 : 102, e.Message.Replace("\r\n", " ") + " in: " + sql);
                 }
             }

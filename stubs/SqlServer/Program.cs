@@ -20,10 +20,10 @@ namespace Stubs.SqlServer
             int port = int.Parse(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"] ?? "1433");
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.GetFullPath(Path.Combine(baseDir, args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["DataFolder"] ?? "data"));
-            Seed(Path.Combine(baseDir, "seed"));
-
+            // the port first, so that a second instance stops before it touches the data of the first
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
+            Seed(Path.Combine(baseDir, "seed"));
             Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + port + ", data in " + DataFolder);
             while (true)
             {

@@ -45,7 +45,7 @@ namespace Stubs.SqlServer
                         else if (type == 0x01) Batch(msg);
                         else if (type == 0x03) Rpc(msg);
                         else if (type == 0x06) Send(Done(0xFD, 0x0020, 0, 0));
-                        else if (type == 0x0E) Send(Done(0xFD, 0, 0, 0));
+                        else if (type == 0x0E) Transaction(msg);
                     }
                 }
             }
@@ -194,11 +194,12 @@ namespace Stubs.SqlServer
             else { proc = Encoding.Unicode.GetString(m, p, nameLen * 2); p += nameLen * 2; }
             p += 2;
             List<KeyValuePair<string, object>> args = new List<KeyValuePair<string, object>>();
+            List<int> outputs = new List<int>();
             while (p < m.Length && m[p] != 0x80 && m[p] != 0xFF)
             {
                 int nl = m[p++];
                 string name = Encoding.Unicode.GetString(m, p, nl * 2); p += nl * 2;
-                p++; // status flags
+                if ((m[p++] & 0x01) != 0) outputs.Add(args.Count);
                 args.Add(new KeyValuePair<string, object>(name.Length > 0 ? name : null, ReadValue(m, ref p)));
             }
             if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
@@ -209,7 +210,49 @@ namespace Stubs.SqlServer
                 Respond(() => exec.RunBatch((string)args[0].Value, pars), true);
             }
             else
-                Respond(() => exec.RunProcedure(proc.Trim('[', ']').Replace("dbo.", ""), args), true);
+            {
+                Dictionary<string, object> result = null;
+                Respond(() => result = exec.RunProcedure(proc.Trim('[', ']').Replace("dbo.", ""), args), true, w =>
+                {
+                    // RETURNVALUE for each OUTPUT parameter, with the value the procedure left in it
+                    foreach (int i in outputs)
+                    {
+                        object v = result != null && args[i].Key != null && result.ContainsKey(args[i].Key) ? result[args[i].Key] : DBNull.Value;
+                        Result one = new Result { Types = new[] { "" }, Rows = new List<object[]> { new[] { v } } };
+                        byte scale;
+                        Kind kind = KindOf(one, 0, out scale);
+                        w.Byte(0xAC); w.UShort((ushort)i); w.BVarChar(args[i].Key ?? ""); w.Byte(1); w.Int(0); w.UShort(0x0001);
+                        WriteType(w, kind, scale, false);
+                        WriteValue(w, kind, scale, false, v);
+                    }
+                });
+            }
+        }
+
+        /// <summary>Transaction manager requests: begin, commit and roll back a transaction on the current database.</summary>
+        private void Transaction(byte[] m)
+        {
+            int request = BitConverter.ToUInt16(m, SkipHeaders(m));
+            TokenWriter w = new TokenWriter();
+            byte[] descriptor = BitConverter.GetBytes(1L);
+            string sql = request == 5 ? "BEGIN" : request == 7 ? "COMMIT" : request == 8 ? "ROLLBACK" : null;
+            try
+            {
+                if (sql != null)
+                {
+                    exec.Db.NonQuery(sql);
+                    w.Byte(0xE3); w.UShort(11); w.Byte((byte)(request == 5 ? 8 : request == 7 ? 9 : 10));
+                    if (request == 5) { w.Byte(8); w.Bytes(descriptor); w.Byte(0); }
+                    else { w.Byte(0); w.Byte(8); w.Bytes(descriptor); }
+                }
+                w.Raw(Done(0xFD, 0, 0, 0));
+            }
+            catch (Exception e)
+            {
+                Error(w, 3902, 16, e.Message);
+                w.Raw(Done(0xFD, 0x0002, 0, 0));
+            }
+            Send(w.ToArray());
         }
 
         /// <summary>A parameter value: TYPE_INFO then the value, for the types SqlClient sends.</summary>
@@ -280,7 +323,7 @@ namespace Stubs.SqlServer
         }
 
         /// <summary>Runs the work and sends its results, then an ERROR if it failed, ending with DONE (or DONEPROC).</summary>
-        private void Respond(Action work, bool rpc)
+        private void Respond(Action work, bool rpc, Action<TokenWriter> returnValues = null)
         {
             exec.Results.Clear();
             string db = exec.Db.Name;
@@ -308,6 +351,8 @@ namespace Stubs.SqlServer
             if (rpc)
             {
                 w.Byte(0x79); w.Int(error == null ? 0 : -6);
+                if (error == null && returnValues != null)
+                    returnValues(w);
             }
             w.Raw(Done(rpc ? 0xFE : 0xFD, (ushort)(error != null ? 0x0002 : 0), 0, 0));
             Send(w.ToArray());
@@ -380,23 +425,9 @@ namespace Stubs.SqlServer
             {
                 kinds[i] = KindOf(r, i, out scales[i]);
                 w.Int(0); w.UShort(0x0001);
-                switch (kinds[i])
-                {
-                    case Kind.Int: w.Byte(0x26); w.Byte(4); break;
-                    case Kind.BigInt: w.Byte(0x26); w.Byte(8); break;
-                    case Kind.SmallInt: w.Byte(0x26); w.Byte(2); break;
-                    case Kind.TinyInt: w.Byte(0x26); w.Byte(1); break;
-                    case Kind.Bit: w.Byte(0x68); w.Byte(1); break;
-                    case Kind.Float: w.Byte(0x6D); w.Byte(8); break;
-                    case Kind.Money: w.Byte(0x6E); w.Byte(8); break;
-                    case Kind.DateTime: w.Byte(0x6F); w.Byte(8); break;
-                    case Kind.Decimal: w.Byte(0x6A); w.Byte(17); w.Byte(38); w.Byte(scales[i]); break;
-                    default:
-                        foreach (object[] row in r.Rows)
-                            if (row[i] != null && !(row[i] is DBNull) && Text(row[i]).Length > 4000) plp[i] = true;
-                        w.Byte(0xE7); w.UShort(plp[i] ? (ushort)0xFFFF : (ushort)8000); w.Bytes(Collation);
-                        break;
-                }
+                foreach (object[] row in r.Rows)
+                    if (kinds[i] == Kind.Text && row[i] != null && !(row[i] is DBNull) && Text(row[i]).Length > 4000) plp[i] = true;
+                WriteType(w, kinds[i], scales[i], plp[i]);
                 w.BVarChar(r.Names[i]);
             }
             foreach (object[] row in r.Rows)
@@ -404,6 +435,24 @@ namespace Stubs.SqlServer
                 w.Byte(0xD1);
                 for (int i = 0; i < n; i++)
                     WriteValue(w, kinds[i], scales[i], plp[i], row[i]);
+            }
+        }
+
+        /// <summary>The TYPE_INFO of a column or return value of this kind.</summary>
+        private static void WriteType(TokenWriter w, Kind kind, byte scale, bool plp)
+        {
+            switch (kind)
+            {
+                case Kind.Int: w.Byte(0x26); w.Byte(4); break;
+                case Kind.BigInt: w.Byte(0x26); w.Byte(8); break;
+                case Kind.SmallInt: w.Byte(0x26); w.Byte(2); break;
+                case Kind.TinyInt: w.Byte(0x26); w.Byte(1); break;
+                case Kind.Bit: w.Byte(0x68); w.Byte(1); break;
+                case Kind.Float: w.Byte(0x6D); w.Byte(8); break;
+                case Kind.Money: w.Byte(0x6E); w.Byte(8); break;
+                case Kind.DateTime: w.Byte(0x6F); w.Byte(8); break;
+                case Kind.Decimal: w.Byte(0x6A); w.Byte(17); w.Byte(38); w.Byte(scale); break;
+                default: w.Byte(0xE7); w.UShort(plp ? (ushort)0xFFFF : (ushort)8000); w.Bytes(Collation); break;
             }
         }
 
