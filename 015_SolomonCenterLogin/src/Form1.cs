@@ -291,6 +291,10 @@ namespace SolomonCenterLogin
                 SolomonCenterLogin.Properties.Settings.Default.LastUsedServerName = txtServer.Text.Trim();
                 SolomonCenterLogin.Properties.Settings.Default.LastUsedUserName = txtUsername.Text.Trim();
                 SolomonCenterLogin.Properties.Settings.Default.Save();
+                //the typed credentials, also when they are retyped after a failed try
+                slServer = txtServer.Text;
+                adminUser = txtUsername.Text;
+                adminPass = txtPassword.Text;
                 string CONSTR = CreateConnectionString();
 
                 try

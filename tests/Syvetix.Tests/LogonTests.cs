@@ -57,6 +57,28 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void RetypedCredentialsAreUsedAfterAFailedTry()
+        {
+            int listed = 0;
+            var captions = UiDriver.Run(() =>
+            {
+                using (Form1 form = new Form1(new string[0]))
+                {
+                    form.Show();
+                    UiDriver.SetText(form, "txtServer", StandIn.Server);
+                    UiDriver.SetText(form, "txtUsername", StandIn.Admin);
+                    UiDriver.SetText(form, "txtPassword", "wrong");
+                    UiDriver.Call(form, "btnGetCompanies_Click", null, EventArgs.Empty);
+                    UiDriver.SetText(form, "txtPassword", StandIn.AdminPassword);
+                    UiDriver.Call(form, "btnGetCompanies_Click", null, EventArgs.Empty);
+                    listed = ((ListBox)form.Controls.Find("listCompanies", true)[0]).Items.Count;
+                }
+            });
+            Assert.Equal(new[] { "Error Listing Companies" }, captions);
+            Assert.Equal(3, listed);
+        }
+
+        [Fact]
         public void FromSLTheNavPathCompanyIsSelected()
         {
             CenterWithCredentials(StandIn.Admin, StandIn.AdminPassword);
