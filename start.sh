@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts one program under Mono with the stand-ins it needs: ./start.sh login
+# Starts one program under Mono with the stand-ins it needs: ./start.sh login | installer
 set -u
 cd "$(dirname "$0")"
 export LANG=en_US.UTF-8 MONO_IOMAP=all
@@ -11,7 +11,9 @@ sqlserver() {
     dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
     mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
     started+=($!)
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+    log=stubs/SqlServer/bin/Release/sqlserver.log
+    for i in $(seq 100); do grep -q listening $log && break; kill -0 ${started[-1]} 2>/dev/null || break; sleep 0.2; done
+    grep -q listening $log || { cat $log >&2; echo "the SQL Server stand-in did not start (is port 1433 in use?)" >&2; exit 1; }
 }
 # Starts the web-service stand-in (stubs/WebServices) on 127.0.0.1 for a program that calls the
 # vendor's services, and stops it when this script ends.
@@ -54,8 +56,15 @@ case "${1:-}" in
         echo "web-service stand-in listening (see stubs/WebServices/app.config); Ctrl-C stops it"
         wait
         ;;
+    installer)
+        # the installer assembly under Mono's installutil; its install package is its own folder
+        dotnet build 001_SyvetixSyvetixCenter/ZCustomInstaller.csproj -c Release -nologo -v q || exit 1
+        sqlserver
+        cd 001_SyvetixSyvetixCenter/bin/Release/net48
+        MONO_PATH="$PWD" mono /usr/lib/mono/4.5/installutil.exe ZCustomInstaller.dll
+        ;;
     *)
-        echo "usage: ./start.sh login|webservices|payments|filings|periods|filingteam [args]" >&2
+        echo "usage: ./start.sh login|installer|webservices|payments|filings|periods|filingteam [args]" >&2
         exit 2
         ;;
 esac

@@ -12,7 +12,9 @@ trap cleanup EXIT
 # the SQL Server stand-in, on a fresh copy of its seed
 mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
 started+=($!)
-for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+log=stubs/SqlServer/bin/Release/sqlserver.log
+for i in $(seq 100); do grep -q listening $log && break; kill -0 ${started[-1]} 2>/dev/null || break; sleep 0.2; done
+grep -q listening $log || { cat $log >&2; echo "the SQL Server stand-in did not start (is port 1433 in use?)" >&2; exit 1; }
 # The web-service stand-in (stubs/WebServices) on 127.0.0.1; it prints "ready" once it listens.
 ws_log=$(mktemp)
 mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$ws_log" 2>&1 &
