@@ -1,16 +1,27 @@
 #!/bin/bash
-# Starts one program under Mono with the stand-ins it needs: ./start.sh login
+# Starts one program under Mono with the stand-ins it needs: ./start.sh login | installer
 set -u
 cd "$(dirname "$0")"
 export LANG=en_US.UTF-8 MONO_IOMAP=all
+# the stand-ins started below are stopped when this script ends
+started=()
+trap 'for p in "${started[@]}"; do kill "$p" 2>/dev/null; done' EXIT
+# the SQL Server stand-in, on a fresh copy of its seed, stopped when the program ends
+sqlserver() {
+    dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q || exit 1
+    mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
+    started+=($!)
+    log=stubs/SqlServer/bin/Release/sqlserver.log
+    for i in $(seq 100); do grep -q listening $log && break; kill -0 ${started[-1]} 2>/dev/null || break; sleep 0.2; done
+    grep -q listening $log || { cat $log >&2; echo "the SQL Server stand-in did not start (is port 1433 in use?)" >&2; exit 1; }
+}
 # Starts the web-service stand-in (stubs/WebServices) on 127.0.0.1 for a program that calls the
 # vendor's services, and stops it when this script ends.
 start_webservices() {
     dotnet build stubs/WebServices/WebServices.csproj -c Release -nologo -v q >/dev/null || exit 1
     local log; log=$(mktemp)
     mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$log" 2>&1 &
-    local pid=$!
-    trap "kill $pid 2>/dev/null" EXIT
+    started+=($!)
     for _ in $(seq 60); do grep -q ready "$log" && return; sleep 0.5; done
     echo "web-service stand-in did not start:" >&2; cat "$log" >&2; exit 1
 }
@@ -18,8 +29,13 @@ start_webservices() {
 case "${1:-}" in
     login)
         dotnet build 015_SolomonCenterLogin/GSSOLLI.csproj -c Release -nologo -v q || exit 1
+        # the Dynamics SL screen stand-in, where the logon looks for it (PR\0275000.exe beside it)
+        dotnet build stubs/SLScreen/SLScreen.csproj -c Release -nologo -v q || exit 1
+        mkdir -p 015_SolomonCenterLogin/bin/Release/net48/PR
+        cp stubs/SLScreen/bin/Release/net48/0275000.exe* 015_SolomonCenterLogin/bin/Release/net48/PR/
+        sqlserver
         shift
-        exec mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
+        mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
     payments|filings|periods)
         # The deadline calculator examples (J17, J18, J19).
@@ -40,8 +56,15 @@ case "${1:-}" in
         echo "web-service stand-in listening (see stubs/WebServices/app.config); Ctrl-C stops it"
         wait
         ;;
+    installer)
+        # the installer assembly under Mono's installutil; its install package is its own folder
+        dotnet build 001_SyvetixSyvetixCenter/ZCustomInstaller.csproj -c Release -nologo -v q || exit 1
+        sqlserver
+        cd 001_SyvetixSyvetixCenter/bin/Release/net48
+        MONO_PATH="$PWD" mono /usr/lib/mono/4.5/installutil.exe ZCustomInstaller.dll
+        ;;
     *)
-        echo "usage: ./start.sh login|payments|filings|periods|webservices|filingteam [args]" >&2
+        echo "usage: ./start.sh login|installer|webservices|payments|filings|periods|filingteam [args]" >&2
         exit 2
         ;;
 esac

@@ -9,6 +9,12 @@ started=()
 cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; }
 trap cleanup EXIT
 
+# the SQL Server stand-in, on a fresh copy of its seed
+mono stubs/SqlServer/bin/Release/net48/SqlServer.exe > stubs/SqlServer/bin/Release/sqlserver.log 2>&1 &
+started+=($!)
+log=stubs/SqlServer/bin/Release/sqlserver.log
+for i in $(seq 100); do grep -q listening $log && break; kill -0 ${started[-1]} 2>/dev/null || break; sleep 0.2; done
+grep -q listening $log || { cat $log >&2; echo "the SQL Server stand-in did not start (is port 1433 in use?)" >&2; exit 1; }
 # The web-service stand-in (stubs/WebServices) on 127.0.0.1; it prints "ready" once it listens.
 ws_log=$(mktemp)
 mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$ws_log" 2>&1 &
@@ -19,8 +25,9 @@ grep -q ready "$ws_log" || { echo "web-service stand-in did not start:"; cat "$w
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
-# The tests run in xunit's app domain, which takes Syvetix.Tests.dll.config (the stand-in's endpoints).
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# the runner runs from the test folder, so that the logon finds its program folder (Application.StartupPath) there
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* tests/Syvetix.Tests/bin/Release/net48/
+runner="tests/Syvetix.Tests/bin/Release/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
 "${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noshadow -parallel none -xml "$results" "$@"
 rc=$?

@@ -1,6 +1,6 @@
 // Part of the web-service stand-in: the GALVADOR operations that give the deadline calculator (006)
-// its reference data, read from the tables under data/ (EPayments, EPaymentFrequencies, Holidays;
-// the e-filings come from data/efile/EFilings.tsv, see EFileService.cs).
+// its reference data, read from the tables under data/ (EPayments, EPaymentFrequencies,
+// Holidays); its e-filings come from GetAllEFilings in EFileService.cs.
 using System.ServiceModel;
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 
