@@ -22,6 +22,7 @@ namespace Syvetix.WizardPages
             tbResult.Name = "tbResult";
             tbResult.Multiline = true;
             tbResult.ReadOnly = true;
+            tbResult.TabStop = false;
             tbResult.ScrollBars = ScrollBars.Vertical;
             tbResult.Dock = DockStyle.Fill;
             lnkSubmit.Name = "lnkSubmit";

@@ -19,6 +19,7 @@ namespace Syvetix.Diskette
             tbForms.Name = "tbForms";
             tbForms.Multiline = true;
             tbForms.ReadOnly = true;
+            tbForms.TabStop = false;
             tbForms.Dock = DockStyle.Fill;
             Controls.Add(tbForms);
         }

@@ -21,6 +21,7 @@ namespace Syvetix.StandAloneFiler
             tbInfo.Name = "tbInfo";
             tbInfo.Multiline = true;
             tbInfo.ReadOnly = true;
+            tbInfo.TabStop = false;
             tbInfo.ScrollBars = ScrollBars.Vertical;
             tbInfo.Dock = DockStyle.Fill;
             Controls.Add(tbInfo);

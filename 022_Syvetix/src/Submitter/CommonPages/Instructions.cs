@@ -20,6 +20,7 @@ namespace Syvetix.Submitter.CommonPages
             tbInstructions.Name = "tbInstructions";
             tbInstructions.Multiline = true;
             tbInstructions.ReadOnly = true;
+            tbInstructions.TabStop = false;
             tbInstructions.Dock = DockStyle.Fill;
             tbInstructions.Text = efo.Instructions1 + "\r\n\r\nYour e-file: " + fi.OutputFile;
             Controls.Add(tbInstructions);
