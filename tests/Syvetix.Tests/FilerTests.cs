@@ -24,7 +24,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J15_EEO1SurveyIsBuiltThroughFileBuilder()
+        public void J15_OldPathCreatorsBuildThroughFileBuilder()
         {
             NewDataDirectory();
             FilingInfo fi = new FilingInfo { SpecGroup = new SpecGroup("EEO", "EEO-1", "US"), InputXML = Data("eeo-payroll.xml"), ActualCompanyName = "The Keystone Widgets Inc.", RepDate = new DateTime(2025, 12, 31) };
@@ -36,6 +36,16 @@ namespace Syvetix.Tests
             // Company K123, status 1 (single establishment), unit, name with its leading "THE" moved to the end.
             Assert.StartsWith("K1231" + "1234567" + "KEYSTONE WIDGETS INC THE".PadRight(35), record);
             Assert.True(File.Exists(fi.OutputDirectory + "fi.dat"));
+
+            // The legacy engine takes the filings no other creator claims; a 940 before 2011 goes to the 94x builder.
+            FilingInfo suta = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), InputXML = Data("efile-wizard-payroll.xml"), ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration, EFileOptions = new[] { new EFileOption { Format = "CD", SpecID = 42 } } };
+            new StandAloneFiler.FileBuilder(suta).Build((ticks, total) => { });
+            Assert.Equal("MM42.txt", Path.GetFileName(suta.OutputFile));
+            Assert.Contains("Lee", File.ReadAllText(suta.OutputFile));
+            FilingInfo f940 = new FilingInfo { SpecGroup = new SpecGroup("94x", "940", "US"), InputXML = Data("efile-wizard-payroll.xml"), ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2010, 12, 31) };
+            new StandAloneFiler.FileBuilder(f940).Build((ticks, total) => { });
+            Assert.Equal(0, f940.ErrorCount);
+            Assert.Equal("output.940", Path.GetFileName(f940.OutputFile));
         }
     
         [Fact]
