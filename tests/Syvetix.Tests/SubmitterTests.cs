@@ -122,5 +122,38 @@ namespace Syvetix.Tests
             Assert.Equal("Received", status);
             Assert.Equal(fi.EFileID, id);
         }
+    
+        [Fact]
+        public void J14_MailedNewBuildGoesOnTheChosenMediaWithItsLabelAndForms()
+        {
+            string dir = Path.Combine(FilerTests.NewDataDirectory(), "941");
+            Directory.CreateDirectory(dir);
+            var payroll = new Syvetix.GALVADOR.XmlDataProvider(File.ReadAllBytes(FilerTests.Data("efile-wizard-payroll.xml")));
+            var eFiling = new AtlasEFiling("US", "Withholding", null, new DateTime(2025, 10, 1), new DateTime(2025, 12, 31));
+            new GALVADORStandardBuilder().Build(eFiling, payroll, (ticks, total) => { }, dir);
+            string media = Path.Combine(dir, "cd-drive");
+            Directory.CreateDirectory(media);
+            string label = null, mailing = null, forms = null;
+            UiDriver.Run(() =>
+            {
+                SubmitterWizard form = new SubmitterWizard(Registration, dir);
+                form.Show();
+                var wizard = Wizard(form);
+                wizard.ClickNextButton();
+                ((ComboBox)Find(form, "comboMedia")).SelectedItem = "CD";
+                wizard.ClickNextButton();
+                Find(form, "tbFolder").Text = media;
+                wizard.ClickNextButton();
+                label = Find(form, "richMedia").Text;
+                mailing = Find(form, "richMailing").Text;
+                wizard.ClickNextButton();
+                forms = Find(form, "tbForms").Text;
+                form.Close();
+            });
+            Assert.Single(Directory.GetFiles(media));
+            Assert.Contains("Federal 941 Summary", label);
+            Assert.Contains("Ogden UT 84201-0005", mailing);
+            Assert.Contains("Form 941 signature page", forms);
+        }
     }
 }
