@@ -29,6 +29,7 @@ xvfb=()
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.* tests/Syvetix.Tests/bin/Release/net48/
 runner="tests/Syvetix.Tests/bin/Release/net48/xunit.console.exe"
 results="tests/Syvetix.Tests/bin/Release/TestResults.xml"
+rm -f "$results"
 "${xvfb[@]}" mono "$runner" tests/Syvetix.Tests/bin/Release/net48/Syvetix.Tests.dll -noshadow -parallel none -xml "$results" "$@"
 rc=$?
 if [ -f "$results" ]; then
