@@ -14,6 +14,9 @@ namespace Syvetix.Tests
     {
         public static List<string> Run(Action action, int timeoutMs = 60000)
         {
+            // As the programs' starts do: under Mono a WCF call made on a thread with the WinForms
+            // synchronization context now and then waits for its reply until it times out.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             List<string> seen = new List<string>();
             Exception error = null;
             Thread t = new Thread(() =>
