@@ -26,8 +26,15 @@ case "${1:-}" in
         echo "web-service stand-in listening (see stubs/WebServices/app.config); Ctrl-C stops it"
         wait
         ;;
+    metabox|formsfilers)
+        # The example hosts of the on-screen forms (J22) and the forms filers (J21).
+        name=$([ "$1" = metabox ] && echo MetaBox || echo FormsFilers)
+        dotnet build examples/$name/${name}Example.csproj -c Release -nologo -v q || exit 1
+        start_webservices
+        mono examples/$name/bin/Release/net48/${name}Example.exe
+        ;;
     *)
-        echo "usage: ./start.sh login|webservices [args]" >&2
+        echo "usage: ./start.sh login|webservices|metabox|formsfilers [args]" >&2
         exit 2
         ;;
 esac

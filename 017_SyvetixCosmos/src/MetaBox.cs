@@ -563,6 +563,7 @@ namespace Syvetix.Cosmos
         /// <param name="filename">The filename for the desired meta file.</param>
         void LoadMeta(string filename, string metadir)
         {
+            this.metadir = metadir;
             // 100 is read as a percentage by the Zoom setter, so the form loads at natural size.
             LoadMeta(filename, 100);
         }

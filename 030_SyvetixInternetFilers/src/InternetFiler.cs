@@ -33,12 +33,12 @@ namespace Syvetix.InternetFilers
 		/// </summary>
 		public DateTime LastSubmitted(EFileInfo info)
 		{
-			return ws.GetLastEFileSubmission(ServiceKey, info);
+			return ws.GetLastEFileSubmission(ServiceKey, info.ToService());
 		}
 
 		public virtual void LogSubmission(EFileInfo info)
 		{
-			ws.StoreEFileSubmission(ServiceKey, info);
+			ws.StoreEFileSubmission(ServiceKey, info.ToService());
 		}
 
 		/// <summary>
@@ -94,7 +94,7 @@ namespace Syvetix.InternetFilers
 
 		public void Dispose()
 		{
-			ws.Dispose();
+			ws.Close();
 		}
 	}
 }

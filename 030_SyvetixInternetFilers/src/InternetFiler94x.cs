@@ -15,7 +15,7 @@ namespace Syvetix.InternetFilers
 
 		public override void LogSubmission(EFileInfo info)
 		{
-			info.EFileID = ws.Upload94xSubmission(ServiceKey, info, "Syvetix", "Syvetix support").ToString();
+			info.EFileID = ws.Upload94xSubmission(ServiceKey, info.ToService(), "Syvetix", "Syvetix support").ToString();
 			base.LogSubmission(info);
 		}
 	}

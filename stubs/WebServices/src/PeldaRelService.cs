@@ -7,7 +7,7 @@ namespace Syvetix.Stubs.WebServices
 {
     [ServiceContract(Name = "PeldaRelSoap", Namespace = "http://www.syvetix.com/webservices/peldarel/")]
     [XmlSerializerFormat(SupportFaults = true)]
-    public interface IPeldaRelService
+    public partial interface IPeldaRelService
     {
         [OperationContract(Action = "http://www.syvetix.com/webservices/peldarel/GetAuthorizedSpecInfos", ReplyAction = "*")]
         SpecInfoWS[] GetAuthorizedSpecInfos(string key, string companyID);
@@ -19,7 +19,7 @@ namespace Syvetix.Stubs.WebServices
         string GetCompanyAdvancedPassword(string webkey, int parentcompanyid);
     }
 
-    public class PeldaRelService : IPeldaRelService
+    public partial class PeldaRelService : IPeldaRelService
     {
         public SpecInfoWS[] GetAuthorizedSpecInfos(string key, string companyID)
         {

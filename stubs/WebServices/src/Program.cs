@@ -15,6 +15,9 @@ namespace Syvetix.Stubs.WebServices
         {
             var galvador = Host(typeof(GALVADORService), typeof(IGALVADORService), "GALVADORAddress");
             var peldaRel = Host(typeof(PeldaRelService), typeof(IPeldaRelService), "PeldaRelAddress");
+            var magNET = Host(typeof(MagNETService), typeof(IMagNETService), "MagNETAddress");
+            AgencyUpload.Start(ConfigurationManager.AppSettings["AgencyUploadAddress"]);
+            Console.WriteLine("state folder " + State.Folder);
             Console.WriteLine("ready");
             Thread.Sleep(Timeout.Infinite);
         }

@@ -1,11 +1,9 @@
 namespace Syvetix.InternetFilers.com.syvetix.www {
-    using System.Xml.Serialization;
 
     /// <summary>
     /// One e-file submission as the PeldaRel service logs it: who sent it, for which company
     /// and period, the source data (GSFFile) and the file sent (ReturnFile).
     /// </summary>
-    [XmlType(Namespace="http://www.syvetix.com/webservices/peldarel/")]
     public class EFileInfo {
         public string CompanyName;
         public string ContactEmail;
@@ -16,9 +14,26 @@ namespace Syvetix.InternetFilers.com.syvetix.www {
         public System.DateTime ReportingPeriod;
         public string TaxType;
         public string EFileID;
-        [XmlElement(DataType="base64Binary")]
         public byte[] GSFFile;
-        [XmlElement(DataType="base64Binary")]
         public byte[] ReturnFile;
+
+        /// <summary>
+        /// The same submission as the service's data type.
+        /// </summary>
+        public TalveNix.PeldaRelSpace.EFileInfo ToService() {
+            TalveNix.PeldaRelSpace.EFileInfo e = new TalveNix.PeldaRelSpace.EFileInfo();
+            e.CompanyName = CompanyName;
+            e.ContactEmail = ContactEmail;
+            e.ContactName = ContactName;
+            e.ContactPhone = ContactPhone;
+            e.SendTest = SendTest;
+            e.CompanyID = CompanyID;
+            e.ReportingPeriod = ReportingPeriod;
+            e.TaxType = TaxType;
+            e.EFileID = EFileID;
+            e.GSFFile = GSFFile;
+            e.ReturnFile = ReturnFile;
+            return e;
+        }
     }
 }

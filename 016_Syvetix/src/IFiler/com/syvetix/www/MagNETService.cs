@@ -1,33 +1,34 @@
 namespace IFiler.com.syvetix.www {
-    using System.Web.Services;
-    using System.Web.Services.Protocols;
+    using System.ServiceModel;
 
     /// <summary>
-    /// SOAP client of the MagNET service for the AutoMail operations. The address comes from the
-    /// "IFiler.com.syvetix.www.MagNETService" setting.
+    /// The MagNET service's AutoMail operations (SOAP 1.1, XmlSerializer).
     /// </summary>
-    [WebServiceBinding(Name="MagNETServiceSoap", Namespace="http://syvetix/MagNET")]
-    public class MagNETService : SoapHttpClientProtocol {
-
-        public MagNETService() {
-            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["IFiler.com.syvetix.www.MagNETService"];
-            if (urlSetting != null)
-                this.Url = urlSetting;
-            else
-                this.Url = "http://www.syvetix.com/MagNET/MagNETService.asmx";
-        }
+    [ServiceContract(Name="MagNETServiceSoap", Namespace="http://syvetix/MagNET", ConfigurationName="IFiler.MagNETServiceSoap")]
+    [XmlSerializerFormat(SupportFaults=true)]
+    public interface MagNETServiceSoap {
 
         /// <summary>
         /// How many forms of the spec the company may AutoMail; -1 when it is not registered.
         /// </summary>
-        [SoapDocumentMethod("http://syvetix/MagNET/NumAuthForAutoMail", RequestNamespace="http://syvetix/MagNET", ResponseNamespace="http://syvetix/MagNET")]
+        [OperationContract(Action="http://syvetix/MagNET/NumAuthForAutoMail", ReplyAction="*")]
+        int NumAuthForAutoMail(int specid, int compid);
+
+        [OperationContract(Action="http://syvetix/MagNET/SubmitFormsLiteActionFile", ReplyAction="*")]
+        void SubmitFormsLiteActionFile(string action, byte[] file, string company, string contact, string phone, string email, bool isExternal);
+    }
+
+    /// <summary>
+    /// Client of the MagNET service; its endpoint is the host's "IFiler.MagNETServiceSoap" client endpoint.
+    /// </summary>
+    public class MagNETService : ClientBase<MagNETServiceSoap>, MagNETServiceSoap {
+
         public int NumAuthForAutoMail(int specid, int compid) {
-            return (int)this.Invoke("NumAuthForAutoMail", new object[] { specid, compid })[0];
+            return Channel.NumAuthForAutoMail(specid, compid);
         }
 
-        [SoapDocumentMethod("http://syvetix/MagNET/SubmitFormsLiteActionFile", RequestNamespace="http://syvetix/MagNET", ResponseNamespace="http://syvetix/MagNET")]
-        public void SubmitFormsLiteActionFile(string action, [System.Xml.Serialization.XmlElement(DataType="base64Binary")] byte[] file, string company, string contact, string phone, string email, bool isExternal) {
-            this.Invoke("SubmitFormsLiteActionFile", new object[] { action, file, company, contact, phone, email, isExternal });
+        public void SubmitFormsLiteActionFile(string action, byte[] file, string company, string contact, string phone, string email, bool isExternal) {
+            Channel.SubmitFormsLiteActionFile(action, file, company, contact, phone, email, isExternal);
         }
     }
 }
