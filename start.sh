@@ -63,8 +63,15 @@ case "${1:-}" in
         cd 001_SyvetixSyvetixCenter/bin/Release/net48
         MONO_PATH="$PWD" mono /usr/lib/mono/4.5/installutil.exe ZCustomInstaller.dll
         ;;
+    metabox|formsfilers)
+        # The example hosts of the on-screen forms (J22) and the forms filers (J21).
+        name=$([ "$1" = metabox ] && echo MetaBox || echo FormsFilers)
+        dotnet build examples/$name/${name}Example.csproj -c Release -nologo -v q || exit 1
+        start_webservices
+        mono examples/$name/bin/Release/net48/${name}Example.exe
+        ;;
     *)
-        echo "usage: ./start.sh login|installer|webservices|payments|filings|periods|filingteam [args]" >&2
+        echo "usage: ./start.sh login|installer|webservices|payments|filings|periods|filingteam|metabox|formsfilers [args]" >&2
         exit 2
         ;;
 esac
