@@ -37,7 +37,12 @@ namespace Syvetix.Tests
             Assert.StartsWith("K1231" + "1234567" + "KEYSTONE WIDGETS INC THE".PadRight(35), record);
             Assert.True(File.Exists(fi.OutputDirectory + "fi.dat"));
 
-            // The legacy engine takes the filings no other creator claims; a 940 before 2011 goes to the 94x builder.
+            // Federal information returns go to the e-file engine; the legacy engine takes the filings no
+            // other creator claims; a 940 before 2011 goes to the 94x builder.
+            FilingInfo misc = new FilingInfo { SpecGroup = new SpecGroup("1099", "MISC", "US"), InputXML = Data("payroll.xml"), ActualCompanyName = "Acme Tooling Inc", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };
+            new StandAloneFiler.FileBuilder(misc).Build((ticks, total) => { });
+            Assert.Equal(misc.OutputDirectory + "IRSTAX.txt", misc.OutputFile);
+            Assert.Contains("B261234567HILL PROPERTY LLC", File.ReadAllText(misc.OutputFile));
             FilingInfo suta = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), InputXML = Data("efile-wizard-payroll.xml"), ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration, EFileOptions = new[] { new EFileOption { Format = "CD", SpecID = 42 } } };
             new StandAloneFiler.FileBuilder(suta).Build((ticks, total) => { });
             Assert.Equal("MM42.txt", Path.GetFileName(suta.OutputFile));
