@@ -6,7 +6,7 @@ export LANG=en_US.UTF-8 MONO_IOMAP=all
 dotnet build Syvetix.sln -c Release -nologo -v q || exit 1
 
 started=()
-cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; }
+cleanup() { for p in "${started[@]}"; do kill "$p" 2>/dev/null; done; cancel -a Forms 2>/dev/null; }
 trap cleanup EXIT
 
 # The web-service stand-in (stubs/WebServices) on 127.0.0.1; it prints "ready" once it listens.
