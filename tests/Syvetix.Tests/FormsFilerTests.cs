@@ -106,5 +106,18 @@ namespace Syvetix.Tests
             Assert.Equal(new[] { "IL" }, boxes("State"));
             Assert.Equal(new[] { "62704" }, boxes("Zip"));
         }
+
+        [Fact]
+        public void TheProblemSheetGroupsByCompanyAndReportsACompanyLevelProblemOnce()
+        {
+            string log = TempFile("Company [EIN: 12-345]~x\nWarning~Address~no value or default\npos 1\n"
+                + "Employee [SSN: 123,45]~Company [EIN: 12-345]\nWarning~Address~no value or default\npos 2\n"
+                + "Employee [SSN: 999]~Company [EIN: 678]\nError~Wages~is negative\npos 3\n");
+            string sheet = Path.GetTempFileName();
+            new Filer941().ConvertLogFile(log, sheet, true);
+            Assert.Equal(new[] {
+                "*Company with a EIN of 12-345*", "Warning: The company is missing the Address.  ",
+                "*Company with a EIN of 678*", "Error: A Employee with a SSN of 999 is negative: Wages." }, File.ReadAllLines(sheet));
+        }
     }
 }
