@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using Syvetix.Cosmos.Filer;
 using Syvetix.InternetFilers;
@@ -75,9 +76,19 @@ namespace Syvetix.Tests
             {
                 AutoMailWizard wizard = new AutoMailWizard(new XmlTextReader(formset), 100000002, 1, new FilerW2(), 355,
                     "Withholding AutoMail Wizard", "", "AutoMail", "W2", "", Contact());
+                // The contact page is confirmed with Continue as soon as it shows.
+                Application.Idle += delegate
+                {
+                    Form contact = null;
+                    foreach (Form f in Application.OpenForms)
+                        if (f is ContactRequest && f.Visible)
+                            contact = f;
+                    if (contact != null)
+                        UiDriver.Call(contact, "butCont_Click", null, EventArgs.Empty);
+                };
                 UiDriver.Call(wizard, "butAutoMail_Click", null, EventArgs.Empty);
             });
-            Assert.Equal(new[] { "FormsLite Request for Information", "AutoMail Error" }, captions);
+            Assert.Equal(new[] { "AutoMail Error" }, captions);
         }
 
         [Fact]

@@ -332,7 +332,8 @@ namespace Syvetix.Cosmos.Filer {
 			
             // The ci values later supply the company and contact fields sent with the upload.
             ContactRequest cr = new ContactRequest("AutoMail", ci);
-            cr.ShowDialog();
+            if (cr.ShowDialog() != DialogResult.OK)
+                return;
 
 			
 			progtot.Value = 0;
