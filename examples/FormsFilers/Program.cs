@@ -20,7 +20,7 @@ namespace FormsFilersExample
 		{
 			Form form = new Form();
 			form.Text = "Forms filers example";
-			form.ClientSize = new Size(300, 170);
+			form.ClientSize = new Size(300, 208);
 			AddButton(form, 0, "E-File 941 (Q1 2026)", delegate { EFile(new Filer941(), "941", new DateTime(2026, 3, 31)); });
 			AddButton(form, 1, "E-File W-2 (2025)", delegate { EFile(new FilerW2(), "W2", new DateTime(2025, 12, 31)); });
 			AddButton(form, 2, "Create 1099 e-file (2025)", delegate
@@ -29,6 +29,7 @@ namespace FormsFilersExample
 				if (path != null)
 					MessageBox.Show("The 1099 e-file is " + path, "E-File Created");
 			});
+			AddButton(form, 4, "E-File 1099 (2025)", delegate { EFile(new Filer1099(), "1099", new DateTime(2025, 12, 31)); });
 			AddButton(form, 3, "AutoMail W-2 (2025)", delegate
 			{
 				new FilerW2().AutoMail(new XmlTextReader(FormSet("W2")), 123456789, 2, ci);
