@@ -1,5 +1,6 @@
 namespace IFiler.com.syvetix.www {
     using System.ServiceModel;
+    using Syvetix.GSUtils;
 
     /// <summary>
     /// The MagNET service's AutoMail operations (SOAP 1.1, XmlSerializer).
@@ -24,11 +25,11 @@ namespace IFiler.com.syvetix.www {
     public class MagNETService : ClientBase<MagNETServiceSoap>, MagNETServiceSoap {
 
         public int NumAuthForAutoMail(int specid, int compid) {
-            return Channel.NumAuthForAutoMail(specid, compid);
+            return ServiceCall.Run(() => Channel.NumAuthForAutoMail(specid, compid));
         }
 
         public void SubmitFormsLiteActionFile(string action, byte[] file, string company, string contact, string phone, string email, bool isExternal) {
-            Channel.SubmitFormsLiteActionFile(action, file, company, contact, phone, email, isExternal);
+            ServiceCall.Run(() => Channel.SubmitFormsLiteActionFile(action, file, company, contact, phone, email, isExternal));
         }
     }
 }

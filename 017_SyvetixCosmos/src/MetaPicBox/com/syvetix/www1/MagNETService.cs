@@ -1,5 +1,6 @@
 namespace MetaPicBox.com.syvetix.www1 {
     using System.ServiceModel;
+    using Syvetix.GSUtils;
 
     /// <summary>
     /// The MagNET service's form metafile operation (SOAP 1.1, XmlSerializer).
@@ -21,7 +22,7 @@ namespace MetaPicBox.com.syvetix.www1 {
     public class MagNETService : ClientBase<MagNETServiceSoap>, MagNETServiceSoap {
 
         public byte[] GetFormMetaFile(string name, string key) {
-            return Channel.GetFormMetaFile(name, key);
+            return ServiceCall.Run(() => Channel.GetFormMetaFile(name, key));
         }
     }
 }
