@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Syvetix.GSUtils;
 using Syvetix.StandAloneFiler;
 using Xunit;
@@ -72,9 +73,15 @@ namespace Syvetix.Tests
                 var newBuild = new StandAloneFiler.StandAloneFiler();
                 newBuild.InitForNewBuild(xml, 109, "Filing", "US-OH", "Contractor New Hire", "OH Contractor New Hire Report", "Ohio New Hire Reporting Center",
                     new DateTime(2026, 1, 31), new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), "Susquehanna Gear Co", SubmitterTests.Registration);
-                newBuild.ShowDialog();
+                // The new build runs on a thread of its own and moves the wizard on when it is done.
+                newBuild.Show();
+                for (DateTime end = DateTime.Now.AddSeconds(30); newBuild.Controls.Find("ProcessingBuild", true).Length > 0 && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.Empty(newBuild.Controls.Find("ProcessingBuild", true));
+                newBuild.Close();
             });
-            Assert.Equal(new[] { "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.Equal(new[] { "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.True(File.Exists(Path.Combine(data, "Totals.txt")));
             Assert.Equal(File.ReadAllText(Data("eeo-payroll.xml")), File.ReadAllText(fi.OutputDirectory + "out.xml"));
         }
     }
