@@ -33,7 +33,12 @@ case "${1:-}" in
         dotnet build stubs/SLScreen/SLScreen.csproj -c Release -nologo -v q || exit 1
         mkdir -p 015_SolomonCenterLogin/bin/Release/net48/PR
         cp stubs/SLScreen/bin/Release/net48/0275000.exe* 015_SolomonCenterLogin/bin/Release/net48/PR/
+        # the Center that the logon starts, where it looks first (<its folder>\Syvetix Software\Syvetix Center)
+        dotnet build 032_SyvetixCenter/SyvetixCenter.csproj -c Release -nologo -v q || exit 1
+        center="015_SolomonCenterLogin/bin/Release/net48/Syvetix Software/Syvetix Center"
+        mkdir -p "$center" && cp -r 032_SyvetixCenter/bin/Release/net48/. "$center/"
         sqlserver
+        start_webservices
         shift
         mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;

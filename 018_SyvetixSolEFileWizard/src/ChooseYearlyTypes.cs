@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Syvetix.WizardControl;
 using Syvetix.GSUtils;
-using Syvetix.SolIntegration;
 
 namespace Syvetix.SolEFileWizard
 {

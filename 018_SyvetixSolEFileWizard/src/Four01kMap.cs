@@ -238,7 +238,7 @@ namespace Syvetix.SolEFileWizard
 
         public override bool WizLeavingPage(NavigationDirection nd)
         {
-            string delSql = "DELETE gs401kMap";
+            string delSql = "DELETE gs401kMap WHERE Bank=@Bank";
 
             try
             {
@@ -250,6 +250,7 @@ namespace Syvetix.SolEFileWizard
                 {
                     delCmd.CommandType = CommandType.Text;
                     delCmd.CommandText = delSql;
+                    delCmd.Parameters.AddWithValue("@Bank", this.solSate.Bank401k.Jurisdiction);
                     delCmd.ExecuteNonQuery();
 
                     string addSql = "INSERT INTO gs401kMap (Bank, Deduction, MDSField, Type) VALUES (@Bank, @Deduction, @MDSField, @Type)";

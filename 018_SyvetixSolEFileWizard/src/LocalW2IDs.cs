@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using Syvetix.GSUtils;
-using Syvetix.SolIntegration;
 using Syvetix.WizardControl;
 using TalveNix;
 

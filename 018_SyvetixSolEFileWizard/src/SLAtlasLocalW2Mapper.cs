@@ -402,7 +402,8 @@ namespace Syvetix.SolEFileWizard
                             reportingJurs.Add(localityToTaxType[oldGS]);
                         }
                         getMypersonalMappings.Parameters.Clear();
-                        getMypersonalMappings.CommandText = "DELETE FROM GSLOCALIDS";
+                        getMypersonalMappings.CommandText = "DELETE FROM GSLOCALIDS WHERE CompanyID = @CompanyID";
+                        getMypersonalMappings.Parameters.AddWithValue("@CompanyID", CompanyID);
                         // Parameter names must match the placeholders built above, so the index i
                         // lines up with the position in reportingJurs.
                         for (int i = 0; i < reportingJurs.Count; i++)
@@ -416,7 +417,7 @@ namespace Syvetix.SolEFileWizard
                         {
                             stmpString = stmpString.Substring(0, stmpString.Length - 1); //remove comma
                             stmpString = "(" + stmpString + ")";
-                            getMypersonalMappings.CommandText = getMypersonalMappings.CommandText + " where LOCALITY NOT IN " +
+                            getMypersonalMappings.CommandText = getMypersonalMappings.CommandText + " AND LOCALITY NOT IN " +
                                                                 stmpString;
                         }
                         Logger.WriteToLog("Deleting from LOCALIDs: " + getMypersonalMappings.CommandText);

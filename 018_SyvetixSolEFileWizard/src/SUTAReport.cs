@@ -275,7 +275,8 @@ namespace Syvetix.SolEFileWizard
             // 
             // imageIcons
             // 
-            this.imageIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageIcons.ImageStream")));
+            // Mono cannot read a serialized ImageListStreamer; the two images come from Properties.Resources.
+            this.imageIcons.Images.AddRange(new System.Drawing.Image[] { global::Syvetix.SolEFileWizard.Properties.Resources.blank, global::Syvetix.SolEFileWizard.Properties.Resources.warningIcon1 });
             this.imageIcons.TransparentColor = System.Drawing.Color.Transparent;
             this.imageIcons.Images.SetKeyName(0, "blank.jpg");
             this.imageIcons.Images.SetKeyName(1, "warningIcon1.jpg");

@@ -1004,7 +1004,7 @@ namespace Syvetix.SolEFileWizard
 			r.Close();
 
 			sw.Close();
-			byte [] compressed = SyveTix.Utils.CompressToBytes(ms.GetBuffer());
+			byte [] compressed = SyveTix.Utils.CompressToBytes(ms.ToArray());
 			ms.Close();
 
 			return compressed;

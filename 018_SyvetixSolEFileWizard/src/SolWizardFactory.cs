@@ -79,29 +79,21 @@ namespace Syvetix.SolEFileWizard
 								return null;
 						}
 					case "ChooseYearlyTypes":				// Based on what was chosen, display pages
-						// Order of checks fixes page order: federal W-2, local W-2, state W-2,
-						// 940, then 1099. Returning null when nothing is chosen keeps the wizard
-						// from advancing.
+						// Order of pages: federal W-2, state W-2, local W-2, 1099, then 940.
+						// Returning null when nothing is chosen keeps the wizard from advancing.
 						if (_sws.ReportFedW2)
 							return GetCachedPage("FedW2Pin");
-						else if (_sws.ReportYearlyLocalW2)
-							return GetCachedPage("SLAtlasLocalW2Mapper");
-						else if (_sws.ReportStateW2)
-							return GetCachedPage("StateW2Id");
-						else if (_sws.Report940)
-							return GetCachedPage("NineForty");
-						else if (_sws.Report1099)
-							return GetCachedPage("Ten99BasicInfo");
-						else return null;
-					case "StateW2Id":
-					// After federal or state W-2 setup, local W-2 comes next, then 940; state W-2
-					// is not offered after federal W-2 here.
+						else if (!_sws.ReportStateW2 && !_sws.ReportYearlyLocalW2 && !_sws.Report940 && !_sws.Report1099)
+							return null;
+						goto case "FedW2Pin";
 					case "FedW2Pin":
+						if (_sws.ReportStateW2)
+							return GetCachedPage("StateW2Id");
+						goto case "StateW2Id";
+					case "StateW2Id":
 						if (_sws.ReportYearlyLocalW2)
 							return GetCachedPage("SLAtlasLocalW2Mapper");
-						else if (_sws.Report940)
-							return GetCachedPage("NineForty");
-						break;
+						goto case "LocalW2IDs";
 					case "SLAtlasLocalW2Mapper":
 						return GetCachedPage("LocalW2IDs");
 					case "LocalW2IDs":

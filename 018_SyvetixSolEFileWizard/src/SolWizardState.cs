@@ -334,12 +334,12 @@ namespace Syvetix.SolEFileWizard
 							Ten99IncludeUnderThreshhold = outputHash["Ten99IncludeUnderThreshhold"] != null && GetBool(outputHash["Ten99IncludeUnderThreshhold"].ToString());
 							Ten99Source = outputHash["Ten99Source"] == null?"":outputHash["Ten99Source"].ToString();
 							Ten99DefaultType = outputHash["Ten99DefaultType"] == null?"MISC":outputHash["Ten99DefaultType"].ToString();
-							Ten99RemapDefaultBoxes = outputHash ["Ten99RempatDefaultBoxes"] != null && GetBool(outputHash["Ten99RempatDefaultBoxes"].ToString());
+							Ten99RemapDefaultBoxes = outputHash ["Ten99RemapDefaultBoxes"] != null && GetBool(outputHash["Ten99RemapDefaultBoxes"].ToString());
 							Ten99DefaultTINType = outputHash["Ten99DefaultTINType"] == null ? "" : outputHash["Ten99DefaultTINType"].ToString();
 							Ten99TryRegistrationNumberForTIN = outputHash["Ten99TryRegistrationNumberForTIN"] != null && GetBool(outputHash["Ten99TryRegistrationNumberForTIN"].ToString());
 							Ten99MapVendorClasses = outputHash["Ten99MapVendorClasses"] != null && GetBool(outputHash["Ten99MapVendorClasses"].ToString());
 							Ten99ExcludeUnmapped = outputHash["Ten99ExcludeUnmapped"] != null && GetBool(outputHash["Ten99ExcludeUnmapped"].ToString());
-							Ten99AddressSource = outputHash["AddressSource"] == null?"Main":outputHash["AddressSource"].ToString();
+							Ten99AddressSource = outputHash["Ten99AddressSource"] == null?"Main":outputHash["Ten99AddressSource"].ToString();
 						}
 						catch
 						{
@@ -435,8 +435,9 @@ namespace Syvetix.SolEFileWizard
 					{
 						cmd.CommandType = CommandType.Text;
 						// Trimming both sides removes rows whose CompanyID is padded with spaces.
-						// One row is then inserted for each option.
-						cmd.CommandText = "DELETE FROM gsOptions WHERE RTRIM(LTRIM(CompanyID))=LTRIM(RTRIM(@CompanyID))";
+						// One row is then inserted for each option; the company's e-mail (first
+						// page) and the logon's current company are not among them and stay.
+						cmd.CommandText = "DELETE FROM gsOptions WHERE RTRIM(LTRIM(CompanyID))=LTRIM(RTRIM(@CompanyID)) AND [Name] NOT IN ('CompanyEmail', 'CurrentCompany')";
 						cmd.Parameters.AddWithValue("@CompanyID", this.CompanyID);
 						cmd.ExecuteNonQuery();
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using Syvetix.SolIntegration;
 using Syvetix.GSUtils;
 using Syvetix.WizardControl;
 

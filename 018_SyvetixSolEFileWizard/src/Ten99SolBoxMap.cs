@@ -152,10 +152,11 @@ namespace Syvetix.SolEFileWizard
             using (SqlConnection con = new SqlConnection(state.ConnectionString))
             {
                 con.Open();
-                string sql = "DELETE FROM gsTypeBoxMap";
+                string sql = "DELETE FROM gsTypeBoxMap WHERE CompanyID=@CompanyID";
                 using (SqlCommand com = con.CreateCommand())
                 {
                     com.CommandText = sql;
+                    com.Parameters.AddWithValue("@CompanyID", state.CompanyID);
                     com.ExecuteNonQuery();
 
                     sql = "INSERT INTO gsTypeBoxMap (CompanyID, Ten99Type, SolBox, Ten99Box) VALUES(@CompanyID, @Ten99Type, @SolBox, @Ten99Box)";

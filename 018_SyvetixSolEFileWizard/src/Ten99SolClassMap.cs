@@ -96,10 +96,11 @@ namespace Syvetix.SolEFileWizard
 			{
 				conn.Open();
 				state.Ten99ExcludeUnmapped = yesexcludenonmapped.Checked;
-				string sql = "DELETE FROM gsVendorClassMap";
+				string sql = "DELETE FROM gsVendorClassMap WHERE CompanyID=@CompanyID";
 				using(SqlCommand cmd = conn.CreateCommand())
 				{
 					cmd.CommandText = sql;
+					cmd.Parameters.AddWithValue("@CompanyID", state.CompanyID);
 					cmd.ExecuteNonQuery();
 					foreach(DataRow dr in classmaptable.Rows)
 					{

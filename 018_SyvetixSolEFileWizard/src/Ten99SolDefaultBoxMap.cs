@@ -130,10 +130,11 @@ namespace Syvetix.SolEFileWizard
 			using(SqlConnection conn = new SqlConnection(state.ConnectionString))
 			{
 				conn.Open();
-				string sql = "DELETE FROM gs1099DefaultBoxMap";
+				string sql = "DELETE FROM gs1099DefaultBoxMap WHERE CompanyID=@CompanyID";
 				using(SqlCommand cmd = conn.CreateCommand())
 				{
 					cmd.CommandText = sql;
+					cmd.Parameters.AddWithValue("@CompanyID", state.CompanyID);
 					cmd.ExecuteNonQuery();
 					// The insert text is set once. Only the parameters change per row, and they
 					// are cleared each time.

@@ -266,8 +266,8 @@ namespace Syvetix.SolEFileWizard
 				PeldaRelSoapClient service = new TalveNix.PeldaRelSpace.PeldaRelSoapClient();
                 Ten99Box[] newbox = service.GetTen99Boxes("YOUR_SERVICE_KEY",state.ReportingYear);
 
-                //bug 8540 make sure 1099 MISC does not appear by default in the list
-                Ten99Box[] ten99boxes = new Ten99Box[] { new Ten99Box() { Box = "", Code = "7", Type = "MISC" } };
+                //bug 8540 make sure 1099 MISC does not appear by default in the list (the loop below leaves it out)
+                Ten99Box[] ten99boxes = newbox;
 
                 // An empty box list means no 1099 types exist for the year, so the page stops with
                 // a message the user can act on instead of showing an empty choice.

@@ -9,9 +9,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using Syvetix.GSUtils;
 using Syvetix.CollectionsEx;
-using Syvetix.IIntegration;
 using Syvetix.WizardControl;
-using Syvetix.SolIntegration;
 using TalveNix.PeldaRelSpace;
 
 namespace Syvetix.SolEFileWizard
@@ -222,7 +220,7 @@ namespace Syvetix.SolEFileWizard
                                 // gsVendorClassMap; unmapped vendors take @DefaultType. A vendor
                                 // with balances under both company IDs returns one row per
                                 // company.
-                                solcmd.CommandText = String.Format("SELECT v.VendId as VendorID, CASE WHEN vm.Ten99Type IS NULL THEN 0 ELSE 1 END AS Mapped, COALESCE(vm.Ten99Type, @DefaultType) as Ten99Type, v.ClassID as ClassID, v.TIN, v.TaxRegNbr, v.Name, v.RemitName, v.Addr1, v.RemitAddr1, v.Addr2, v.RemitAddr2, v.City, v.RemitCity, v.State, v.RemitState, v.Zip, v.RemitZip, ap.CyBox00 AS Box1, ap.CyBox01 AS Box2, ap.CyBox02 AS Box3, ap.CyBox03 AS Box4, ap.CyBox04 AS Box5, ap.CyBox05 AS Box6, ap.CyBox06 AS Box7, ap.CyBox07 AS Box8, ap.CyBox09 AS Box10, ap.S4Future03 AS Box13, ap.{0} AS Box14, v.User1 AS User1, v.User2 as User2, v.User3 as User3, v.User4 as User4 FROM Vendor v LEFT OUTER JOIN gsVendorClassMap vm ON vm.VendorClass=v.ClassID JOIN AP_Balances ap ON ap.VendID=v.VendID WHERE v.Vend1099 = 1 AND (ap.CpnyID=@CompanyID OR ap.CpnyID=@WorkingCompanyID)", cy);
+                                solcmd.CommandText = String.Format("SELECT v.VendId as VendorID, CASE WHEN vm.Ten99Type IS NULL THEN 0 ELSE 1 END AS Mapped, COALESCE(vm.Ten99Type, @DefaultType) as Ten99Type, v.ClassID as ClassID, v.TIN, v.TaxRegNbr, v.Name, v.RemitName, v.Addr1, v.RemitAddr1, v.Addr2, v.RemitAddr2, v.City, v.RemitCity, v.State, v.RemitState, v.Zip, v.RemitZip, ap.CyBox00 AS Box1, ap.CyBox01 AS Box2, ap.CyBox02 AS Box3, ap.CyBox03 AS Box4, ap.CyBox04 AS Box5, ap.CyBox05 AS Box6, ap.CyBox06 AS Box7, ap.CyBox07 AS Box8, ap.CyBox09 AS Box10, ap.S4Future03 AS Box13, ap.{0} AS Box14, v.User1 AS User1, v.User2 as User2, v.User3 as User3, v.User4 as User4 FROM Vendor v LEFT OUTER JOIN gsVendorClassMap vm ON vm.VendorClass=v.ClassID AND vm.CompanyID=@CompanyID JOIN AP_Balances ap ON ap.VendID=v.VendID WHERE v.Vend1099 = 1 AND (ap.CpnyID=@CompanyID OR ap.CpnyID=@WorkingCompanyID)", cy);
                                 solcmd.Parameters.AddWithValue("@CompanyID", state.CompanyID);
                                 solcmd.Parameters.AddWithValue("@WorkingCompanyID", state.WorkingCompanyID);
                                 solcmd.Parameters.AddWithValue("@DefaultType", (state.Ten99DefaultType == null || state.Ten99DefaultType == "" ? "MISC" : state.Ten99DefaultType));

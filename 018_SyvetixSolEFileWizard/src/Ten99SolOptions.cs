@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 
 using Syvetix.Utils; 
-using Syvetix.Components; 
-using Syvetix.SolIntegration;
 using Syvetix.WizardControl;
-using Syvetix.Dialogs;
 using Syvetix.Controls;
 
 namespace Syvetix.SolEFileWizard

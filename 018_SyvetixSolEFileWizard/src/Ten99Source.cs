@@ -6,11 +6,8 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Syvetix.Utils; 
-using Syvetix.Components; 
-using Syvetix.SolIntegration;
 using Syvetix.WizardControl;
 using Syvetix.GSUtils;
-using Syvetix.Dialogs;
 
 namespace Syvetix.SolEFileWizard
 {

@@ -12,7 +12,7 @@ using System.Xml.XPath;
 using Syvetix.GSUtils;
 using Syvetix.WizardControl;
 using Syvetix.SolEFileWizard.DMFWSS;
-using Syvetix.TalveNix.PeldaRelSpace;
+using TalveNix.PeldaRelSpace;
 using Syvetix.Controls;
 
 

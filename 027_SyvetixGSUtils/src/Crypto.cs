@@ -32,6 +32,15 @@ namespace Syvetix.GSUtils
         }
 
         /// <summary>
+        /// Writes source compressed (gzip) to destination, for the service the key is for
+        /// (the key goes with the upload; the file itself is not keyed).
+        /// </summary>
+        public static void Compress(string source, string destination, string key)
+        {
+            ZipFile(source, destination);
+        }
+
+        /// <summary>
         /// Writes source, compressed by ZipFile, uncompressed to destination (which may be source).
         /// </summary>
         public static void DeCompRess(string source, string destination)

@@ -40,6 +40,11 @@ namespace Syvetix
             return reader.GetValue(i);
         }
 
+        public object this[int i]
+        {
+            get { return reader[i]; }
+        }
+
         public string GetString(int i)
         {
             return reader.IsDBNull(i) ? "" : reader.GetValue(i).ToString();

@@ -17,5 +17,19 @@ namespace Syvetix.GSUtils
             date = DateTime.MinValue;
             return false;
         }
+
+        /// <summary>
+        /// Reads an amount (currency signs, thousands separators and parentheses allowed); 0 and false when it is none.
+        /// </summary>
+        public static bool TryDecimal(string text, out decimal value)
+        {
+            return decimal.TryParse(text, NumberStyles.Currency, CultureInfo.InvariantCulture, out value)
+                || decimal.TryParse(text, NumberStyles.Currency, CultureInfo.CurrentCulture, out value);
+        }
+
+        public static bool TryInt(string text, out int value)
+        {
+            return int.TryParse(text, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
+        }
     }
 }

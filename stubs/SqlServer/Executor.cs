@@ -387,6 +387,7 @@ namespace Stubs.SqlServer
             code = Regex.Replace(code, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bHOST_NAME\s*\(\s*\)", "'" + Environment.MachineName + "'", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"@@VERSION\b", "'Microsoft SQL Server stand-in on SQLite " + SqliteConnection.SQLiteVersion + "'", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bLEN\s*\(", "LENGTH(", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bINSERT(?!\s+(INTO|ON)\b)\s+", "INSERT INTO ", RegexOptions.IgnoreCase);
             code = Regex.Replace(code, @"\bDELETE(?!\s+(FROM|ON)\b)\s+", "DELETE FROM ", RegexOptions.IgnoreCase);

@@ -8,6 +8,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Mono.Data.Sqlite;
 
 namespace Stubs.SqlServer
 {
@@ -17,6 +18,8 @@ namespace Stubs.SqlServer
 
         public static void Main(string[] args)
         {
+            SqliteFunction.RegisterFunction(typeof(IsNumericFunction));
+            SqliteFunction.RegisterFunction(typeof(YearFunction));
             int port = int.Parse(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"] ?? "1433");
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.GetFullPath(Path.Combine(baseDir, args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["DataFolder"] ?? "data"));
@@ -41,19 +44,23 @@ namespace Stubs.SqlServer
                 Directory.Delete(DataFolder, true);
             Directory.CreateDirectory(DataFolder);
             string[] files = Directory.GetFiles(seedDir, "*.sql");
-            Array.Sort(files, (a, b) => (Path.GetFileName(a) == "master.sql" ? "" : a).CompareTo(Path.GetFileName(b) == "master.sql" ? "" : b));
+            Func<string, string> order = f => Path.GetFileName(f) == "master.sql" ? "" : Path.GetFileNameWithoutExtension(f).Replace(".", "\uffff.");
+            Array.Sort(files, (a, b) => string.CompareOrdinal(order(a), order(b)));
             string schema = ConfigurationManager.AppSettings["SchemaScript"];
             schema = schema == null ? null : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, schema);
             foreach (string file in files)
             {
+                // <db>.sql makes the database; <db>.<part>.sql adds rows after the schema script.
                 string db = Path.GetFileNameWithoutExtension(file);
+                bool part = db.Contains(".");
+                db = db.Split('.')[0];
                 using (Database d = new Database(db, true))
                 {
                     Executor exec = new Executor(d, "sa");
                     foreach (string batch in Batches(File.ReadAllText(file)))
                         exec.RunBatch(batch, null);
                     // the project's own schema, as its installer applies it to every company database
-                    if (schema != null && File.Exists(schema) && d.Rows("SELECT 1 FROM sqlite_master WHERE name = 'vs_access'").Count > 0)
+                    if (!part && schema != null && File.Exists(schema) && d.Rows("SELECT 1 FROM sqlite_master WHERE name = 'vs_access'").Count > 0)
                         foreach (string batch in Batches(File.ReadAllText(schema)))
                             exec.RunBatch(batch, null);
                 }

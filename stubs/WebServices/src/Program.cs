@@ -1,6 +1,6 @@
 // Stand-in for the vendor's web services, which are not available: it hosts the GALVADOR e-file
 // service (WCF, basicHttpBinding, the contract of 004) and the PeldaRel service (SOAP, the
-// contract of 023) and the registration service (JSON) on 127.0.0.1, at the addresses in its app.config. Only the operations the
+// contract of 023), the online forms service DMFService (SOAP) and the registration service (JSON) on 127.0.0.1, at the addresses in its app.config. Only the operations the
 // project calls answer, computed from the tables under data/. It runs until it is stopped.
 using System;
 using System.Configuration;
@@ -15,6 +15,7 @@ namespace Syvetix.Stubs.WebServices
         {
             var galvador = Host(typeof(GALVADORService), typeof(IGALVADORService), "GALVADORAddress");
             var peldaRel = Host(typeof(PeldaRelService), typeof(IPeldaRelService), "PeldaRelAddress");
+            var dmf = Host(typeof(DMFService), typeof(IDMFService), "DMFServiceAddress");
             RegistrationService.Start(ConfigurationManager.AppSettings["RegistrationAddress"]);
             Console.WriteLine("ready");
             Thread.Sleep(Timeout.Infinite);

@@ -1,7 +1,8 @@
 // Part of the web-service stand-in: the vendor's registration service (JSON over HTTP, each request
 // posted to <address>/json/reply/<request type>). It answers every licence question with no product
 // items, so nothing licensed passes; the entity lookups come from data/registration/Entities.tsv and
-// each product action is written to the console.
+// each product action is written to the console; a registration key of data/registration/Accounts.tsv
+// gets its account's registration for a company.
 using System;
 using System.IO;
 using System.Linq;
@@ -18,6 +19,14 @@ namespace Syvetix.Stubs.WebServices
         public string RegProductItemID { get; set; }
         public string RegEntityID { get; set; }
         public string EFilingType { get; set; }
+    }
+
+    /// <summary>A row of data/registration/Accounts.tsv: a vendor account and its registration key.</summary>
+    public class AccountRow
+    {
+        public string RegistrationKey { get; set; }
+        public int ParentCompanyID { get; set; }
+        public string CompanyName { get; set; }
     }
 
     public static class RegistrationService
@@ -66,6 +75,16 @@ namespace Syvetix.Stubs.WebServices
                     string state = jt.Jurisdiction.Length > 5 ? jt.Jurisdiction.Substring(3, 2) : jt.Jurisdiction.Replace("US-", "");
                     var row = entities.FirstOrDefault(e => e.RegEntityID == state && e.EFilingType == jt.EFilingType);
                     response = new JurTypeToEntityResponse { RegEntity = new RegEntity { RegEntityID = jt.Jurisdiction, RegProductID = jt.RegProductID, RegProductItemID = row == null ? null : row.RegProductItemID } };
+                    break;
+                case "CompanyRegistrationRequest":
+                    var company = Read<Syvetix.Registration.CompanyRegistrationRequest>(context);
+                    var account = Table.Load<AccountRow>(Path.Combine("registration", "Accounts.tsv")).FirstOrDefault(a => a.RegistrationKey == context.Request.Headers["X-Registration-Key"]);
+                    if (account == null)
+                    {
+                        context.Response.StatusCode = 403;
+                        return;
+                    }
+                    response = new Syvetix.Registration.RegistrationInfo { ParentCompanyID = account.ParentCompanyID, RegistrationKey = account.RegistrationKey, CompanyName = account.CompanyName, TheirID = company.TheirID, TheirCompanyName = company.TheirCompanyName };
                     break;
                 case "ProductActionLog":
                     var log = Read<ProductActionLog>(context);
