@@ -411,7 +411,7 @@ namespace Stubs.SqlServer
                 any = true;
                 if (v is decimal) scale = Math.Max(scale, (byte)((decimal.GetBits((decimal)v)[3] >> 16) & 0xFF));
             }
-            return any ? kind : Kind.Int;
+            return any ? kind : Kind.Text;
         }
 
         private static void WriteRows(TokenWriter w, Result r)
