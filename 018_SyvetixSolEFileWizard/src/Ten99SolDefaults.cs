@@ -367,6 +367,7 @@ namespace Syvetix.SolEFileWizard
 			}
 			// The remap answer is stored on both paths, whatever the override answer was.
 			state.Ten99RemapDefaultBoxes = rbYesRemapBoxes.Checked;
+			state.Ten99AddressSource = rbUseMain.Checked ? "Main" : "Remit";
 
 			return true;
 		}

@@ -109,5 +109,169 @@ namespace Syvetix.Tests
             Assert.Equal("PHL-4417", StandIn.Scalar("AcmeApp", "SELECT LOCALID FROM GSLOCALIDS WHERE LOCALITY = 'PHILADELPHIA' AND COMPANYID = '0010'"));
             Assert.Empty(captions);
         }
+    
+        [Fact]
+        public void J3_1099FromDynamicsSLWithDefaultClassAndBoxMaps()
+        {
+            var pages = new List<string>();
+            object[] types = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Annual(w, "chk1099");
+                    pages.Add(Next(w));
+                    Get<TextBox>(Page(w), "tcc").Text = "5KA12";
+                    pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "radGP").Checked = true;
+                    pages.Add(Next(w));
+                    // The types the service gives for the year, other than MISC.
+                    var newtype = Get<ComboBox>(Page(w), "newtype");
+                    types = new object[newtype.Items.Count];
+                    newtype.Items.CopyTo(types, 0);
+                    Get<RadioButton>(Page(w), "newno").Checked = true;
+                    Get<RadioButton>(Page(w), "rbYesRemapBoxes").Checked = true;
+                    pages.Add(Next(w));
+                    var defaults = (DataTable)UiDriver.Field(Page(w), "defaultBoxes");
+                    defaults.Rows.Add("Box1", "BOX1");
+                    pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "yesclassmap").Checked = true;
+                    pages.Add(Next(w));
+                    var classes = (DataTable)UiDriver.Field(Page(w), "classmaptable");
+                    classes.Rows.Add("CONSULT", "SSN", "NEC");
+                    classes.Rows.Add("LEGAL", "EIN", "MISC");
+                    pages.Add(Next(w));
+                    var boxes = (DataTable)UiDriver.Field(Page(w), "boxmaptable");
+                    boxes.Rows.Add("NEC", "Box7", "BOX1");
+                    boxes.Rows.Add("MISC", "Box7", "BOX10");
+                    pages.Add(Next(w));
+                    pages.Add(Next(w));
+                }
+            });
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "Export" }, pages);
+            Assert.Equal(new object[] { "NEC", "INT" }, types);
+            Assert.Empty(captions);
+            // The consultant's box 7 goes to NEC box 1, the lawyer's to MISC box 10, the unmapped
+            // landlord's box 1 by the default map; the repairs below the threshold are left out.
+            Assert.Equal("NEC 7200 SSN", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 || ' ' || TINType FROM gs1099 WHERE VendorID = 'V1002'"));
+            Assert.Equal("MISC 18500", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX10 FROM gs1099 WHERE VendorID = 'V1001'"));
+            Assert.Equal("MISC 36000", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 FROM gs1099 WHERE VendorID = 'V1003'"));
+            Assert.Equal(3, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT COUNT(*) FROM gs1099")));
+        }
+
+        [Fact]
+        public void J4_QuarterlySutaReportOptionsAnd941ToExport()
+        {
+            var pages = new List<string>();
+            int sutaRows = 0;
+            string employees = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<RadioButton>(Page(w), "rbQuarterly").Checked = true;
+                    pages.Add(Next(w));
+                    Get<ComboBox>(Page(w), "year").Text = "2025";
+                    Get<ComboBox>(Page(w), "quarter").SelectedIndex = 3;
+                    Get<CheckBox>(Page(w), "chksuta").Checked = true;
+                    Get<CheckBox>(Page(w), "cb941").Checked = true;
+                    pages.Add(Next(w));
+                    sutaRows = Get<DataGridView>(Page(w), "dgvSutaReport").Rows.Count;
+                    Get<RadioButton>(Page(w), "rbYes").Checked = true;
+                    pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "rbPayPeriodYes").Checked = true;
+                    pages.Add(Next(w));
+                    employees = Get<Label>(Page(w), "fillNbrOfEmployees").Text;
+                    pages.Add(Next(w));
+                    Assert.True(State(w).RecalculatePayPeriods);
+                }
+            });
+            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export" }, pages);
+            Assert.Equal(2, sutaRows);
+            Assert.Equal("3", employees);
+            Assert.Equal(new[] { "941 Information Must Be Edited" }, captions);
+        }
+
+        [Fact]
+        public void J5_OtherFilingsNewHireSsnvAnd401kToExport()
+        {
+            var pages = new List<string>();
+            string lastMapped = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<RadioButton>(Page(w), "rbSpecifyDateRanges").Checked = true;
+                    pages.Add(Next(w));
+                    Get<CheckBox>(Page(w), "cbNewHire").Checked = true;
+                    Get<CheckBox>(Page(w), "cbSSNV").Checked = true;
+                    Get<CheckBox>(Page(w), "cb401k").Checked = true;
+                    pages.Add(Next(w));
+                    // The requester ID is required.
+                    pages.Add(Next(w));
+                    Get<TextBox>(Page(w), "requesterid").Text = "R123";
+                    pages.Add(Next(w));
+                    // The parent company is authorized for no 401(k) spec, so no provider is offered
+                    // and Next stays off; the map page behind it is shown for a chosen provider.
+                    pages.Add(Next(w));
+                    State(w).Bank401k = new BankInfo("US-401K-Fidelity", "Fidelity NetBenefits", "302");
+                    var map = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Four01kMap");
+                    map.WizSetupPage(NavigationDirection.Forward);
+                    var userMaps = (DataTable)UiDriver.Field(map, "userMaps");
+                    userMaps.Rows.Add("Four01kDeferral", "Deduction", "401K");
+                    Assert.True(map.WizLeavingPage(NavigationDirection.Forward));
+                    lastMapped = (string)StandIn.Scalar("AcmeApp", "SELECT Deduction || ' ' || MDSField FROM gs401kMap WHERE Bank = 'US-401K-Fidelity'");
+                    Assert.True(State(w).ReportNewHire);
+                }
+            });
+            Assert.Equal(new[] { "PickDates", "SSNVOptions", "SSNVOptions", "Four01kOptions", "Four01kOptions" }, pages);
+            Assert.Equal(new[] { "No Supported Banks" }, captions);
+            Assert.Equal("401K Four01kDeferral", lastMapped);
+        }
+
+        [Fact]
+        public void J6_J7_HostCallsAnswerFromTheCompanyDatabase()
+        {
+            string sql = Path.Combine(StandIn.NewFolder(), "update.sql");
+            File.WriteAllText(sql, "CREATE TABLE gsUpdateCheck (Applied int)\nGO\nINSERT INTO gsUpdateCheck VALUES (1)\nGO\n");
+            object portion = null;
+            ArrayList files = null, names = null;
+            bool registered = false;
+            int w2 = 0;
+            DateTime hire = DateTime.MinValue, none = DateTime.MaxValue;
+            var captions = UiDriver.Run(() =>
+            {
+                var w = new SolEFileWizard.SolEFileWizard();
+                w.Init(Args("AcmeApp", "0010"));
+                w.SetRegistration(Program.GetRegistration(w.CompanyID, w.CompanyName));
+                w.SetParentCompanyID(20450);
+                w2 = (int)w.GetFormCount(2025, "W-2");
+                hire = w.GetFirstHireAfter(new DateTime(2025, 1, 1));
+                none = w.GetFirstHireAfter(new DateTime(2025, 12, 1));
+                registered = w.RegistrationIsForPackage(60, "Microsoft", "Dynamics SL", "6.0");
+                w.RunNewSQL(sql, StandIn.AdminPassword);
+                w.GetUploadFiles("2025", out files, out names, null);
+                portion = w.GetNextPageOfPortion(2025, "W2", "TypeYear");
+            });
+            Assert.Empty(captions);
+            Assert.Equal(4, w2);
+            Assert.Equal(new DateTime(2025, 9, 15), hire);
+            Assert.Equal(DateTime.MinValue, none);
+            Assert.True(registered);
+            Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT Applied FROM gsUpdateCheck")));
+            Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("BirchApp", "SELECT Applied FROM gsUpdateCheck")));
+            int at = names.IndexOf("W2Federal.dat");
+            string dump = Unzip((byte[])files[at]);
+            Assert.StartsWith("EmpId\tCalYr\tFedWages", dump);
+            Assert.Equal(5, dump.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.Equal("FedW2Pin", ((WizardPage)portion).Name);
+        }
+
+        private static string Unzip(byte[] data)
+        {
+            using (var gz = new System.IO.Compression.GZipStream(new MemoryStream(data), System.IO.Compression.CompressionMode.Decompress))
+            using (var r = new StreamReader(gz))
+                return r.ReadToEnd();
+        }
     }
 }
