@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Syvetix.SolEFileWizard;
 using Syvetix.SyvetixCenter;
@@ -57,14 +58,19 @@ namespace Syvetix.Tests
             return (SolWizardState)((Syvetix.WizardControl.WizardFactories.IWizardFactory)UiDriver.Field(w, "swf")).GetState();
         }
 
-        /// <summary>The annual page with these reports checked, for the 2025 year.</summary>
+        /// <summary>The annual page with these reports checked (and no other: the wizard keeps the last run's choices), for 2025.</summary>
         private static void Annual(SolEFileWizard.SolEFileWizard w, params string[] boxes)
         {
             Get<RadioButton>(Page(w), "rbYearly").Checked = true;
             Assert.Equal("ChooseYearlyTypes", Next(w));
             Get<ComboBox>(Page(w), "comboYear").Text = "2025";
-            foreach (string b in boxes)
-                Get<CheckBox>(Page(w), b).Checked = true;
+            Check(Page(w), boxes, "cbFederalW2", "cbStateW2", "cbLocalW2", "cb940", "chk1099");
+        }
+
+        private static void Check(Control page, string[] boxes, params string[] all)
+        {
+            foreach (string b in all)
+                Get<CheckBox>(page, b).Checked = Array.IndexOf(boxes, b) >= 0;
         }
 
         [Fact]
@@ -119,6 +125,7 @@ namespace Syvetix.Tests
             {
                 using (var w = Open("AcmeApp", "0010"))
                 {
+                    Get<TextBox>(Page(w), "txtEmail").Text = "payroll@acme.example";
                     Annual(w, "chk1099");
                     pages.Add(Next(w));
                     Get<TextBox>(Page(w), "tcc").Text = "5KA12";
@@ -156,6 +163,9 @@ namespace Syvetix.Tests
             Assert.Equal("NEC 7200 SSN", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 || ' ' || TINType FROM gs1099 WHERE VendorID = 'V1002'"));
             Assert.Equal("MISC 18500", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX10 FROM gs1099 WHERE VendorID = 'V1001'"));
             Assert.Equal("MISC 36000", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 FROM gs1099 WHERE VendorID = 'V1003'"));
+            // The Export page saves the options, and keeps the e-mail the first page saved.
+            Assert.Equal("5KA12", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'Ten99TCCNumber'"));
+            Assert.Equal("payroll@acme.example", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'CompanyEmail'"));
             Assert.Equal(3, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT COUNT(*) FROM gs1099")));
         }
 
@@ -173,8 +183,7 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     Get<ComboBox>(Page(w), "year").Text = "2025";
                     Get<ComboBox>(Page(w), "quarter").SelectedIndex = 3;
-                    Get<CheckBox>(Page(w), "chksuta").Checked = true;
-                    Get<CheckBox>(Page(w), "cb941").Checked = true;
+                    Check(Page(w), new[] { "chksuta", "cb941" }, "chksuta", "chklocalw2", "cb941");
                     pages.Add(Next(w));
                     sutaRows = Get<DataGridView>(Page(w), "dgvSutaReport").Rows.Count;
                     Get<RadioButton>(Page(w), "rbYes").Checked = true;
@@ -203,9 +212,7 @@ namespace Syvetix.Tests
                 {
                     Get<RadioButton>(Page(w), "rbSpecifyDateRanges").Checked = true;
                     pages.Add(Next(w));
-                    Get<CheckBox>(Page(w), "cbNewHire").Checked = true;
-                    Get<CheckBox>(Page(w), "cbSSNV").Checked = true;
-                    Get<CheckBox>(Page(w), "cb401k").Checked = true;
+                    Check(Page(w), new[] { "cbNewHire", "cbSSNV", "cb401k" }, "cbNewHire", "cbSSNV", "cb401k", "cbADP");
                     pages.Add(Next(w));
                     // The requester ID is required.
                     pages.Add(Next(w));
@@ -265,6 +272,83 @@ namespace Syvetix.Tests
             Assert.StartsWith("EmpId\tCalYr\tFedWages", dump);
             Assert.Equal(5, dump.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
             Assert.Equal("FedW2Pin", ((WizardPage)portion).Name);
+        }
+
+        [Fact]
+        public void J3_1099FromATabDelimitedFile()
+        {
+            string file = Path.Combine(StandIn.NewFolder(), "vendors.tab");
+            File.WriteAllText(file, "VendorID\tTIN\tVendor Name\tAddress\tCity\tState\tZip\t1099 Type\tBox1\tBox7\n"
+                + "T100\t23-1112223\tHarbor Storage LLC\t5 Dock St\tErie\tPA\t16501\tMISC\t12000\t\n"
+                + "T200\t123-45-6799\tJon Ellis\t77 Pine Rd\tMedia\tPA\t19063\tMISC\t\t3400\n");
+            var pages = new List<string>();
+            var captions = new List<string>();
+            Exception error = null;
+            // Its own STA thread, not UiDriver's: the page's Browse dialog is answered with the file
+            // (any other window is recorded and closed).
+            var thread = new System.Threading.Thread(() =>
+            {
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (o, e) =>
+                {
+                    foreach (Form f in new List<Form>(Forms()))
+                    {
+                        if (!f.Modal || !f.Visible)
+                            continue;
+                        if (f.Text != "Browse to Vendor Spreadsheet")
+                        {
+                            captions.Add(f.Text);
+                            f.Close();
+                            continue;
+                        }
+                        foreach (Control c in new List<Control>(All(f)))
+                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                                c.Text = file;
+                        foreach (Control c in new List<Control>(All(f)))
+                            if (c is Button && c.Text.Replace("&", "") == "Open")
+                                ((Button)c).PerformClick();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    using (var w = Open("AcmeApp", "0010"))
+                    {
+                        Annual(w, "chk1099");
+                        pages.Add(Next(w));
+                        pages.Add(Next(w));
+                        Get<RadioButton>(Page(w), "radXL").Checked = true;
+                        pages.Add(Next(w));
+                        UiDriver.Call(Page(w), "bBrowse_Click", null, EventArgs.Empty);
+                        pages.Add(Next(w));
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+                timer.Stop();
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.True(error == null, string.Join(",", pages) + " " + error);
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99ExcelImport", "Export" }, pages.Concat(captions));
+            Assert.Equal("Imported MISC 12000 Harbor Storage LLC", StandIn.Scalar("AcmeApp", "SELECT DataSource || ' ' || Ten99Type || ' ' || BOX1 || ' ' || VendorName FROM gs1099 WHERE VendorID = 'T100'"));
+            Assert.Equal("3400", StandIn.Scalar("AcmeApp", "SELECT BOX7 FROM gs1099 WHERE VendorID = 'T200'"));
+        }
+
+        private static IEnumerable<Form> Forms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                    yield return d;
+            }
         }
 
         private static string Unzip(byte[] data)
