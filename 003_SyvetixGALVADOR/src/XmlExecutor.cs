@@ -476,6 +476,9 @@ namespace Syvetix.GALVADOR
             }
             if (!found)
                 EParameters.TryGetValue(value, out rt);
+            // An empty cell of the advanced mode editor comes as DBNull: no value.
+            if (rt == DBNull.Value)
+                rt = null;
             if (insideRequiredNode && (rt == null || (rt is string && ((string)rt).Trim().Length == 0)))
                 Errors.Add(new GALVADORError("The required field '" + value + "' is missing.", GALVADORErrorType.Validation, GALVADORErrorSeverity.Error, GetString("CompanyID"), GetEmployeeOrVendorID(), GetFriendlyEmployeeOrCompany(), value));
             return rt;

@@ -248,7 +248,8 @@ namespace Syvetix.Tests
             DateTime hire = DateTime.MinValue, none = DateTime.MaxValue;
             var captions = UiDriver.Run(() =>
             {
-                var w = new SolEFileWizard.SolEFileWizard();
+                using (var w = new SolEFileWizard.SolEFileWizard())
+                {
                 w.Init(Args("AcmeApp", "0010"));
                 w.SetRegistration(Program.GetRegistration(w.CompanyID, w.CompanyName));
                 w.SetParentCompanyID(20450);
@@ -259,6 +260,8 @@ namespace Syvetix.Tests
                 w.RunNewSQL(sql, StandIn.AdminPassword);
                 w.GetUploadFiles("2025", out files, out names, null);
                 portion = w.GetNextPageOfPortion(2025, "W2", "TypeYear");
+                Assert.Equal("FedW2Pin", ((WizardPage)portion).Name);
+                }
             });
             Assert.Empty(captions);
             Assert.Equal(4, w2);
@@ -271,7 +274,6 @@ namespace Syvetix.Tests
             string dump = Unzip((byte[])files[at]);
             Assert.StartsWith("EmpId\tCalYr\tFedWages", dump);
             Assert.Equal(5, dump.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
-            Assert.Equal("FedW2Pin", ((WizardPage)portion).Name);
         }
 
         [Fact]
