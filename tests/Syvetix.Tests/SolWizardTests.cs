@@ -99,6 +99,12 @@ namespace Syvetix.Tests
                     refused = Get<Label>(Page(w), "laberr").Text;
                     Get<TextBox>(Page(w), "pin").Text = "AB12CD34";
                     pages.Add(Next(w));
+                    // The state's W-2 ID, written to the year-end and master tables by Update.
+                    var grid = Get<DataGridView>(Page(w), "dgvStateIDs");
+                    ((StateID)grid.Rows[0].DataBoundItem).StateW2ID = "88-123456";
+                    UiDriver.Call(Page(w), "dgvStateIDs_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(1, 0));
+                    Get<RadioButton>(Page(w), "rbBothYEandMaster").Checked = true;
+                    UiDriver.Call(Page(w), "btnUpdateStateW2IDs_Click", null, EventArgs.Empty);
                     pages.Add(Next(w));
                     var mapping = (DataTable)UiDriver.Field(Page(w), "localCodeMappingData");
                     mapping.Rows.Add("PHLWT", "PA", "Resident", "PC880000");
@@ -112,6 +118,8 @@ namespace Syvetix.Tests
             Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export" }, pages);
             Assert.Contains("8 letters and numbers", refused);
             Assert.Equal("PC880000", StandIn.Scalar("AcmeApp", "SELECT gslocaltax FROM gslmapping WHERE sllocaltax = 'PHLWT' AND CompanyID = '0010'"));
+            Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT DISTINCT State_EmployerID FROM W2StateLocal WHERE State = 'PA' AND SLType = 'S' AND CalYr = '2025'"));
+            Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT CpnyTaxNbr FROM Deduction WHERE DedId = 'PASIT'"));
             Assert.Equal("PHL-4417", StandIn.Scalar("AcmeApp", "SELECT LOCALID FROM GSLOCALIDS WHERE LOCALITY = 'PHILADELPHIA' AND COMPANYID = '0010'"));
             Assert.Empty(captions);
         }
