@@ -1,0 +1,371 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Syvetix.SolEFileWizard;
+using Syvetix.SyvetixCenter;
+using Syvetix.WizardControl;
+using Xunit;
+
+namespace Syvetix.Tests
+{
+    /// <summary>
+    /// The Dynamics SL filing wizard (018) as the Center starts it, over the seeded SL company
+    /// databases and the web-service stand-ins.
+    /// </summary>
+    public class SolWizardTests
+    {
+        private static string[] Args(string db, string company)
+        {
+            return new[] { "SOLOMON60", "False", StandIn.Server, db, StandIn.Admin, StandIn.AdminPassword, company };
+        }
+
+        /// <summary>The wizard as the Center sets it up, shown on its first page (not modal).</summary>
+        private static SolEFileWizard.SolEFileWizard Open(string db, string company)
+        {
+            var wizard = new SolEFileWizard.SolEFileWizard();
+            wizard.Init(Args(db, company));
+            var ri = Program.GetRegistration(wizard.CompanyID, wizard.CompanyName);
+            wizard.SetRegistration(ri);
+            wizard.SetParentCompanyID(ri.ParentCompanyID);
+            UiDriver.Call(wizard, "InitWizard");
+            wizard.Show();
+            return wizard;
+        }
+
+        private static WizardPage Page(SolEFileWizard.SolEFileWizard w)
+        {
+            return (WizardPage)UiDriver.Field(UiDriver.Field(w, "wControl"), "current");
+        }
+
+        private static string Next(SolEFileWizard.SolEFileWizard w)
+        {
+            ((Syvetix.WizardControl.WizardControl)UiDriver.Field(w, "wControl")).ClickNextButton();
+            Application.DoEvents();
+            return Page(w).Name;
+        }
+
+        private static T Get<T>(Control page, string name) where T : Control
+        {
+            return (T)page.Controls.Find(name, true)[0];
+        }
+
+        private static SolWizardState State(SolEFileWizard.SolEFileWizard w)
+        {
+            return (SolWizardState)((Syvetix.WizardControl.WizardFactories.IWizardFactory)UiDriver.Field(w, "swf")).GetState();
+        }
+
+        /// <summary>The annual page with these reports checked (and no other: the wizard keeps the last run's choices), for 2025.</summary>
+        private static void Annual(SolEFileWizard.SolEFileWizard w, params string[] boxes)
+        {
+            Get<RadioButton>(Page(w), "rbYearly").Checked = true;
+            Assert.Equal("ChooseYearlyTypes", Next(w));
+            Get<ComboBox>(Page(w), "comboYear").Text = "2025";
+            Check(Page(w), boxes, "cbFederalW2", "cbStateW2", "cbLocalW2", "cb940", "chk1099");
+        }
+
+        private static void Check(Control page, string[] boxes, params string[] all)
+        {
+            foreach (string b in all)
+                Get<CheckBox>(page, b).Checked = Array.IndexOf(boxes, b) >= 0;
+        }
+
+        [Fact]
+        public void J2_TheCenterStartsTheWizardForTheLogonsCompany()
+        {
+            var captions = UiDriver.Run(() => Program.Main(Args("AcmeApp", "0010")));
+            Assert.Equal(new[] { "E-File Wizard" }, captions);
+            var ri = Program.GetRegistration("0010", "Acme Payroll");
+            Assert.Equal(20450, ri.ParentCompanyID);
+            Assert.Equal("0010", ri.TheirID);
+        }
+
+        [Fact]
+        public void J3_AnnualW2WalksPinStateIdsAndLocalMappingToExport()
+        {
+            var pages = new List<string>();
+            string refused = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Annual(w, "cbFederalW2", "cbStateW2", "cbLocalW2");
+                    pages.Add(Next(w));
+                    // A blank PIN is refused with the validation message, and the page stays.
+                    pages.Add(Next(w));
+                    refused = Get<Label>(Page(w), "laberr").Text;
+                    Get<TextBox>(Page(w), "pin").Text = "AB12CD34";
+                    pages.Add(Next(w));
+                    // The state's W-2 ID, written to the year-end and master tables by Update.
+                    var grid = Get<DataGridView>(Page(w), "dgvStateIDs");
+                    ((StateID)grid.Rows[0].DataBoundItem).StateW2ID = "88-123456";
+                    UiDriver.Call(Page(w), "dgvStateIDs_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(1, 0));
+                    Get<RadioButton>(Page(w), "rbBothYEandMaster").Checked = true;
+                    UiDriver.Call(Page(w), "btnUpdateStateW2IDs_Click", null, EventArgs.Empty);
+                    pages.Add(Next(w));
+                    var mapping = (DataTable)UiDriver.Field(Page(w), "localCodeMappingData");
+                    mapping.Rows.Add("PHLWT", "PA", "Resident", "PC880000");
+                    pages.Add(Next(w));
+                    var ids = (DataTable)UiDriver.Field(Page(w), "localIDs");
+                    Assert.Equal(new object[] { "PA", "PHILADELPHIA", "" }, ids.Rows[0].ItemArray);
+                    ids.Rows[0]["LocalID"] = "PHL-4417";
+                    pages.Add(Next(w));
+                }
+            });
+            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export" }, pages);
+            Assert.Contains("8 letters and numbers", refused);
+            Assert.Equal("PC880000", StandIn.Scalar("AcmeApp", "SELECT gslocaltax FROM gslmapping WHERE sllocaltax = 'PHLWT' AND CompanyID = '0010'"));
+            Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT DISTINCT State_EmployerID FROM W2StateLocal WHERE State = 'PA' AND SLType = 'S' AND CalYr = '2025'"));
+            Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT CpnyTaxNbr FROM Deduction WHERE DedId = 'PASIT'"));
+            Assert.Equal("PHL-4417", StandIn.Scalar("AcmeApp", "SELECT LOCALID FROM GSLOCALIDS WHERE LOCALITY = 'PHILADELPHIA' AND COMPANYID = '0010'"));
+            Assert.Empty(captions);
+        }
+    
+        [Fact]
+        public void J3_1099FromDynamicsSLWithDefaultClassAndBoxMaps()
+        {
+            var pages = new List<string>();
+            object[] types = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<TextBox>(Page(w), "txtEmail").Text = "payroll@acme.example";
+                    Annual(w, "chk1099");
+                    pages.Add(Next(w));
+                    Get<TextBox>(Page(w), "tcc").Text = "5KA12";
+                    pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "radGP").Checked = true;
+                    pages.Add(Next(w));
+                    // The types the service gives for the year, other than MISC.
+                    var newtype = Get<ComboBox>(Page(w), "newtype");
+                    types = new object[newtype.Items.Count];
+                    newtype.Items.CopyTo(types, 0);
+                    Get<RadioButton>(Page(w), "newno").Checked = true;
+                    Get<RadioButton>(Page(w), "rbYesRemapBoxes").Checked = true;
+                    pages.Add(Next(w));
+                    var defaults = (DataTable)UiDriver.Field(Page(w), "defaultBoxes");
+                    defaults.Rows.Add("Box1", "BOX1");
+                    pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "yesclassmap").Checked = true;
+                    pages.Add(Next(w));
+                    var classes = (DataTable)UiDriver.Field(Page(w), "classmaptable");
+                    classes.Rows.Add("CONSULT", "SSN", "NEC");
+                    classes.Rows.Add("LEGAL", "EIN", "MISC");
+                    pages.Add(Next(w));
+                    var boxes = (DataTable)UiDriver.Field(Page(w), "boxmaptable");
+                    boxes.Rows.Add("NEC", "Box7", "BOX1");
+                    boxes.Rows.Add("MISC", "Box7", "BOX10");
+                    pages.Add(Next(w));
+                    pages.Add(Next(w));
+                }
+            });
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "Export" }, pages);
+            Assert.Equal(new object[] { "NEC", "INT" }, types);
+            Assert.Empty(captions);
+            // The consultant's box 7 goes to NEC box 1, the lawyer's to MISC box 10, the unmapped
+            // landlord's box 1 by the default map; the repairs below the threshold are left out.
+            Assert.Equal("NEC 7200 SSN", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 || ' ' || TINType FROM gs1099 WHERE VendorID = 'V1002'"));
+            Assert.Equal("MISC 18500", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX10 FROM gs1099 WHERE VendorID = 'V1001'"));
+            Assert.Equal("MISC 36000", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 FROM gs1099 WHERE VendorID = 'V1003'"));
+            // The Export page saves the options, and keeps the e-mail the first page saved.
+            Assert.Equal("5KA12", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'Ten99TCCNumber'"));
+            Assert.Equal("payroll@acme.example", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'CompanyEmail'"));
+            Assert.Equal(3, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT COUNT(*) FROM gs1099")));
+        }
+
+        [Fact]
+        public void J4_QuarterlySutaReportOptionsAnd941ToExport()
+        {
+            var pages = new List<string>();
+            int sutaRows = 0;
+            string employees = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<RadioButton>(Page(w), "rbQuarterly").Checked = true;
+                    pages.Add(Next(w));
+                    Get<ComboBox>(Page(w), "year").Text = "2025";
+                    Get<ComboBox>(Page(w), "quarter").SelectedIndex = 3;
+                    Check(Page(w), new[] { "chksuta", "cb941" }, "chksuta", "chklocalw2", "cb941");
+                    pages.Add(Next(w));
+                    sutaRows = Get<DataGridView>(Page(w), "dgvSutaReport").Rows.Count;
+                    Get<RadioButton>(Page(w), "rbYes").Checked = true;
+                    pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "rbPayPeriodYes").Checked = true;
+                    pages.Add(Next(w));
+                    employees = Get<Label>(Page(w), "fillNbrOfEmployees").Text;
+                    pages.Add(Next(w));
+                    Assert.True(State(w).RecalculatePayPeriods);
+                }
+            });
+            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export" }, pages);
+            Assert.Equal(2, sutaRows);
+            Assert.Equal("3", employees);
+            Assert.Equal(new[] { "941 Information Must Be Edited" }, captions);
+        }
+
+        [Fact]
+        public void J5_OtherFilingsNewHireSsnvAnd401kToExport()
+        {
+            var pages = new List<string>();
+            string lastMapped = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<RadioButton>(Page(w), "rbSpecifyDateRanges").Checked = true;
+                    pages.Add(Next(w));
+                    Check(Page(w), new[] { "cbNewHire", "cbSSNV", "cb401k" }, "cbNewHire", "cbSSNV", "cb401k", "cbADP");
+                    pages.Add(Next(w));
+                    // The requester ID is required.
+                    pages.Add(Next(w));
+                    Get<TextBox>(Page(w), "requesterid").Text = "R123";
+                    pages.Add(Next(w));
+                    // The parent company is authorized for no 401(k) spec, so no provider is offered
+                    // and Next stays off; the map page behind it is shown for a chosen provider.
+                    pages.Add(Next(w));
+                    State(w).Bank401k = new BankInfo("US-401K-Fidelity", "Fidelity NetBenefits", "302");
+                    var map = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Four01kMap");
+                    map.WizSetupPage(NavigationDirection.Forward);
+                    var userMaps = (DataTable)UiDriver.Field(map, "userMaps");
+                    userMaps.Rows.Add("Four01kDeferral", "Deduction", "401K");
+                    Assert.True(map.WizLeavingPage(NavigationDirection.Forward));
+                    lastMapped = (string)StandIn.Scalar("AcmeApp", "SELECT Deduction || ' ' || MDSField FROM gs401kMap WHERE Bank = 'US-401K-Fidelity'");
+                    Assert.True(State(w).ReportNewHire);
+                }
+            });
+            Assert.Equal(new[] { "PickDates", "SSNVOptions", "SSNVOptions", "Four01kOptions", "Four01kOptions" }, pages);
+            Assert.Equal(new[] { "No Supported Banks" }, captions);
+            Assert.Equal("401K Four01kDeferral", lastMapped);
+        }
+
+        [Fact]
+        public void J6_J7_HostCallsAnswerFromTheCompanyDatabase()
+        {
+            string sql = Path.Combine(StandIn.NewFolder(), "update.sql");
+            File.WriteAllText(sql, "CREATE TABLE gsUpdateCheck (Applied int)\nGO\nINSERT INTO gsUpdateCheck VALUES (1)\nGO\n");
+            object portion = null;
+            ArrayList files = null, names = null;
+            bool registered = false;
+            int w2 = 0;
+            DateTime hire = DateTime.MinValue, none = DateTime.MaxValue;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = new SolEFileWizard.SolEFileWizard())
+                {
+                w.Init(Args("AcmeApp", "0010"));
+                w.SetRegistration(Program.GetRegistration(w.CompanyID, w.CompanyName));
+                w.SetParentCompanyID(20450);
+                w2 = (int)w.GetFormCount(2025, "W-2");
+                hire = w.GetFirstHireAfter(new DateTime(2025, 1, 1));
+                none = w.GetFirstHireAfter(new DateTime(2025, 12, 1));
+                registered = w.RegistrationIsForPackage(60, "Microsoft", "Dynamics SL", "6.0");
+                w.RunNewSQL(sql, StandIn.AdminPassword);
+                w.GetUploadFiles("2025", out files, out names, null);
+                portion = w.GetNextPageOfPortion(2025, "W2", "TypeYear");
+                Assert.Equal("FedW2Pin", ((WizardPage)portion).Name);
+                }
+            });
+            Assert.Empty(captions);
+            Assert.Equal(4, w2);
+            Assert.Equal(new DateTime(2025, 9, 15), hire);
+            Assert.Equal(DateTime.MinValue, none);
+            Assert.True(registered);
+            Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT Applied FROM gsUpdateCheck")));
+            Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("BirchApp", "SELECT Applied FROM gsUpdateCheck")));
+            int at = names.IndexOf("W2Federal.dat");
+            string dump = Unzip((byte[])files[at]);
+            Assert.StartsWith("EmpId\tCalYr\tFedWages", dump);
+            Assert.Equal(5, dump.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+        }
+
+        [Fact]
+        public void J3_1099FromATabDelimitedFile()
+        {
+            string file = Path.Combine(StandIn.NewFolder(), "vendors.tab");
+            File.WriteAllText(file, "VendorID\tTIN\tVendor Name\tAddress\tCity\tState\tZip\t1099 Type\tBox1\tBox7\n"
+                + "T100\t23-1112223\tHarbor Storage LLC\t5 Dock St\tErie\tPA\t16501\tMISC\t12000\t\n"
+                + "T200\t123-45-6799\tJon Ellis\t77 Pine Rd\tMedia\tPA\t19063\tMISC\t\t3400\n");
+            var pages = new List<string>();
+            var captions = new List<string>();
+            Exception error = null;
+            // Its own STA thread, not UiDriver's: the page's Browse dialog is answered with the file
+            // (any other window is recorded and closed).
+            var thread = new System.Threading.Thread(() =>
+            {
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (o, e) =>
+                {
+                    foreach (Form f in new List<Form>(Forms()))
+                    {
+                        if (!f.Modal || !f.Visible)
+                            continue;
+                        if (f.Text != "Browse to Vendor Spreadsheet")
+                        {
+                            captions.Add(f.Text);
+                            f.Close();
+                            continue;
+                        }
+                        foreach (Control c in new List<Control>(All(f)))
+                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                                c.Text = file;
+                        foreach (Control c in new List<Control>(All(f)))
+                            if (c is Button && c.Text.Replace("&", "") == "Open")
+                                ((Button)c).PerformClick();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    using (var w = Open("AcmeApp", "0010"))
+                    {
+                        Annual(w, "chk1099");
+                        pages.Add(Next(w));
+                        pages.Add(Next(w));
+                        Get<RadioButton>(Page(w), "radXL").Checked = true;
+                        pages.Add(Next(w));
+                        UiDriver.Call(Page(w), "bBrowse_Click", null, EventArgs.Empty);
+                        pages.Add(Next(w));
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+                timer.Stop();
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.True(error == null, string.Join(",", pages) + " " + error);
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99ExcelImport", "Export" }, pages.Concat(captions));
+            Assert.Equal("Imported MISC 12000 Harbor Storage LLC", StandIn.Scalar("AcmeApp", "SELECT DataSource || ' ' || Ten99Type || ' ' || BOX1 || ' ' || VendorName FROM gs1099 WHERE VendorID = 'T100'"));
+            Assert.Equal("3400", StandIn.Scalar("AcmeApp", "SELECT BOX7 FROM gs1099 WHERE VendorID = 'T200'"));
+        }
+
+        private static IEnumerable<Form> Forms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                    yield return d;
+            }
+        }
+
+        private static string Unzip(byte[] data)
+        {
+            using (var gz = new System.IO.Compression.GZipStream(new MemoryStream(data), System.IO.Compression.CompressionMode.Decompress))
+            using (var r = new StreamReader(gz))
+                return r.ReadToEnd();
+        }
+    }
+}
