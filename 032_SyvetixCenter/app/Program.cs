@@ -29,6 +29,9 @@ namespace Syvetix.SyvetixCenter
 				return;
 			}
 			Application.EnableVisualStyles();
+			// Under Mono a WCF call made on a thread with the WinForms synchronization context now
+			// and then waits for its reply until it times out; the wizards call services on theirs.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 			SolEFileWizard.SolEFileWizard wizard = new SolEFileWizard.SolEFileWizard();
 			if (args.Length == 0 || !wizard.SupportsPackage(args[0]))
 			{
