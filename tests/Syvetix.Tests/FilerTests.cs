@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Syvetix.GSUtils;
 using Syvetix.StandAloneFiler;
 using Xunit;
@@ -37,7 +38,12 @@ namespace Syvetix.Tests
             Assert.StartsWith("K1231" + "1234567" + "KEYSTONE WIDGETS INC THE".PadRight(35), record);
             Assert.True(File.Exists(fi.OutputDirectory + "fi.dat"));
 
-            // The legacy engine takes the filings no other creator claims; a 940 before 2011 goes to the 94x builder.
+            // Federal information returns go to the e-file engine; the legacy engine takes the filings no
+            // other creator claims; a 940 before 2011 goes to the 94x builder.
+            FilingInfo misc = new FilingInfo { SpecGroup = new SpecGroup("1099", "MISC", "US"), InputXML = Data("payroll.xml"), ActualCompanyName = "Acme Tooling Inc", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };
+            new StandAloneFiler.FileBuilder(misc).Build((ticks, total) => { });
+            Assert.Equal(misc.OutputDirectory + "IRSTAX.txt", misc.OutputFile);
+            Assert.Contains("B261234567HILL PROPERTY LLC", File.ReadAllText(misc.OutputFile));
             FilingInfo suta = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), InputXML = Data("efile-wizard-payroll.xml"), ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration, EFileOptions = new[] { new EFileOption { Format = "CD", SpecID = 42 } } };
             new StandAloneFiler.FileBuilder(suta).Build((ticks, total) => { });
             Assert.Equal("MM42.txt", Path.GetFileName(suta.OutputFile));
@@ -67,9 +73,15 @@ namespace Syvetix.Tests
                 var newBuild = new StandAloneFiler.StandAloneFiler();
                 newBuild.InitForNewBuild(xml, 109, "Filing", "US-OH", "Contractor New Hire", "OH Contractor New Hire Report", "Ohio New Hire Reporting Center",
                     new DateTime(2026, 1, 31), new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), "Susquehanna Gear Co", SubmitterTests.Registration);
-                newBuild.ShowDialog();
+                // The new build runs on a thread of its own and moves the wizard on when it is done.
+                newBuild.Show();
+                for (DateTime end = DateTime.Now.AddSeconds(30); newBuild.Controls.Find("ProcessingBuild", true).Length > 0 && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.Empty(newBuild.Controls.Find("ProcessingBuild", true));
+                newBuild.Close();
             });
-            Assert.Equal(new[] { "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.Equal(new[] { "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.True(File.Exists(Path.Combine(data, "Totals.txt")));
             Assert.Equal(File.ReadAllText(Data("eeo-payroll.xml")), File.ReadAllText(fi.OutputDirectory + "out.xml"));
         }
     }

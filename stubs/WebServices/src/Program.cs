@@ -16,6 +16,9 @@ namespace Syvetix.Stubs.WebServices
             var galvador = Host(typeof(GALVADORService), typeof(IGALVADORService), "GALVADORAddress");
             var peldaRel = Host(typeof(PeldaRelService), typeof(IPeldaRelService), "PeldaRelAddress");
             var dmf = Host(typeof(DMFService), typeof(IDMFService), "DMFServiceAddress");
+            var magNET = Host(typeof(MagNETService), typeof(IMagNETService), "MagNETAddress");
+            AgencyUpload.Start(ConfigurationManager.AppSettings["AgencyUploadAddress"]);
+            Console.WriteLine("state folder " + State.Folder);
             RegistrationService.Start(ConfigurationManager.AppSettings["RegistrationAddress"]);
             Console.WriteLine("ready");
             Thread.Sleep(Timeout.Infinite);
