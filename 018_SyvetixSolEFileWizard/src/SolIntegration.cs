@@ -1,31 +1,329 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Syvetix.Controls;
+using Syvetix.GSUtils;
 
 namespace Syvetix.SolEFileWizard
 {
 	// The Dynamics SL payroll extractor that the Export and W2Export pages run. It stands in
 	// Syvetix.SolEFileWizard, as the pages name it unqualified and Syvetix.SolIntegration is a
-	// namespace. The extraction and the out.xml export are not written yet (a later work order):
-	// Extract and XMLExport say so.
+	// namespace. It reads the options the Export page has just saved in gsOptions, so it sees the
+	// run the user chose; the maps and worksheets come from the gs* tables.
 
 	/// <summary>
 	/// Reads the company's payroll from its Dynamics SL database, with the options the wizard saved.
 	/// </summary>
 	public class SolIntegration
 	{
-		private string[] connection;
+		private string connStr;
+		private string companyId;
+		private Hashtable options = new Hashtable();
 
 		/// <summary>server, database, user, password, company id</summary>
 		public void Init(string[] args)
 		{
-			connection = args;
+			connStr = string.Format("Data Source={0};Integrated Security=no;Database={1};User Id={2};Password={3};", args[0], args[1], args[2], args[3]);
+			companyId = args[4];
+		}
+
+		private bool Option(string name)
+		{
+			return (options[name] as string) == "1";
+		}
+
+		private static SqlCommand Command(SqlConnection conn, string sql, params object[] nameValues)
+		{
+			SqlCommand cmd = new SqlCommand(sql, conn);
+			for (int i = 0; i < nameValues.Length; i += 2)
+				cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+			return cmd;
 		}
 
 		public MagDataSet Extract(ProgressBar current, ProgressBar total, GPLabel status)
 		{
-			throw new NotImplementedException("The Dynamics SL payroll extraction is not in this build yet.");
+			MagDataSet ds = new MagDataSet();
+			total.Maximum = 6;
+			total.Value = 0;
+			using (SqlConnection conn = SqlUtils.GetNewConnection(connStr))
+			{
+				status.Text = "Reading options";
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT Name, ValueData FROM gsOptions WHERE CompanyId=@c", "@c", companyId).ExecuteReader())
+					while (r.Read())
+						options[r.GetString("Name").Trim()] = r.GetString("ValueData");
+
+				// The reporting period of the run: the year, a quarter of it, or a date range.
+				string filingType = options["FilingType"] as string;
+				int year = int.Parse((string)options["ReportingYear"]);
+				int quarter = filingType == "Yearly" ? 4 : int.Parse((string)options["ReportingQuarter"]);
+				DateTime begin, end;
+				if (filingType == "DateRange")
+				{
+					begin = DateTime.Parse((string)options["BeginningDate"]);
+					end = DateTime.Parse((string)options["EndingDate"]);
+					year = end.Year;
+					quarter = (end.Month + 2) / 3;
+				}
+				else
+				{
+					end = new DateTime(year, quarter * 3, 1).AddMonths(1).AddDays(-1);
+					begin = filingType == "Yearly" ? new DateTime(year, 1, 1) : end.AddDays(1).AddMonths(-3);
+				}
+				MagDataSet.WriteIfLogging("Company " + companyId + ": " + filingType + " " + begin.ToShortDateString() + " - " + end.ToShortDateString());
+				bool annual = filingType == "Yearly";
+				bool quarterly = filingType == "Quarterly";
+
+				XmlElement company = ds.Add(ds.Root, "Company", "CompanyID", companyId, "IsSubmitter", "1");
+				status.Text = "Reading company";
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT CpnyName, Addr1, City, State, Zip FROM GLSetup WHERE CpnyID=@c", "@c", companyId).ExecuteReader())
+					if (r.Read())
+					{
+						string name = options["CompanyName"] as string;
+						ds.Value(company, "CompanyName", string.IsNullOrEmpty(name) ? r.GetString("CpnyName").Trim() : name);
+						ds.Value(company, "cAddress1", r.GetString("Addr1").Trim());
+						ds.Value(company, "cCity", r.GetString("City").Trim());
+						ds.Value(company, "cState", r.GetString("State").Trim());
+						ds.Value(company, "cZip", r.GetString("Zip").Trim());
+					}
+				ds.Value(company, "ContactEmail", options["CompanyEmail"] as string);
+				ds.Value(company, "ReportingDate", end.ToString("yyyy-MM-dd"));
+
+				// Employer numbers from the year's deduction codes: federal (EIN) and state W-2 IDs,
+				// the latter as the State W-2 ID page left them on the year-end rows.
+				Hashtable stateIds = new Hashtable();
+				Hashtable localStates = new Hashtable();
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT DedId, DedType, State, CpnyTaxNbr FROM Deduction WHERE CpnyID=@c AND CalYr=@y", "@c", companyId, "@y", year.ToString()).ExecuteReader())
+					while (r.Read())
+					{
+						string type = r.GetString("DedType").Trim();
+						if (type == "F")
+							ds.Value(company, "EIN", r.GetString("CpnyTaxNbr").Replace("-", "").Trim());
+						else if (type == "S")
+							stateIds[r.GetString("State").Trim()] = r.GetString("CpnyTaxNbr").Trim();
+						else if (type == "T")
+							localStates[r.GetString("DedId").Trim()] = r.GetString("State").Trim();
+					}
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT State, MAX(State_EmployerID) AS Id FROM W2StateLocal WHERE CalYr=@y AND SLType='S' GROUP BY State", "@y", year.ToString()).ExecuteReader())
+					while (r.Read())
+						if (r.GetString("Id").Trim() != "")
+							stateIds[r.GetString("State").Trim()] = r.GetString("Id").Trim();
+				if (annual && Option("ReportStateW2"))
+					foreach (DictionaryEntry e in stateIds)
+						ds.Value(ds.Add(company, "CompanyStateW2Info", "State", (string)e.Key), "StateW2ID", (string)e.Value);
+
+				// Local W-2: the SL local tax codes as the mapping page mapped them, with their IDs.
+				Dictionary<string, LocalW2Mapping> localMaps = new Dictionary<string, LocalW2Mapping>();
+				if (Option("ReportYearlyLocalW2") || Option("ReportQuarterlyLocalW2"))
+				{
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT m.sllocaltax, m.gslocaltax, i.LOCALID FROM gslmapping m LEFT JOIN GSLOCALIDS i ON i.COMPANYID = m.CompanyID AND i.LOCALITY = m.gslocaltax WHERE m.CompanyID=@c", "@c", companyId).ExecuteReader())
+						while (r.Read())
+						{
+							string ded = r.GetString("sllocaltax").Trim();
+							localMaps[ded] = new LocalW2Mapping(ded, r.GetString("gslocaltax").Trim(), "", localStates[ded] as string ?? "", r.GetString("LOCALID").Trim(), quarterly);
+						}
+					foreach (LocalW2Mapping m in localMaps.Values)
+						if (m.LocalW2ID != "")
+							ds.Value(ds.Add(company, "CompanyLocalW2Info", "State", m.StateAbbreviation, "LocalCode", m.Locality), "LocalW2ID", m.LocalW2ID);
+				}
+				total.Value = 1;
+
+				// State unemployment: the worksheet totals of the quarter (gsSutaTotals) and their rows.
+				if (quarterly && Option("ReportSUTA"))
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT n.Abbr, t.SUTAId, t.TaxRate, t.StateWageLimit, t.TotQTDTaxableWages, t.TotSUTATax FROM gsSutaTotals t JOIN gsStateNames n ON n.StateName = t.StateName WHERE t.CpnyID=@c AND t.RptYr=@y AND t.RptQtr=@q AND t.Active=1", "@c", companyId, "@y", year, "@q", quarter).ExecuteReader())
+						while (r.Read())
+						{
+							string st = r.GetString("Abbr").Trim();
+							XmlElement si = ds.Add(company, "CompanySutaInfo", "State", st);
+							ds.Value(si, "StateSutaID", r.GetString("SUTAId").Trim());
+							ds.Value(si, "SutaTaxRate", r.GetDecimal("TaxRate").ToString(CultureInfo.InvariantCulture));
+							ds.Money(si, "SutaWageBase", r.GetDecimal("StateWageLimit"));
+							ds.Liability(company, "US-" + st, "Unemployment", end, r.GetDecimal("TotSUTATax"), r.GetDecimal("TotQTDTaxableWages"));
+						}
+
+				// 941: Dynamics SL's 941 worksheet, one row per quarter end.
+				if (quarterly && Option("ReportQuarterly941"))
+				{
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT QtrEndDate, NbrOfEmployees, TotFedWithHeld, TotSubjWithHold FROM Wrk941R WHERE CpnyID=@c AND QtrEndDate >= @b AND QtrEndDate <= @e ORDER BY QtrEndDate", "@c", companyId, "@b", begin, "@e", end).ExecuteReader())
+						while (r.Read())
+						{
+							DateTime qe = r.GetDate("QtrEndDate");
+							if (qe.Date == end)
+							{
+								XmlElement q941 = ds.Add(company, "Company941Info");
+								ds.Value(q941, "Total941Employees", r.GetInt("NbrOfEmployees").ToString());
+								ds.Money(q941, "Total941Wages", r.GetDecimal("TotSubjWithHold"));
+								ds.Money(q941, "Total941IncomeTaxWithheld", r.GetDecimal("TotFedWithHeld"));
+							}
+							ds.Liability(company, "US", "Withholding", qe, r.GetDecimal("TotFedWithHeld"), r.GetDecimal("TotSubjWithHold"));
+						}
+				}
+				total.Value = 2;
+
+				// 940: each employee's social security wages by quarter from the SUTA rows of the year,
+				// balanced to the year-end amount; the FUTA liability is 0.6% of the first 7,000.
+				if (annual && Option("Report940"))
+				{
+					List<Employee940Info> e940;
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT EmployeeId, EmployeeEndDate, RptYr, RptQtr, QTDFICAWages, YTDFICAWages FROM gsSutaInfo WHERE CpnyID=@c AND RptYr=@y ORDER BY EmployeeId, RptQtr", "@c", companyId, "@y", year).ExecuteReader())
+						e940 = Employee940Info.Fill940Employees(r);
+					decimal[] wages = new decimal[4], taxable = new decimal[4];
+					foreach (Employee940Info e in e940)
+					{
+						decimal[] q = { e.Qtr1FICA, e.Qtr2FICA, e.Qtr3FICA, e.Qtr4FICA };
+						decimal left = 7000m;
+						for (int i = 0; i < 4; i++)
+						{
+							decimal t = Math.Min(q[i], left);
+							left -= t;
+							wages[i] += q[i];
+							taxable[i] += t;
+						}
+					}
+					for (int i = 0; i < 4; i++)
+						if (wages[i] != 0m)
+							ds.Liability(company, "US", "Unemployment", new DateTime(year, i * 3 + 3, 1).AddMonths(1).AddDays(-1), Math.Round(taxable[i] * 0.006m, 2), wages[i]);
+				}
+
+				if (filingType == "DateRange" && Option("ReportNewHire"))
+				{
+					ds.Value(company, "NewHireStartDate", begin.ToString("yyyy-MM-dd"));
+					ds.Value(company, "NewHireEndDate", end.ToString("yyyy-MM-dd"));
+				}
+				total.Value = 3;
+
+				status.Text = "Reading employees";
+				ExtractEmployees(conn, ds, company, year, quarter, begin, end, filingType, localMaps);
+				total.Value = 5;
+
+				if (annual && Option("Report1099"))
+				{
+					status.Text = "Reading 1099 vendors";
+					ExtractVendors(conn, ds, company);
+				}
+				total.Value = 6;
+			}
+			return ds;
+		}
+
+		private void ExtractEmployees(SqlConnection conn, MagDataSet ds, XmlElement company, int year, int quarter, DateTime begin, DateTime end, string filingType, Dictionary<string, LocalW2Mapping> localMaps)
+		{
+			bool annual = filingType == "Yearly";
+			bool newHires = filingType == "DateRange";
+			Dictionary<string, XmlElement> employees = new Dictionary<string, XmlElement>();
+			XmlElement list = ds.Add(company, "Employees");
+			using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT EmpId, Name, SSN, StrtDate, EndDate, State FROM Employee WHERE CpnyID=@c ORDER BY EmpId", "@c", companyId).ExecuteReader())
+				while (r.Read())
+				{
+					DateTime hired = r.GetDate("StrtDate");
+					// A new hire report holds the employees hired in its range; the others are
+					// left out unless SSN verification is run for every employee.
+					if (newHires && (hired < begin || hired > end) && !(Option("ReportSSNV") && Option("SSNVReportAllEmps")))
+						continue;
+					string id = r.GetString("EmpId").Trim();
+					XmlElement e = ds.Add(list, "Employee", "EmployeeID", id);
+					// SL keeps "Last, First".
+					string[] name = r.GetString("Name").Split(',');
+					ds.Value(e, "FirstName", name.Length > 1 ? name[1].Trim() : "");
+					ds.Value(e, "LastName", name[0].Trim());
+					ds.Value(e, "SSN", r.GetString("SSN").Trim());
+					ds.Value(e, "eState", r.GetString("State").Trim());
+					if (hired != DateTime.MinValue)
+						ds.Value(e, "HireDate", hired.ToString("yyyy-MM-dd"));
+					if (r.GetDate("EndDate") != DateTime.MinValue)
+						ds.Value(e, "TerminationDate", r.GetDate("EndDate").ToString("yyyy-MM-dd"));
+					employees[id] = e;
+				}
+
+			if (annual)
+			{
+				if (Option("ReportFedW2"))
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT EmpId, FedWages, FedTax, SSWages, MedWages FROM W2Federal WHERE CalYr=@y", "@y", year.ToString()).ExecuteReader())
+						while (r.Read())
+						{
+							XmlElement e;
+							if (!employees.TryGetValue(r.GetString("EmpId").Trim(), out e))
+								continue;
+							XmlElement w2 = ds.Add(e, "FederalW2");
+							ds.Money(w2, "FederalWages", r.GetDecimal("FedWages"));
+							ds.Money(w2, "FederalTaxWithheld", r.GetDecimal("FedTax"));
+							ds.Money(w2, "SocialSecurityWages", r.GetDecimal("SSWages"));
+							ds.Money(w2, "SocialSecurityTaxWithheld", Math.Round(r.GetDecimal("SSWages") * 0.062m, 2));
+							ds.Money(w2, "MedicareWages", r.GetDecimal("MedWages"));
+							ds.Money(w2, "MedicareTaxWithheld", Math.Round(r.GetDecimal("MedWages") * 0.0145m, 2));
+						}
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT EmpId, State, SLType, Locality, Wages, Tax FROM W2StateLocal WHERE CalYr=@y ORDER BY EmpId", "@y", year.ToString()).ExecuteReader())
+					while (r.Read())
+					{
+						XmlElement e;
+						if (!employees.TryGetValue(r.GetString("EmpId").Trim(), out e))
+							continue;
+						string type = r.GetString("SLType").Trim();
+						LocalW2Mapping m;
+						if (type == "S" && Option("ReportStateW2"))
+						{
+							XmlElement s = ds.Add(e, "StateW2", "State", r.GetString("State").Trim());
+							ds.Money(s, "AnnualStateWages", r.GetDecimal("Wages"));
+							ds.Money(s, "AnnualStateTaxWithheld", r.GetDecimal("Tax"));
+						}
+						else if (type == "L" && Option("ReportYearlyLocalW2") && localMaps.TryGetValue(r.GetString("Locality").Trim(), out m))
+						{
+							XmlElement l = ds.Add(e, "LocalW2", "State", r.GetString("State").Trim(), "LocalCode", m.Locality);
+							ds.Money(l, "AnnualLocalWages", r.GetDecimal("Wages"));
+							ds.Money(l, "AnnualLocalTaxWithheld", r.GetDecimal("Tax"));
+						}
+					}
+			}
+
+			// The quarter's SUTA rows, with the states' abbreviations.
+			if (filingType == "Quarterly" && Option("ReportSUTA"))
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT i.EmployeeId, n.Abbr, i.QTDStateWages, i.QTDTaxableWages, i.YTDFICAWages FROM gsSutaInfo i JOIN gsStateNames n ON n.StateName = i.StateName WHERE i.CpnyID=@c AND i.RptYr=@y AND i.RptQtr=@q", "@c", companyId, "@y", year, "@q", quarter).ExecuteReader())
+					while (r.Read())
+					{
+						XmlElement e;
+						if (!employees.TryGetValue(r.GetString("EmployeeId").Trim(), out e))
+							continue;
+						XmlElement s = ds.Add(e, "Suta", "State", r.GetString("Abbr").Trim());
+						ds.Money(s, "QuarterlySutaWages", r.GetDecimal("QTDStateWages"));
+						ds.Money(s, "QuarterlySutaExcessWages", r.GetDecimal("QTDStateWages") - r.GetDecimal("QTDTaxableWages"));
+						ds.Money(s, "AnnualSutaWages", r.GetDecimal("YTDFICAWages"));
+					}
+		}
+
+		/// <summary>The 1099 vendors the 1099 pages loaded into gs1099, each box under its form.</summary>
+		private void ExtractVendors(SqlConnection conn, MagDataSet ds, XmlElement company)
+		{
+			XmlElement list = ds.Add(company, "Vendors");
+			using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT * FROM gs1099 ORDER BY VendorID").ExecuteReader())
+				while (r.Read())
+				{
+					XmlElement v = ds.Add(list, "Vendor", "VendorID", r.GetString("VendorID").Trim());
+					ds.Value(v, "VendorName", r.GetString("VendorName").Trim());
+					ds.Value(v, "VendorTIN", r.GetString("TIN").Replace("-", "").Trim());
+					ds.Value(v, "vAddress1", r.GetString("Address1").Trim());
+					ds.Value(v, "vCity", r.GetString("City").Trim());
+					ds.Value(v, "vState", r.GetString("State").Trim());
+					ds.Value(v, "vZip", r.GetString("Zip").Trim());
+					string type = r.GetString("Ten99Type").Trim().ToUpper();
+					// NEC is the old MISC box 7 (nonemployee compensation).
+					string form = type == "NEC" || type == "MISC" ? "Form1099Misc" : "Form1099" + type.Substring(0, 1) + type.Substring(1).ToLower();
+					XmlElement f = ds.Add(v, form);
+					for (int i = 0; i < r.FieldCount; i++)
+					{
+						string col = r.GetName(i);
+						decimal amount;
+						if (!col.StartsWith("BOX", StringComparison.OrdinalIgnoreCase) || !decimal.TryParse(r.GetString(i), NumberStyles.Number, CultureInfo.InvariantCulture, out amount) || amount == 0m)
+							continue;
+						if (type == "NEC" && col.ToUpper() == "BOX1")
+							ds.Money(f, "NonEmployeeCompensation", amount);
+						else
+							ds.Add(f, "Box1099", "Number", col.Substring(3), "Value", amount.ToString("0.00", CultureInfo.InvariantCulture));
+					}
+				}
 		}
 	}
 
@@ -35,6 +333,50 @@ namespace Syvetix.SolEFileWizard
 	public class MagDataSet
 	{
 		public static TextWriter logwriter;
+		private XmlDocument doc = new XmlDocument();
+
+		public MagDataSet()
+		{
+			doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
+			doc.AppendChild(doc.CreateElement("NewDataSet"));
+		}
+
+		internal XmlElement Root
+		{
+			get { return doc.DocumentElement; }
+		}
+
+		/// <summary>A child element with these attributes (name, value pairs).</summary>
+		internal XmlElement Add(XmlElement parent, string name, params string[] attributes)
+		{
+			XmlElement e = doc.CreateElement(name);
+			for (int i = 0; i < attributes.Length; i += 2)
+				e.SetAttribute(attributes[i], attributes[i + 1]);
+			parent.AppendChild(e);
+			return e;
+		}
+
+		/// <summary>A field: a child element carrying its value; empty values are left out.</summary>
+		internal void Value(XmlElement parent, string name, string value)
+		{
+			if (!string.IsNullOrEmpty(value))
+				Add(parent, name, "Value", value);
+		}
+
+		internal void Money(XmlElement parent, string name, decimal value)
+		{
+			Value(parent, name, value.ToString("0.00", CultureInfo.InvariantCulture));
+		}
+
+		internal XmlElement Liability(XmlElement company, string jurisdiction, string type, DateTime date, decimal amount, decimal wages)
+		{
+			XmlElement list = (XmlElement)company.SelectSingleNode("Liabilities") ?? Add(company, "Liabilities");
+			XmlElement l = Add(list, "Liability", "Jurisdiction", jurisdiction, "Type", type, "SubType", "Employer");
+			Value(l, "LiabilityDate", date.ToString("yyyy-MM-dd"));
+			Money(l, "LiabilityAmount", amount);
+			Money(l, "SubjectWages", wages);
+			return l;
+		}
 
 		/// <summary>Opens the extraction log, &lt;pathPrefix&gt;.log.</summary>
 		public static void MakeLog(string pathPrefix)
@@ -50,7 +392,8 @@ namespace Syvetix.SolEFileWizard
 
 		public void XMLExport(string path, ProgressBar current, ProgressBar total, GPLabel status)
 		{
-			throw new NotImplementedException("The payroll XML export is not in this build yet.");
+			status.Text = "Writing " + Path.GetFileName(path);
+			doc.Save(path);
 		}
 	}
 }

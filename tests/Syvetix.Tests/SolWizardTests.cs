@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Syvetix.SolEFileWizard;
 using Syvetix.SyvetixCenter;
 using Syvetix.WizardControl;
@@ -34,6 +35,11 @@ namespace Syvetix.Tests
             UiDriver.Call(wizard, "InitWizard");
             wizard.Show();
             return wizard;
+        }
+
+        private static string Value(XElement parent, string field)
+        {
+            return (string)parent.Element(field).Attribute("Value");
         }
 
         private static WizardPage Page(SolEFileWizard.SolEFileWizard w)
@@ -175,6 +181,7 @@ namespace Syvetix.Tests
             var pages = new List<string>();
             int sutaRows = 0;
             string employees = null;
+            XDocument xml = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -193,10 +200,22 @@ namespace Syvetix.Tests
                     employees = Get<Label>(Page(w), "fillNbrOfEmployees").Text;
                     pages.Add(Next(w));
                     Assert.True(State(w).RecalculatePayPeriods);
+                    // Export writes out.xml and opens the e-file wizard on it.
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
                 }
             });
-            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export" }, pages);
+            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export", "FileListing" }, pages);
             Assert.Equal(2, sutaRows);
+            // The quarter's SUTA worksheets (PA: 10,000 taxable of E003's 12,500, tax 374; NJ 336) and 941.
+            var company = xml.Root.Element("Company");
+            Assert.Equal("2025-12-31", Value(company, "ReportingDate"));
+            Assert.Equal("1234567", Value(company.Elements("CompanySutaInfo").Single(e => (string)e.Attribute("State") == "PA"), "StateSutaID"));
+            var e003 = company.Element("Employees").Elements("Employee").Single(e => (string)e.Attribute("EmployeeID") == "E003");
+            Assert.Equal("12500.00", Value(e003.Element("Suta"), "QuarterlySutaWages"));
+            Assert.Equal("2500.00", Value(e003.Element("Suta"), "QuarterlySutaExcessWages"));
+            Assert.Equal(new[] { "374.00", "336.00", "9840.00" }, company.Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
+            Assert.Equal("51500.00", Value(company.Element("Company941Info"), "Total941Wages"));
             Assert.Equal("3", employees);
             Assert.Equal(new[] { "941 Information Must Be Edited" }, captions);
         }
