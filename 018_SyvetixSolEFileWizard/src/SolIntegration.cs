@@ -272,7 +272,7 @@ namespace Syvetix.SolEFileWizard
 						}
 						else if (type == "L" && Option("ReportYearlyLocalW2") && localMaps.TryGetValue(r.GetString("Locality").Trim(), out m))
 						{
-							XmlElement l = ds.Add(e, "LocalW2", "State", r.GetString("State").Trim(), "LocalCode", m.Locality);
+							XmlElement l = ds.Add(e, "LocalW2", "State", r.GetString("State").Trim(), "LocalCode", m.Locality, "MunicipalityCode", m.Municipality);
 							ds.Money(l, "AnnualLocalWages", r.GetDecimal("Wages"));
 							ds.Money(l, "AnnualLocalTaxWithheld", r.GetDecimal("Tax"));
 						}

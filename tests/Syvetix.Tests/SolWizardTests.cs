@@ -94,6 +94,8 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             string refused = null;
+            XDocument xml = null;
+            string[] filings = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -113,9 +115,23 @@ namespace Syvetix.Tests
                     Assert.Equal(new object[] { "PA", "PHILADELPHIA", "" }, ids.Rows[0].ItemArray);
                     ids.Rows[0]["LocalID"] = "PHL-4417";
                     pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
+                    filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
                 }
             });
-            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export" }, pages);
+            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export", "FileListing" }, pages);
+            // out.xml holds the seeded year-end rows: E001's W-2, PA W-2 and the mapped Philadelphia wage tax.
+            var e001 = xml.Root.Element("Company").Element("Employees").Elements("Employee").First();
+            Assert.Equal("86000.00 12040.00", Value(e001.Element("FederalW2"), "FederalWages") + " " + Value(e001.Element("FederalW2"), "FederalTaxWithheld"));
+            Assert.Equal("2640.20", Value(e001.Element("StateW2"), "AnnualStateTaxWithheld"));
+            Assert.Equal("PC880000 3234.24", (string)e001.Element("LocalW2").Attribute("LocalCode") + " " + Value(e001.Element("LocalW2"), "AnnualLocalTaxWithheld"));
+            // The W-2s are licensed e-filings (refused by the stand-in); the mapped local code is none the catalogue knows.
+            Assert.Empty(filings);
+            // Behind that check the engine builds the federal W-2 of out.xml with the seeded totals
+            // (wages 86,000 + 64,000 + 15,000 + 22,500; tax 12,040 + 7,680 + 1,200 + 2,475).
+            var w2 = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 101, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
+            Assert.Equal(new object[] { 187500m, 23395m }, new[] { "Federal Wages", "Federal Tax Withheld" }.Select(n => w2.Totals.Single(t => t.TotalName == n).Value));
             Assert.Contains("8 letters and numbers", refused);
             Assert.Equal("PC880000", StandIn.Scalar("AcmeApp", "SELECT gslocaltax FROM gslmapping WHERE sllocaltax = 'PHLWT' AND CompanyID = '0010'"));
             Assert.Equal("PHL-4417", StandIn.Scalar("AcmeApp", "SELECT LOCALID FROM GSLOCALIDS WHERE LOCALITY = 'PHILADELPHIA' AND COMPANYID = '0010'"));
@@ -127,6 +143,8 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             object[] types = null;
+            XDocument xml = null;
+            string[] filings = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -159,10 +177,20 @@ namespace Syvetix.Tests
                     boxes.Rows.Add("MISC", "Box7", "BOX10");
                     pages.Add(Next(w));
                     pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
+                    filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
                 }
             });
-            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "Export" }, pages);
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "Export", "FileListing" }, pages);
             Assert.Equal(new object[] { "NEC", "INT" }, types);
+            // out.xml holds the vendors of gs1099 with their boxes.
+            var vendors = xml.Root.Element("Company").Element("Vendors").Elements("Vendor").ToDictionary(v => (string)v.Attribute("VendorID"));
+            Assert.Equal("7200.00", Value(vendors["V1002"].Element("Form1099Misc"), "NonEmployeeCompensation"));
+            Assert.Equal("36000.00", (string)vendors["V1003"].Element("Form1099Misc").Element("Box1099").Attribute("Value"));
+            Assert.True(new Syvetix.GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())).HasAnnual1099MiscData);
+            // The 1099-MISC e-filing needs a product item the registration service does not grant.
+            Assert.Empty(filings);
             Assert.Empty(captions);
             // The consultant's box 7 goes to NEC box 1, the lawyer's to MISC box 10, the unmapped
             // landlord's box 1 by the default map; the repairs below the threshold are left out.
