@@ -284,6 +284,33 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void J5_NewHireExportsTheHiresOfTheRange()
+        {
+            var pages = new List<string>();
+            XDocument xml = null;
+            UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<RadioButton>(Page(w), "rbSpecifyDateRanges").Checked = true;
+                    pages.Add(Next(w));
+                    Check(Page(w), new[] { "cbNewHire" }, "cbNewHire", "cbSSNV", "cb401k", "cbADP");
+                    Get<DateTimePicker>(Page(w), "startdate").Value = new DateTime(2025, 7, 1);
+                    Get<DateTimePicker>(Page(w), "enddate").Value = new DateTime(2025, 9, 30);
+                    pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
+                }
+            });
+            Assert.Equal(new[] { "PickDates", "Export", "FileListing" }, pages);
+            // E003 is the one hired from July to September.
+            var company = xml.Root.Element("Company");
+            Assert.Equal("2025-07-01 2025-09-30", Value(company, "NewHireStartDate") + " " + Value(company, "NewHireEndDate"));
+            Assert.Equal(new[] { "E003" }, company.Element("Employees").Elements("Employee").Select(e => (string)e.Attribute("EmployeeID")));
+            Assert.Equal("2025-09-15", Value(company.Element("Employees").Element("Employee"), "HireDate"));
+        }
+
+        [Fact]
         public void J6_J7_HostCallsAnswerFromTheCompanyDatabase()
         {
             string sql = Path.Combine(StandIn.NewFolder(), "update.sql");
