@@ -351,6 +351,50 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void J6_W2FormsUploadTheCompressedExportAndStartTheImport()
+        {
+            // Under Mono the forms client's base class swaps the domain's configuration for the web
+            // one (mono/mono#20205), after which no setting reads: it runs in a domain of its own.
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            AppDomain domain = AppDomain.CreateDomain("W2Export", null, setup);
+            try
+            {
+                domain.DoCallBack(UploadW2Forms);
+                Assert.Equal("", domain.GetData("captions"));
+                // The forms stand-in took the upload (it unzips and parses it) and started an import.
+                Assert.True((int)domain.GetData("import") > 0);
+                Assert.Contains("187,500.00", (string)domain.GetData("totals"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void UploadW2Forms()
+        {
+            string totals = null;
+            int import = 0;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    var pin = (WizardPage)w.GetNextPageOfPortion(2025, "W2", "TypeYear");
+                    pin.WizSetupPage(NavigationDirection.Forward);
+                    Get<TextBox>(pin, "pin").Text = "AB12CD34";
+                    pin.WizLeavingPage(NavigationDirection.Forward);
+                    var upload = (WizardPage)w.GetNextPageOfPortion(2025, "W2", "FedW2Pin");
+                    upload.WizSetupPage(NavigationDirection.Forward);
+                    totals = upload.Name + ": " + Get<Label>(upload, "lblTotals").Text;
+                    import = w.ImportID();
+                }
+            });
+            AppDomain.CurrentDomain.SetData("captions", string.Join("|", captions));
+            AppDomain.CurrentDomain.SetData("import", import);
+            AppDomain.CurrentDomain.SetData("totals", totals);
+        }
+
+        [Fact]
         public void J3_1099FromATabDelimitedFile()
         {
             string file = Path.Combine(StandIn.NewFolder(), "vendors.tab");

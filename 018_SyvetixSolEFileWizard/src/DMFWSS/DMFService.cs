@@ -13,9 +13,13 @@ namespace Syvetix.SolEFileWizard.DMFWSS
 	{
 		public const string Ns = "http://www.syvetix.com/webservices/dmf/";
 
+		// Read before the first client is made: under Mono the base constructor loads the web
+		// services configuration, after which the application settings read as empty.
+		private static readonly string url = ConfigurationManager.AppSettings["DMFServiceUrl"];
+
 		public DMFService()
 		{
-			Url = ConfigurationManager.AppSettings["DMFServiceUrl"];
+			Url = url;
 		}
 
 		/// <summary>Stores the (compressed) forms data; returns the access key of the stored file.</summary>
