@@ -112,7 +112,7 @@ namespace Syvetix.SolEFileWizard
 					while (r.Read())
 						if (r.GetString("Id").Trim() != "")
 							stateIds[r.GetString("State").Trim()] = r.GetString("Id").Trim();
-				if (annual && Option("ReportStateW2"))
+				if ((annual && Option("ReportStateW2")) || quarterly)
 					foreach (DictionaryEntry e in stateIds)
 						ds.Value(ds.Add(company, "CompanyStateW2Info", "State", (string)e.Key), "StateW2ID", (string)e.Value);
 
@@ -278,6 +278,19 @@ namespace Syvetix.SolEFileWizard
 						}
 					}
 			}
+
+			// The quarter's state withholding: wages subject to each state tax deduction and its amount.
+			if (filingType == "Quarterly")
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT e.EmpId, d.State, e.QtdRptEarnSubjDed0" + (quarter - 1) + " AS Wages, e.QtdCalcAmt0" + (quarter - 1) + " AS Tax FROM EarnDed e JOIN Deduction d ON d.DedId = e.EarnDedId AND d.CalYr = e.CalYr WHERE d.CpnyID=@c AND d.DedType='S' AND e.CalYr=@y ORDER BY e.EmpId", "@c", companyId, "@y", year.ToString()).ExecuteReader())
+					while (r.Read())
+					{
+						XmlElement e;
+						if (!employees.TryGetValue(r.GetString("EmpId").Trim(), out e) || r.GetDecimal("Wages") == 0m)
+							continue;
+						XmlElement s = ds.Add(e, "StateW2", "State", r.GetString("State").Trim());
+						ds.Money(s, "QuarterlyStateWages", r.GetDecimal("Wages"));
+						ds.Money(s, "QuarterlyStateTaxWithheld", r.GetDecimal("Tax"));
+					}
 
 			// The quarter's SUTA rows, with the states' abbreviations.
 			if (filingType == "Quarterly" && Option("ReportSUTA"))

@@ -252,6 +252,10 @@ namespace Syvetix.Tests
             Assert.Equal("2500.00", Value(e003.Element("Suta"), "QuarterlySutaExcessWages"));
             Assert.Equal(new[] { "374.00", "336.00", "9840.00" }, company.Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             Assert.Equal("51500.00", Value(company.Element("Company941Info"), "Total941Wages"));
+            // The PA withholding return built from it: the quarter's PA wages and tax of the seed
+            // (21,500 + 16,000 + 12,500; 660.05 + 491.20 + 383.75).
+            var pa = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 102, new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
+            Assert.Equal(new object[] { 50000m, 1535m }, new[] { "Quarterly State Wages", "Quarterly State Tax Withheld" }.Select(n => pa.Totals.Single(t => t.TotalName == n).Value));
             Assert.Equal("3", employees);
             Assert.Equal(new[] { "941 Information Must Be Edited" }, captions);
         }
