@@ -158,7 +158,7 @@ namespace Syvetix.Tests
                 using (var w = Open("AcmeApp", "0010"))
                 {
                     Get<TextBox>(Page(w), "txtEmail").Text = "payroll@acme.example";
-                    Annual(w, "chk1099");
+                    Annual(w, "chk1099", "cb940");
                     pages.Add(Next(w));
                     Get<TextBox>(Page(w), "tcc").Text = "5KA12";
                     pages.Add(Next(w));
@@ -186,11 +186,16 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     pages.Add(Next(w));
                     pages.Add(Next(w));
+                    pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
                     filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
                 }
             });
-            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "Export", "FileListing" }, pages);
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "NineForty", "Export", "FileListing" }, pages);
+            // 940: each quarter's FUTA, 0.6% of the first 7,000 of each employee's wages. E001 and
+            // E002 are balanced to their year-end wages (all in the first quarter's 7,000 each);
+            // the last employee read, E003, keeps the fourth quarter's row as it is.
+            Assert.Equal(new[] { "84.00", "0.00", "0.00", "42.00" }, xml.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             Assert.Equal(new object[] { "NEC", "INT" }, types);
             // out.xml holds the vendors of gs1099 with their boxes.
             var vendors = xml.Root.Element("Company").Element("Vendors").Elements("Vendor").ToDictionary(v => (string)v.Attribute("VendorID"));
