@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Syvetix.SolEFileWizard;
 using Syvetix.SyvetixCenter;
 using Syvetix.WizardControl;
@@ -34,6 +35,11 @@ namespace Syvetix.Tests
             UiDriver.Call(wizard, "InitWizard");
             wizard.Show();
             return wizard;
+        }
+
+        private static string Value(XElement parent, string field)
+        {
+            return (string)parent.Element(field).Attribute("Value");
         }
 
         private static WizardPage Page(SolEFileWizard.SolEFileWizard w)
@@ -88,6 +94,8 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             string refused = null;
+            XDocument xml = null;
+            string[] filings = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -113,9 +121,23 @@ namespace Syvetix.Tests
                     Assert.Equal(new object[] { "PA", "PHILADELPHIA", "" }, ids.Rows[0].ItemArray);
                     ids.Rows[0]["LocalID"] = "PHL-4417";
                     pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
+                    filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
                 }
             });
-            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export" }, pages);
+            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export", "FileListing" }, pages);
+            // out.xml holds the seeded year-end rows: E001's W-2, PA W-2 and the mapped Philadelphia wage tax.
+            var e001 = xml.Root.Element("Company").Element("Employees").Elements("Employee").First();
+            Assert.Equal("86000.00 12040.00", Value(e001.Element("FederalW2"), "FederalWages") + " " + Value(e001.Element("FederalW2"), "FederalTaxWithheld"));
+            Assert.Equal("2640.20", Value(e001.Element("StateW2"), "AnnualStateTaxWithheld"));
+            Assert.Equal("PC880000 3234.24", (string)e001.Element("LocalW2").Attribute("LocalCode") + " " + Value(e001.Element("LocalW2"), "AnnualLocalTaxWithheld"));
+            // The W-2s are licensed e-filings (refused by the stand-in); the mapped local code is none the catalogue knows.
+            Assert.Empty(filings);
+            // Behind that check the engine builds the federal W-2 of out.xml with the seeded totals
+            // (wages 86,000 + 64,000 + 15,000 + 22,500; tax 12,040 + 7,680 + 1,200 + 2,475).
+            var w2 = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 101, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
+            Assert.Equal(new object[] { 187500m, 23395m }, new[] { "Federal Wages", "Federal Tax Withheld" }.Select(n => w2.Totals.Single(t => t.TotalName == n).Value));
             Assert.Contains("8 letters and numbers", refused);
             Assert.Equal("PC880000", StandIn.Scalar("AcmeApp", "SELECT gslocaltax FROM gslmapping WHERE sllocaltax = 'PHLWT' AND CompanyID = '0010'"));
             Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT DISTINCT State_EmployerID FROM W2StateLocal WHERE State = 'PA' AND SLType = 'S' AND CalYr = '2025'"));
@@ -129,12 +151,14 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             object[] types = null;
+            XDocument xml = null;
+            string[] filings = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
                 {
                     Get<TextBox>(Page(w), "txtEmail").Text = "payroll@acme.example";
-                    Annual(w, "chk1099");
+                    Annual(w, "chk1099", "cb940");
                     pages.Add(Next(w));
                     Get<TextBox>(Page(w), "tcc").Text = "5KA12";
                     pages.Add(Next(w));
@@ -161,10 +185,25 @@ namespace Syvetix.Tests
                     boxes.Rows.Add("MISC", "Box7", "BOX10");
                     pages.Add(Next(w));
                     pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
+                    filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
                 }
             });
-            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "Export" }, pages);
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "NineForty", "Export", "FileListing" }, pages);
+            // 940: each quarter's FUTA, 0.6% of the first 7,000 of each employee's wages. E001 and
+            // E002 are balanced to their year-end wages (all in the first quarter's 7,000 each);
+            // the last employee read, E003, keeps the fourth quarter's row as it is.
+            Assert.Equal(new[] { "84.00", "0.00", "0.00", "42.00" }, xml.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             Assert.Equal(new object[] { "NEC", "INT" }, types);
+            // out.xml holds the vendors of gs1099 with their boxes.
+            var vendors = xml.Root.Element("Company").Element("Vendors").Elements("Vendor").ToDictionary(v => (string)v.Attribute("VendorID"));
+            Assert.Equal("7200.00", Value(vendors["V1002"].Element("Form1099Misc"), "NonEmployeeCompensation"));
+            Assert.Equal("36000.00", (string)vendors["V1003"].Element("Form1099Misc").Element("Box1099").Attribute("Value"));
+            Assert.True(new Syvetix.GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())).HasAnnual1099MiscData);
+            // The 1099-MISC e-filing needs a product item the registration service does not grant.
+            Assert.Empty(filings);
             Assert.Empty(captions);
             // The consultant's box 7 goes to NEC box 1, the lawyer's to MISC box 10, the unmapped
             // landlord's box 1 by the default map; the repairs below the threshold are left out.
@@ -183,6 +222,7 @@ namespace Syvetix.Tests
             var pages = new List<string>();
             int sutaRows = 0;
             string employees = null;
+            XDocument xml = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -201,10 +241,26 @@ namespace Syvetix.Tests
                     employees = Get<Label>(Page(w), "fillNbrOfEmployees").Text;
                     pages.Add(Next(w));
                     Assert.True(State(w).RecalculatePayPeriods);
+                    // Export writes out.xml and opens the e-file wizard on it.
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
                 }
             });
-            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export" }, pages);
+            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export", "FileListing" }, pages);
             Assert.Equal(2, sutaRows);
+            // The quarter's SUTA worksheets (PA: 10,000 taxable of E003's 12,500, tax 374; NJ 336) and 941.
+            var company = xml.Root.Element("Company");
+            Assert.Equal("2025-12-31", Value(company, "ReportingDate"));
+            Assert.Equal("1234567", Value(company.Elements("CompanySutaInfo").Single(e => (string)e.Attribute("State") == "PA"), "StateSutaID"));
+            var e003 = company.Element("Employees").Elements("Employee").Single(e => (string)e.Attribute("EmployeeID") == "E003");
+            Assert.Equal("12500.00", Value(e003.Element("Suta"), "QuarterlySutaWages"));
+            Assert.Equal("2500.00", Value(e003.Element("Suta"), "QuarterlySutaExcessWages"));
+            Assert.Equal(new[] { "374.00", "336.00", "9840.00" }, company.Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
+            Assert.Equal("51500.00", Value(company.Element("Company941Info"), "Total941Wages"));
+            // The PA withholding return built from it: the quarter's PA wages and tax of the seed
+            // (21,500 + 16,000 + 12,500; 660.05 + 491.20 + 383.75).
+            var pa = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 102, new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
+            Assert.Equal(new object[] { 50000m, 1535m }, new[] { "Quarterly State Wages", "Quarterly State Tax Withheld" }.Select(n => pa.Totals.Single(t => t.TotalName == n).Value));
             Assert.Equal("3", employees);
             Assert.Equal(new[] { "941 Information Must Be Edited" }, captions);
         }
@@ -245,6 +301,33 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void J5_NewHireExportsTheHiresOfTheRange()
+        {
+            var pages = new List<string>();
+            XDocument xml = null;
+            UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    Get<RadioButton>(Page(w), "rbSpecifyDateRanges").Checked = true;
+                    pages.Add(Next(w));
+                    Check(Page(w), new[] { "cbNewHire" }, "cbNewHire", "cbSSNV", "cb401k", "cbADP");
+                    Get<DateTimePicker>(Page(w), "startdate").Value = new DateTime(2025, 7, 1);
+                    Get<DateTimePicker>(Page(w), "enddate").Value = new DateTime(2025, 9, 30);
+                    pages.Add(Next(w));
+                    pages.Add(Next(w));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
+                }
+            });
+            Assert.Equal(new[] { "PickDates", "Export", "FileListing" }, pages);
+            // E003 is the one hired from July to September.
+            var company = xml.Root.Element("Company");
+            Assert.Equal("2025-07-01 2025-09-30", Value(company, "NewHireStartDate") + " " + Value(company, "NewHireEndDate"));
+            Assert.Equal(new[] { "E003" }, company.Element("Employees").Elements("Employee").Select(e => (string)e.Attribute("EmployeeID")));
+            Assert.Equal("2025-09-15", Value(company.Element("Employees").Element("Employee"), "HireDate"));
+        }
+
+        [Fact]
         public void J6_J7_HostCallsAnswerFromTheCompanyDatabase()
         {
             string sql = Path.Combine(StandIn.NewFolder(), "update.sql");
@@ -282,6 +365,50 @@ namespace Syvetix.Tests
             string dump = Unzip((byte[])files[at]);
             Assert.StartsWith("EmpId\tCalYr\tFedWages", dump);
             Assert.Equal(5, dump.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+        }
+
+        [Fact]
+        public void J6_W2FormsUploadTheCompressedExportAndStartTheImport()
+        {
+            // Under Mono the forms client's base class swaps the domain's configuration for the web
+            // one (mono/mono#20205), after which no setting reads: it runs in a domain of its own.
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            AppDomain domain = AppDomain.CreateDomain("W2Export", null, setup);
+            try
+            {
+                domain.DoCallBack(UploadW2Forms);
+                Assert.Equal("", domain.GetData("captions"));
+                // The forms stand-in took the upload (it unzips and parses it) and started an import.
+                Assert.True((int)domain.GetData("import") > 0);
+                Assert.Contains("187,500.00", (string)domain.GetData("totals"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void UploadW2Forms()
+        {
+            string totals = null;
+            int import = 0;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = Open("AcmeApp", "0010"))
+                {
+                    var pin = (WizardPage)w.GetNextPageOfPortion(2025, "W2", "TypeYear");
+                    pin.WizSetupPage(NavigationDirection.Forward);
+                    Get<TextBox>(pin, "pin").Text = "AB12CD34";
+                    pin.WizLeavingPage(NavigationDirection.Forward);
+                    var upload = (WizardPage)w.GetNextPageOfPortion(2025, "W2", "FedW2Pin");
+                    upload.WizSetupPage(NavigationDirection.Forward);
+                    totals = upload.Name + ": " + Get<Label>(upload, "lblTotals").Text;
+                    import = w.ImportID();
+                }
+            });
+            AppDomain.CurrentDomain.SetData("captions", string.Join("|", captions));
+            AppDomain.CurrentDomain.SetData("import", import);
+            AppDomain.CurrentDomain.SetData("totals", totals);
         }
 
         [Fact]
