@@ -1,13 +1,13 @@
 // Part of the web-service stand-in: the folder where the e-file and upload operations keep what
 // they receive; each run of the stand-in starts with an empty one.
-using System.Diagnostics;
+using System;
 using System.IO;
 
 namespace Syvetix.Stubs.WebServices
 {
     public static class State
     {
-        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "WebServices-" + Process.GetCurrentProcess().Id);
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "WebServices-" + Guid.NewGuid().ToString("N"));
 
         public static void Save(string folder, string name, byte[] data)
         {
