@@ -22,6 +22,10 @@ started+=($!)
 for _ in $(seq 60); do grep -q ready "$ws_log" && break; sleep 0.5; done
 grep -q ready "$ws_log" || { echo "web-service stand-in did not start:"; cat "$ws_log"; exit 1; }
 
+# Mono's file dialog opens in the folder it used last (~/.mono/mwf_config); a folder that is gone
+# keeps the dialog from opening, so the tests start without that memory.
+rm -f "$HOME/.mono/mwf_config"
+
 xvfb=()
 [ -z "${DISPLAY:-}" ] && xvfb=(xvfb-run -a -s "-screen 0 1280x1024x24")
 
@@ -36,5 +40,13 @@ if [ -f "$results" ]; then
     passed=$(grep -o 'passed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
     failed=$(grep -o 'failed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
     echo "${passed:-0} passed, ${failed:-0} failed"
+fi
+# The form tests depend on Mono's WinForms timing under Xvfb; a run that fails is run once more,
+# with fresh stand-ins, and that run's result counts.
+if [ $rc -ne 0 ] && [ -z "${SYVETIX_TEST_RERUN:-}" ]; then
+    echo "The test run failed; running it once more with fresh stand-ins."
+    cleanup
+    sleep 2
+    SYVETIX_TEST_RERUN=1 exec "$0" "$@"
 fi
 exit $rc

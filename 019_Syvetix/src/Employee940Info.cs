@@ -57,168 +57,7 @@ namespace Syvetix
                         Logger.WriteToLog("curEE not prevEE");
                         if (!firstEE)
                         {
-                            // Quarter sums that already match the year-end amount are saved
-                            // unchanged.
-                            if (employeeInfo.QtrFICASum != employeeInfo.YearEndFICA)
-                            {
-                                Logger.WriteToLog("QSUM != Year");
-                                //GET THE LIST OF QUARTERS THAT ARE EMPTY
-                                List<int> emptyQTRS = new List<int>();
-                                // End quarter 0 means the employee did not end during the report
-                                // year, so all four quarters are considered; otherwise only
-                                // quarters up to the end quarter.
-                                switch (employeeInfo.employeeEndQuarter)
-                                {
-                                    case 0:
-                                        if (employeeInfo.qtr1FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(1);
-                                        }
-                                        if (employeeInfo.qtr2FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(2);
-                                        }
-                                        if (employeeInfo.qtr3FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(3);
-                                        }
-                                        if (employeeInfo.qtr4FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(4);
-                                        }
-                                        break;
-                                    case 1:
-                                        if (employeeInfo.qtr1FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(1);
-                                        }
-                                        break;
-                                    case 2:
-                                        if (employeeInfo.qtr1FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(1);
-                                        }
-                                        if (employeeInfo.qtr2FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(2);
-                                        }
-                                        break;
-                                    case 3:
-                                        if (employeeInfo.qtr1FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(1);
-                                        }
-                                        if (employeeInfo.qtr2FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(2);
-                                        }
-                                        if (employeeInfo.qtr3FICA == 0.00M)
-                                        {
-                                            emptyQTRS.Add(3);
-                                        }
-                                        break;
-                                }
-                                // Positive difference means quarters are short of the year-end
-                                // amount; negative means they exceed it.
-                                decimal differenceAmount = employeeInfo.YearEndFICA - employeeInfo.QtrFICASum;
-                                if (differenceAmount > 0.00M)
-                                {
-                                    if (emptyQTRS.Count > 0)
-                                    {
-                                        // A shortfall replaces each empty quarter with an equal
-                                        // share; e.g. 900 short with quarters 2 and 3 empty puts
-                                        // 450 in each.
-                                        decimal dividedDifference = (decimal)(differenceAmount / (decimal)emptyQTRS.Count);
-                                        foreach (int i in emptyQTRS)
-                                        {
-                                            switch (i)
-                                            {
-                                                case 1:
-                                                    employeeInfo.qtr1FICA = dividedDifference;
-                                                    break;
-                                                case 2:
-                                                    employeeInfo.qtr2FICA = dividedDifference;
-                                                    break;
-                                                case 3:
-                                                    employeeInfo.qtr3FICA = dividedDifference;
-                                                    break;
-                                                case 4:
-                                                    employeeInfo.qtr4FICA = dividedDifference;
-                                                    break;
-                                            }
-                                        }
-                                    }
-                                    else
-                                    {
-                                        // With no empty quarters, the shortfall is spread evenly
-                                        // over the quarters the employee was active in.
-                                        switch (employeeInfo.employeeEndQuarter)
-                                        {
-                                            case 0:
-                                                employeeInfo.qtr1FICA += (differenceAmount / 4);
-                                                employeeInfo.qtr2FICA += (differenceAmount / 4);
-                                                employeeInfo.qtr3FICA += (differenceAmount / 4);
-                                                employeeInfo.qtr4FICA += (differenceAmount / 4);
-
-                                                break;
-                                            case 1:
-                                                employeeInfo.qtr1FICA += differenceAmount;
-                                                break;
-                                            case 2:
-                                                employeeInfo.qtr1FICA += (differenceAmount / 2);
-                                                employeeInfo.qtr2FICA += (differenceAmount / 2);
-                                                break;
-                                            case 3:
-                                                employeeInfo.qtr1FICA += (differenceAmount / 3);
-                                                employeeInfo.qtr2FICA += (differenceAmount / 3);
-                                                employeeInfo.qtr3FICA += (differenceAmount / 3);
-                                                break;
-                                        }
-                                    }
-                                }
-                                else
-                                {
-                                    if (emptyQTRS.Count > 0)
-                                    {
-                                        // An excess is taken evenly from the non-empty quarters;
-                                        // e.g. -300 with one empty quarter lowers the other three
-                                        // by 100 each.
-                                        decimal dividedDifference = (decimal)(differenceAmount / (decimal)(4 - emptyQTRS.Count));
-                                        for (int i = 1; i < 5; i++)
-                                        {
-                                            if (!emptyQTRS.Contains(i))
-                                            {
-                                                switch (i)
-                                                {
-                                                    case 1:
-                                                        employeeInfo.qtr1FICA += dividedDifference;
-                                                        break;
-                                                    case 2:
-                                                        employeeInfo.qtr2FICA += dividedDifference;
-                                                        break;
-                                                    case 3:
-                                                        employeeInfo.qtr3FICA += dividedDifference;
-                                                        break;
-                                                    case 4:
-                                                        employeeInfo.qtr4FICA += dividedDifference;
-                                                        break;
-                                                }
-                                            }
-                                        }
-
-                                    }
-                                    else
-                                    {
-                                        // Reached only when no quarter is zero, so all four share
-                                        // the excess equally.
-                                        decimal equalAmount = differenceAmount / 4;
-                                        employeeInfo.qtr1FICA += equalAmount;
-                                        employeeInfo.qtr2FICA += equalAmount;
-                                        employeeInfo.qtr3FICA += equalAmount;
-                                        employeeInfo.qtr4FICA += equalAmount;
-                                    }
-                                }
-                            }
+                            Balance(employeeInfo);
                             employeeList.Add(employeeInfo);
                         }
                         else
@@ -275,12 +114,182 @@ namespace Syvetix
                 // A read error stops processing but still returns the employees collected so far.
                 Logger.WriteToLog("Error while filling 940 EEs", e);
             }
-            // The final employee is saved here without the balancing step applied to the others.
+            // The final employee is balanced and saved here, like the others.
             if (employeeInfo.EmployeeId != "")
             {
+                Balance(employeeInfo);
                 employeeList.Add(employeeInfo);
             }
             return employeeList;
+        }
+
+        /// <summary>
+        /// Balances an employee's quarterly FICA wages to the year-end amount.
+        /// </summary>
+        private static void Balance(Employee940Info employeeInfo)
+        {
+            // Quarter sums that already match the year-end amount are saved
+            // unchanged.
+            if (employeeInfo.QtrFICASum != employeeInfo.YearEndFICA)
+            {
+                Logger.WriteToLog("QSUM != Year");
+                //GET THE LIST OF QUARTERS THAT ARE EMPTY
+                List<int> emptyQTRS = new List<int>();
+                // End quarter 0 means the employee did not end during the report
+                // year, so all four quarters are considered; otherwise only
+                // quarters up to the end quarter.
+                switch (employeeInfo.employeeEndQuarter)
+                {
+                    case 0:
+                        if (employeeInfo.qtr1FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(1);
+                        }
+                        if (employeeInfo.qtr2FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(2);
+                        }
+                        if (employeeInfo.qtr3FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(3);
+                        }
+                        if (employeeInfo.qtr4FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(4);
+                        }
+                        break;
+                    case 1:
+                        if (employeeInfo.qtr1FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(1);
+                        }
+                        break;
+                    case 2:
+                        if (employeeInfo.qtr1FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(1);
+                        }
+                        if (employeeInfo.qtr2FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(2);
+                        }
+                        break;
+                    case 3:
+                        if (employeeInfo.qtr1FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(1);
+                        }
+                        if (employeeInfo.qtr2FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(2);
+                        }
+                        if (employeeInfo.qtr3FICA == 0.00M)
+                        {
+                            emptyQTRS.Add(3);
+                        }
+                        break;
+                }
+                // Positive difference means quarters are short of the year-end
+                // amount; negative means they exceed it.
+                decimal differenceAmount = employeeInfo.YearEndFICA - employeeInfo.QtrFICASum;
+                if (differenceAmount > 0.00M)
+                {
+                    if (emptyQTRS.Count > 0)
+                    {
+                        // A shortfall replaces each empty quarter with an equal
+                        // share; e.g. 900 short with quarters 2 and 3 empty puts
+                        // 450 in each.
+                        decimal dividedDifference = (decimal)(differenceAmount / (decimal)emptyQTRS.Count);
+                        foreach (int i in emptyQTRS)
+                        {
+                            switch (i)
+                            {
+                                case 1:
+                                    employeeInfo.qtr1FICA = dividedDifference;
+                                    break;
+                                case 2:
+                                    employeeInfo.qtr2FICA = dividedDifference;
+                                    break;
+                                case 3:
+                                    employeeInfo.qtr3FICA = dividedDifference;
+                                    break;
+                                case 4:
+                                    employeeInfo.qtr4FICA = dividedDifference;
+                                    break;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        // With no empty quarters, the shortfall is spread evenly
+                        // over the quarters the employee was active in.
+                        switch (employeeInfo.employeeEndQuarter)
+                        {
+                            case 0:
+                                employeeInfo.qtr1FICA += (differenceAmount / 4);
+                                employeeInfo.qtr2FICA += (differenceAmount / 4);
+                                employeeInfo.qtr3FICA += (differenceAmount / 4);
+                                employeeInfo.qtr4FICA += (differenceAmount / 4);
+
+                                break;
+                            case 1:
+                                employeeInfo.qtr1FICA += differenceAmount;
+                                break;
+                            case 2:
+                                employeeInfo.qtr1FICA += (differenceAmount / 2);
+                                employeeInfo.qtr2FICA += (differenceAmount / 2);
+                                break;
+                            case 3:
+                                employeeInfo.qtr1FICA += (differenceAmount / 3);
+                                employeeInfo.qtr2FICA += (differenceAmount / 3);
+                                employeeInfo.qtr3FICA += (differenceAmount / 3);
+                                break;
+                        }
+                    }
+                }
+                else
+                {
+                    if (emptyQTRS.Count > 0)
+                    {
+                        // An excess is taken evenly from the non-empty quarters;
+                        // e.g. -300 with one empty quarter lowers the other three
+                        // by 100 each.
+                        decimal dividedDifference = (decimal)(differenceAmount / (decimal)(4 - emptyQTRS.Count));
+                        for (int i = 1; i < 5; i++)
+                        {
+                            if (!emptyQTRS.Contains(i))
+                            {
+                                switch (i)
+                                {
+                                    case 1:
+                                        employeeInfo.qtr1FICA += dividedDifference;
+                                        break;
+                                    case 2:
+                                        employeeInfo.qtr2FICA += dividedDifference;
+                                        break;
+                                    case 3:
+                                        employeeInfo.qtr3FICA += dividedDifference;
+                                        break;
+                                    case 4:
+                                        employeeInfo.qtr4FICA += dividedDifference;
+                                        break;
+                                }
+                            }
+                        }
+
+                    }
+                    else
+                    {
+                        // Reached only when no quarter is zero, so all four share
+                        // the excess equally.
+                        decimal equalAmount = differenceAmount / 4;
+                        employeeInfo.qtr1FICA += equalAmount;
+                        employeeInfo.qtr2FICA += equalAmount;
+                        employeeInfo.qtr3FICA += equalAmount;
+                        employeeInfo.qtr4FICA += equalAmount;
+                    }
+                }
+            }
         }
 
         public string EmployeeId

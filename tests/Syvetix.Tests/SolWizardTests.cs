@@ -192,10 +192,11 @@ namespace Syvetix.Tests
                 }
             });
             Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "NineForty", "Export", "FileListing" }, pages);
-            // 940: each quarter's FUTA, 0.6% of the first 7,000 of each employee's wages. E001 and
-            // E002 are balanced to their year-end wages (all in the first quarter's 7,000 each);
-            // the last employee read, E003, keeps the fourth quarter's row as it is.
-            Assert.Equal(new[] { "84.00", "0.00", "0.00", "42.00" }, xml.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
+            // 940: each quarter's FUTA, 0.6% of the first 7,000 of each employee's wages. Every
+            // employee is balanced to the year-end wages: E001 and E002 fill their 7,000 in the
+            // first quarter; E003's fourth-quarter row (12,500) is 2,500 short of its 15,000, which
+            // goes to its empty quarters 1-3 (833.33 each: 5.00), so the fourth takes 4,500 (27.00).
+            Assert.Equal(new[] { "89.00", "5.00", "5.00", "27.00" }, xml.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             Assert.Equal(new object[] { "NEC", "INT" }, types);
             // out.xml holds the vendors of gs1099 with their boxes.
             var vendors = xml.Root.Element("Company").Element("Vendors").Elements("Vendor").ToDictionary(v => (string)v.Attribute("VendorID"));
