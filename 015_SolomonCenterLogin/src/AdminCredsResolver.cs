@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.IO;
 using System.Windows.Forms;
 using Syvetix;
 using Syvetix.GSUtils;
@@ -90,17 +89,7 @@ namespace SolomonCenterLogin
                 return;
             }
 
-            using (System.Xml.XmlTextWriter w = new System.Xml.XmlTextWriter(Path.Combine(GeneralProperties.GSCCorePath, "wintheme.dat"), System.Text.Encoding.Default))
-            {
-                w.Formatting = System.Xml.Formatting.Indented;
-                w.WriteStartDocument();
-                w.WriteStartElement("Theme");
-                w.WriteElementString("MasterSkin", Crypto.CryptIt(server));
-                w.WriteElementString("ProfileSkin", Crypto.CryptIt(user));
-                w.WriteElementString("ColorScheme", Crypto.CryptIt(pass));
-                w.WriteEndElement();
-                w.WriteEndDocument();
-            }
+            Form1.SaveThemeDotDat(server, user, pass);
             this.DialogResult = DialogResult.OK;
         }
     }

@@ -1162,7 +1162,7 @@ namespace SolomonCenterLogin
 
         }
 
-        private void SaveThemeDotDat(string masterSkin, string profileSkin, string colorScheme)
+        internal static void SaveThemeDotDat(string masterSkin, string profileSkin, string colorScheme)
         {
             string SECOND_LOGIN_FILENAME = "wintheme.dat";
             string masterSkinName = "MasterSkin";

@@ -15,7 +15,8 @@ namespace Syvetix.Tests
         private static string CenterWithCredentials(string user, string password)
         {
             GeneralProperties.GSCCorePath = StandIn.NewFolder();
-            UiDriver.Call(new Form1(new string[0]), "SaveThemeDotDat", StandIn.Server, user, password);
+            typeof(Form1).GetMethod("SaveThemeDotDat", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { StandIn.Server, user, password });
             return GeneralProperties.GSCCorePath;
         }
 
