@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Syvetix.Controls;
 using Syvetix.GSUtils;
+using TalveNix.PeldaRelSpace;
 
 namespace Syvetix.SolEFileWizard
 {
@@ -116,15 +117,27 @@ namespace Syvetix.SolEFileWizard
 					foreach (DictionaryEntry e in stateIds)
 						ds.Value(ds.Add(company, "CompanyStateW2Info", "State", (string)e.Key), "StateW2ID", (string)e.Value);
 
-				// Local W-2: the SL local tax codes as the mapping page mapped them, with their IDs.
+				// Local W-2: the SL local tax codes as the mapping page mapped them, with their IDs. The
+				// Local W-2 IDs page keeps each ID under the state and the locality the service
+				// reports the mapped code under (its reporting jurisdiction, else its local code).
 				Dictionary<string, LocalW2Mapping> localMaps = new Dictionary<string, LocalW2Mapping>();
 				if (Option("ReportYearlyLocalW2") || Option("ReportQuarterlyLocalW2"))
 				{
-					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT m.sllocaltax, m.gslocaltax, i.LOCALID FROM gslmapping m LEFT JOIN GSLOCALIDS i ON i.COMPANYID = m.CompanyID AND i.LOCALITY = m.gslocaltax WHERE m.CompanyID=@c", "@c", companyId).ExecuteReader())
+					Dictionary<string, GSLocalTaxCodeMappingForReporting> reporting = new Dictionary<string, GSLocalTaxCodeMappingForReporting>();
+					foreach (GSLocalTaxCodeMappingForReporting g in new PeldaRelSoapClient().GetLocalTaxMappingsForReporting("<service-password>", null, null, null, null, null))
+						reporting[g.GSLocalTaxCode] = g;
+					Hashtable localIds = new Hashtable();
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT STATE, LOCALITY, LOCALID FROM GSLOCALIDS WHERE COMPANYID=@c", "@c", companyId).ExecuteReader())
+						while (r.Read())
+							localIds[r.GetString("STATE").Trim() + "|" + r.GetString("LOCALITY").Trim()] = r.GetString("LOCALID").Trim();
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT sllocaltax, gslocaltax FROM gslmapping WHERE CompanyID=@c", "@c", companyId).ExecuteReader())
 						while (r.Read())
 						{
 							string ded = r.GetString("sllocaltax").Trim();
-							localMaps[ded] = new LocalW2Mapping(ded, r.GetString("gslocaltax").Trim(), "", localStates[ded] as string ?? "", r.GetString("LOCALID").Trim(), quarterly);
+							LocalW2Mapping m = new LocalW2Mapping(ded, r.GetString("gslocaltax").Trim(), "", localStates[ded] as string ?? "", "", quarterly);
+							if (reporting.TryGetValue(m.Locality, out m.GSLocalTaxCodeMapping))
+								m.LocalW2ID = localIds[m.GSLocalTaxCodeMapping.State + "|" + (m.GSLocalTaxCodeMapping.ReportingJurisdiction ?? m.GSLocalTaxCodeMapping.LocalCode)] as string ?? "";
+							localMaps[ded] = m;
 						}
 					foreach (LocalW2Mapping m in localMaps.Values)
 						if (m.LocalW2ID != "")

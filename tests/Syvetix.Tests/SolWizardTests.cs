@@ -96,6 +96,9 @@ namespace Syvetix.Tests
             string refused = null;
             XDocument xml = null;
             string[] filings = null;
+            string built = Path.Combine(Path.GetTempPath(), "syvetix-w2-" + Guid.NewGuid().ToString("N"));
+            GALVADOR.GALVADORCore.BuildResult w2 = null;
+            bool submitted = false;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -124,20 +127,33 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
                     filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
+                    // Behind the licence check the federal W-2 of out.xml is built and submitted
+                    // online, as the listing does for a filing it may list.
+                    var eFiling = new Syvetix.StandAloneFiler.AtlasEFiling(101, GALVADOR.SubmissionType.Filing, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31));
+                    Directory.CreateDirectory(built);
+                    w2 = new Syvetix.StandAloneFiler.GALVADORStandardBuilder().Build(eFiling, new GALVADOR.XmlDataProvider(File.ReadAllBytes(State(w).ExportXMLPath)), (t, n) => { }, built);
+                    var submitter = new Syvetix.StandAloneFiler.SubmitterWizard(Program.GetRegistration(w.CompanyID, w.CompanyName), built);
+                    submitter.Show();
+                    SubmitterTests.Wizard(submitter).ClickNextButton();
+                    ((Button)SubmitterTests.Find(submitter, "btnFinish")).PerformClick();
+                    submitted = submitter.GetFinishedState();
                 }
             });
             Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export", "FileListing" }, pages);
-            // out.xml holds the seeded year-end rows: E001's W-2, PA W-2 and the mapped Philadelphia wage tax.
+            // out.xml holds the seeded year-end rows: E001's W-2, PA W-2 and the mapped Philadelphia
+            // wage tax, with the local ID the page keeps under Philadelphia.
+            Assert.Equal("PHL-4417", Value(xml.Root.Element("Company").Element("CompanyLocalW2Info"), "LocalW2ID"));
             var e001 = xml.Root.Element("Company").Element("Employees").Elements("Employee").First();
             Assert.Equal("86000.00 12040.00", Value(e001.Element("FederalW2"), "FederalWages") + " " + Value(e001.Element("FederalW2"), "FederalTaxWithheld"));
             Assert.Equal("2640.20", Value(e001.Element("StateW2"), "AnnualStateTaxWithheld"));
             Assert.Equal("PC880000 3234.24", (string)e001.Element("LocalW2").Attribute("LocalCode") + " " + Value(e001.Element("LocalW2"), "AnnualLocalTaxWithheld"));
             // The W-2s are licensed e-filings (refused by the stand-in); the mapped local code is none the catalogue knows.
             Assert.Empty(filings);
-            // Behind that check the engine builds the federal W-2 of out.xml with the seeded totals
-            // (wages 86,000 + 64,000 + 15,000 + 22,500; tax 12,040 + 7,680 + 1,200 + 2,475).
-            var w2 = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 101, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
+            // The federal W-2 built from out.xml carries the seeded totals (wages 86,000 + 64,000 +
+            // 15,000 + 22,500; tax 12,040 + 7,680 + 1,200 + 2,475), and its submission completes.
             Assert.Equal(new object[] { 187500m, 23395m }, new[] { "Federal Wages", "Federal Tax Withheld" }.Select(n => w2.Totals.Single(t => t.TotalName == n).Value));
+            Assert.Contains("upload your W-2 file for 12/31/2025", File.ReadAllText(Path.Combine(built, "SubmissionInstructions.html")));
+            Assert.True(submitted);
             Assert.Contains("8 letters and numbers", refused);
             Assert.Equal("PC880000", StandIn.Scalar("AcmeApp", "SELECT gslocaltax FROM gslmapping WHERE sllocaltax = 'PHLWT' AND CompanyID = '0010'"));
             Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT DISTINCT State_EmployerID FROM W2StateLocal WHERE State = 'PA' AND SLType = 'S' AND CalYr = '2025'"));
