@@ -93,6 +93,9 @@ namespace Syvetix.SolEFileWizard
 					}
 				ds.Value(company, "ContactEmail", options["CompanyEmail"] as string);
 				ds.Value(company, "ReportingDate", end.ToString("yyyy-MM-dd"));
+				// The SSA PIN of the PIN page is the W-2 file's Business Services Online user ID.
+				if (annual && Option("ReportFedW2") && !string.IsNullOrEmpty(options["SSAPin"] as string))
+					ds.Add(ds.Add(company, "EParameters"), "EParameter", "Name", "BSOUserID", "DataType", "string", "Value", (string)options["SSAPin"]);
 
 				// Employer numbers from the year's deduction codes: federal (EIN) and state W-2 IDs,
 				// the latter as the State W-2 ID page left them on the year-end rows.

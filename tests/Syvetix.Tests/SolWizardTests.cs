@@ -152,6 +152,8 @@ namespace Syvetix.Tests
             // The federal W-2 built from out.xml carries the seeded totals (wages 86,000 + 64,000 +
             // 15,000 + 22,500; tax 12,040 + 7,680 + 1,200 + 2,475), and its submission completes.
             Assert.Equal(new object[] { 187500m, 23395m }, new[] { "Federal Wages", "Federal Tax Withheld" }.Select(n => w2.Totals.Single(t => t.TotalName == n).Value));
+            // The PIN page's SSA PIN is the file's BSO user ID, after the EIN.
+            Assert.StartsWith("RA234567890AB12CD34", File.ReadAllText(Path.Combine(built, "W2REPORT.txt")));
             Assert.Contains("upload your W-2 file for 12/31/2025", File.ReadAllText(Path.Combine(built, "SubmissionInstructions.html")));
             Assert.True(submitted);
             Assert.Contains("8 letters and numbers", refused);
