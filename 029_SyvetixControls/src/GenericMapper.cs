@@ -27,7 +27,6 @@ namespace Syvetix.Controls
 			grid.Dock = DockStyle.Fill;
 			grid.AutoGenerateColumns = false;
 			grid.RowHeadersWidth = 24;
-			grid.EditMode = DataGridViewEditMode.EditOnEnter;
 			grid.DataError += delegate(object s, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(grid_CellBeginEdit);
 			grid.CellValidating += new DataGridViewCellValidatingEventHandler(grid_CellValidating);
@@ -35,6 +34,9 @@ namespace Syvetix.Controls
 			grid.CellEnter += new DataGridViewCellEventHandler(grid_CellEnter);
 			grid.UserDeletingRow += new DataGridViewRowCancelEventHandler(grid_UserDeletingRow);
 			grid.CellFormatting += new DataGridViewCellFormattingEventHandler(grid_CellFormatting);
+			grid.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(grid_EditingControlShowing);
+			// The row being edited goes into the table when the grid is left (the page's Next).
+			grid.Leave += delegate { grid.EndEdit(); if (data != null) BindingContext[data].EndCurrentEdit(); };
 			Controls.Add(grid);
 			Controls.Add(help);
 		}
@@ -176,6 +178,14 @@ namespace Syvetix.Controls
 			try
 			{
 				DataGridViewRow row = grid.Rows[e.RowIndex];
+				// A list cell stores the value member of the item whose text was chosen (Mono's
+				// combo cell hands back the text).
+				GenericColumn edited = (GenericColumn)columns[e.ColumnIndex];
+				object v = row.Cells[e.ColumnIndex].Value;
+				if (edited.IsList && edited.DisplayMember != edited.ValueMember && v != null)
+					foreach (DataRow r in edited.Source.Select(string.IsNullOrEmpty(edited.Filter) ? "" : RowFilter(edited.Filter, e.RowIndex)))
+						if (r[edited.DisplayMember].ToString() == v.ToString())
+							row.Cells[e.ColumnIndex].Value = r[edited.ValueMember];
 				for (int i = e.ColumnIndex + 1; i < columns.Count; i++)
 				{
 					GenericColumn gc = (GenericColumn)columns[i];
@@ -200,6 +210,18 @@ namespace Syvetix.Controls
 			string tip;
 			if (gc.mouseOverLookup != null && e.Value != null && gc.mouseOverLookup.TryGetValue(e.Value.ToString(), out tip))
 				grid.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = tip;
+		}
+
+		/// <summary>A list's editing box opens on the cell's value, not on the list's first item.</summary>
+		private void grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			ComboBox cb = e.Control as ComboBox;
+			if (cb == null)
+				return;
+			object v = grid.CurrentCell.Value;
+			cb.SelectedIndex = -1;
+			if (v != null && v != DBNull.Value)
+				cb.SelectedValue = v;
 		}
 
 		private void grid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)

@@ -217,6 +217,44 @@ namespace Syvetix.Tests
             Assert.Equal(3, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT COUNT(*) FROM gs1099")));
         }
 
+        /// <summary>
+        /// A mapping page's grid keeps the saved rows it shows, stores the value of the item whose
+        /// text was chosen, and hands the row being edited to the table when it is left.
+        /// </summary>
+        [Fact]
+        public void J3_TheMapperStoresTheChosenBoxAndKeepsTheSavedOnes()
+        {
+            var data = new DataTable();
+            data.Columns.Add("SolBox");
+            data.Columns.Add("Ten99Box");
+            data.Rows.Add("Box3", "BOX2");
+            UiDriver.Run(() =>
+            {
+                var sl = new DataTable();
+                sl.Columns.Add("BoxNumber");
+                sl.Rows.Add("Box1");
+                sl.Rows.Add("Box3");
+                var boxes = new DataTable();
+                boxes.Columns.Add("Box");
+                boxes.Columns.Add("PaymentAmount");
+                boxes.Rows.Add("Box 1 Rents", "BOX1");
+                boxes.Rows.Add("Box 2 Royalties", "BOX2");
+                using (var f = new Form())
+                {
+                    var m = new Syvetix.Controls.GenericMapper();
+                    f.Controls.Add(m);
+                    m.Init(new ArrayList { new Syvetix.Controls.GenericColumn(Syvetix.Controls.ColumnTypes.Combo, null, sl, null, "SL Box", 100, false, "BoxNumber", "BoxNumber"),
+                        new Syvetix.Controls.GenericColumn(Syvetix.Controls.ColumnTypes.Combo, null, boxes, null, "1099 Box", 100, false, "Box", "PaymentAmount") }, data);
+                    f.Show();
+                    Application.DoEvents();
+                    m.Grid.Rows[0].Cells[1].Value = "Box 1 Rents";
+                    UiDriver.Call(m.Grid, "OnLeave", EventArgs.Empty);
+                }
+            });
+            Assert.Equal(new object[] { "Box3", "BOX1" }, data.Rows[0].ItemArray);
+            Assert.False(data.Rows[0].HasVersion(DataRowVersion.Proposed));
+        }
+
         [Fact]
         public void J4_QuarterlySutaReportOptionsAnd941ToExport()
         {
