@@ -120,11 +120,23 @@ namespace Syvetix.SolEFileWizard
 				Dictionary<string, LocalW2Mapping> localMaps = new Dictionary<string, LocalW2Mapping>();
 				if (Option("ReportYearlyLocalW2") || Option("ReportQuarterlyLocalW2"))
 				{
-					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT m.sllocaltax, m.gslocaltax, i.LOCALID FROM gslmapping m LEFT JOIN GSLOCALIDS i ON i.COMPANYID = m.CompanyID AND i.LOCALITY = m.gslocaltax WHERE m.CompanyID=@c", "@c", companyId).ExecuteReader())
+					// The Local W-2 ID page keeps each ID under the state and reporting jurisdiction
+					// that the service gives the local tax code.
+					Dictionary<string, string> localIds = new Dictionary<string, string>();
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT STATE, LOCALITY, LOCALID FROM GSLOCALIDS WHERE COMPANYID=@c", "@c", companyId).ExecuteReader())
+						while (r.Read())
+							localIds[r.GetString("STATE").Trim() + "|" + r.GetString("LOCALITY").Trim()] = r.GetString("LOCALID").Trim();
+					Dictionary<string, TalveNix.PeldaRelSpace.GSLocalTaxCodeMappingForReporting> codes = new Dictionary<string, TalveNix.PeldaRelSpace.GSLocalTaxCodeMappingForReporting>();
+					foreach (TalveNix.PeldaRelSpace.GSLocalTaxCodeMappingForReporting c in new TalveNix.PeldaRelSpace.PeldaRelSoapClient().GetLocalTaxMappingsForReporting("<service-password>", null, null, null, null, null))
+						codes[c.GSLocalTaxCode] = c;
+					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT sllocaltax, gslocaltax FROM gslmapping WHERE CompanyID=@c", "@c", companyId).ExecuteReader())
 						while (r.Read())
 						{
-							string ded = r.GetString("sllocaltax").Trim();
-							localMaps[ded] = new LocalW2Mapping(ded, r.GetString("gslocaltax").Trim(), "", localStates[ded] as string ?? "", r.GetString("LOCALID").Trim(), quarterly);
+							string ded = r.GetString("sllocaltax").Trim(), gs = r.GetString("gslocaltax").Trim(), id;
+							LocalW2Mapping m = new LocalW2Mapping(ded, gs, "", localStates[ded] as string ?? "", "", quarterly);
+							if (codes.TryGetValue(gs, out m.GSLocalTaxCodeMapping) && localIds.TryGetValue(m.GSLocalTaxCodeMapping.State + "|" + (m.GSLocalTaxCodeMapping.ReportingJurisdiction ?? m.GSLocalTaxCodeMapping.LocalCode), out id))
+								m.LocalW2ID = id;
+							localMaps[ded] = m;
 						}
 					foreach (LocalW2Mapping m in localMaps.Values)
 						if (m.LocalW2ID != "")

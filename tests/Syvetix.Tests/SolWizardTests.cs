@@ -132,6 +132,8 @@ namespace Syvetix.Tests
             Assert.Equal("86000.00 12040.00", Value(e001.Element("FederalW2"), "FederalWages") + " " + Value(e001.Element("FederalW2"), "FederalTaxWithheld"));
             Assert.Equal("2640.20", Value(e001.Element("StateW2"), "AnnualStateTaxWithheld"));
             Assert.Equal("PC880000 3234.24", (string)e001.Element("LocalW2").Attribute("LocalCode") + " " + Value(e001.Element("LocalW2"), "AnnualLocalTaxWithheld"));
+            // The local ID entered for Philadelphia goes with the mapped code.
+            Assert.Equal("PHL-4417", Value(xml.Root.Element("Company").Element("CompanyLocalW2Info"), "LocalW2ID"));
             // The W-2s are licensed e-filings (refused by the stand-in); the mapped local code is none the catalogue knows.
             Assert.Empty(filings);
             // Behind that check the engine builds the federal W-2 of out.xml with the seeded totals
