@@ -36,7 +36,7 @@ namespace Syvetix.Controls
 			grid.CellFormatting += new DataGridViewCellFormattingEventHandler(grid_CellFormatting);
 			grid.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(grid_EditingControlShowing);
 			// The row being edited goes into the table when the grid is left (the page's Next).
-			grid.Leave += delegate { grid.EndEdit(); if (data != null) BindingContext[data].EndCurrentEdit(); };
+			grid.Leave += delegate { grid.EndEdit(); if (data != null) grid.BindingContext[data].EndCurrentEdit(); };
 			Controls.Add(grid);
 			Controls.Add(help);
 		}
@@ -80,6 +80,9 @@ namespace Syvetix.Controls
 			this.columns = columns;
 			this.data = data;
 			grid.DataSource = null;
+			// A fresh binding context, so that a page set up again shows its rows (Mono's grid
+			// showed none after a row had been entered on the last visit).
+			grid.BindingContext = new BindingContext();
 			grid.Columns.Clear();
 			for (int i = 0; i < columns.Count; i++)
 			{

@@ -221,7 +221,8 @@ namespace Syvetix.Tests
 
         /// <summary>
         /// A mapping page's grid keeps the saved rows it shows, stores the value of the item whose
-        /// text was chosen, and hands the row being edited to the table when it is left.
+        /// text was chosen, hands the row being edited to the table when it is left, and shows the
+        /// saved rows again when the page is set up again.
         /// </summary>
         [Fact]
         public void J3_TheMapperStoresTheChosenBoxAndKeepsTheSavedOnes()
@@ -230,6 +231,7 @@ namespace Syvetix.Tests
             data.Columns.Add("SolBox");
             data.Columns.Add("Ten99Box");
             data.Rows.Add("Box3", "BOX2");
+            object shown = null;
             UiDriver.Run(() =>
             {
                 var sl = new DataTable();
@@ -243,7 +245,7 @@ namespace Syvetix.Tests
                 boxes.Rows.Add("Box 2 Royalties", "BOX2");
                 using (var f = new Form())
                 {
-                    var m = new Syvetix.Controls.GenericMapper();
+                    var m = new Syvetix.Controls.GenericMapper { AllowMoreRows = true };
                     f.Controls.Add(m);
                     m.Init(new ArrayList { new Syvetix.Controls.GenericColumn(Syvetix.Controls.ColumnTypes.Combo, null, sl, null, "SL Box", 100, false, "BoxNumber", "BoxNumber"),
                         new Syvetix.Controls.GenericColumn(Syvetix.Controls.ColumnTypes.Combo, null, boxes, null, "1099 Box", 100, false, "Box", "PaymentAmount") }, data);
@@ -251,10 +253,23 @@ namespace Syvetix.Tests
                     Application.DoEvents();
                     m.Grid.Rows[0].Cells[1].Value = "Box 1 Rents";
                     UiDriver.Call(m.Grid, "OnLeave", EventArgs.Empty);
+                    Assert.Equal(new object[] { "Box3", "BOX1" }, data.Rows[0].ItemArray);
+                    Assert.False(data.Rows[0].HasVersion(DataRowVersion.Proposed));
+                    // A row begun and the page set up again (Back): the saved row shows.
+                    m.Init((ArrayList)UiDriver.Field(m, "columns"), data.Copy());
+                    m.Grid.Focus();
+                    m.Grid.CurrentCell = m.Grid.Rows[1].Cells[0];
+                    Application.DoEvents();
+                    m.Grid.BeginEdit(false);
+                    Application.DoEvents();
+                    UiDriver.Call(m.Grid, "OnLeave", EventArgs.Empty);
+                    f.Controls.Clear();
+                    f.Controls.Add(m);
+                    m.Init((ArrayList)UiDriver.Field(m, "columns"), data.Copy());
+                    shown = m.Grid.Rows[0].Cells[0].Value;
                 }
             });
-            Assert.Equal(new object[] { "Box3", "BOX1" }, data.Rows[0].ItemArray);
-            Assert.False(data.Rows[0].HasVersion(DataRowVersion.Proposed));
+            Assert.Equal("Box3", shown);
         }
 
         [Fact]
