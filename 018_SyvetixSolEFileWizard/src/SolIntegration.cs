@@ -295,17 +295,28 @@ namespace Syvetix.SolEFileWizard
 					}
 			}
 
-			// The quarter's state withholding: wages subject to each state tax deduction and its amount.
+			// The quarter's state and mapped local withholding: wages subject to each state or local
+			// tax deduction and its amount.
 			if (filingType == "Quarterly")
-				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT e.EmpId, d.State, e.QtdRptEarnSubjDed0" + (quarter - 1) + " AS Wages, e.QtdCalcAmt0" + (quarter - 1) + " AS Tax FROM EarnDed e JOIN Deduction d ON d.DedId = e.EarnDedId AND d.CalYr = e.CalYr WHERE d.CpnyID=@c AND d.DedType='S' AND e.CalYr=@y ORDER BY e.EmpId", "@c", companyId, "@y", year.ToString()).ExecuteReader())
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT e.EmpId, d.DedId, d.DedType, d.State, e.QtdRptEarnSubjDed0" + (quarter - 1) + " AS Wages, e.QtdCalcAmt0" + (quarter - 1) + " AS Tax FROM EarnDed e JOIN Deduction d ON d.DedId = e.EarnDedId AND d.CalYr = e.CalYr WHERE d.CpnyID=@c AND d.DedType IN ('S', 'T') AND e.CalYr=@y ORDER BY e.EmpId", "@c", companyId, "@y", year.ToString()).ExecuteReader())
 					while (r.Read())
 					{
 						XmlElement e;
+						LocalW2Mapping m;
 						if (!employees.TryGetValue(r.GetString("EmpId").Trim(), out e) || r.GetDecimal("Wages") == 0m)
 							continue;
-						XmlElement s = ds.Add(e, "StateW2", "State", r.GetString("State").Trim());
-						ds.Money(s, "QuarterlyStateWages", r.GetDecimal("Wages"));
-						ds.Money(s, "QuarterlyStateTaxWithheld", r.GetDecimal("Tax"));
+						if (r.GetString("DedType").Trim() == "S")
+						{
+							XmlElement s = ds.Add(e, "StateW2", "State", r.GetString("State").Trim());
+							ds.Money(s, "QuarterlyStateWages", r.GetDecimal("Wages"));
+							ds.Money(s, "QuarterlyStateTaxWithheld", r.GetDecimal("Tax"));
+						}
+						else if (Option("ReportQuarterlyLocalW2") && localMaps.TryGetValue(r.GetString("DedId").Trim(), out m))
+						{
+							XmlElement l = ds.Add(e, "LocalW2", "State", r.GetString("State").Trim(), "LocalCode", m.Locality, "MunicipalityCode", m.Municipality);
+							ds.Money(l, "QuarterlyLocalWages", r.GetDecimal("Wages"));
+							ds.Money(l, "QuarterlyLocalTaxWithheld", r.GetDecimal("Tax"));
+						}
 					}
 
 			// The quarter's SUTA rows, with the states' abbreviations.

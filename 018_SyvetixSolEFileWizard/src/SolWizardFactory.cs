@@ -97,7 +97,9 @@ namespace Syvetix.SolEFileWizard
 					case "SLAtlasLocalW2Mapper":
 						return GetCachedPage("LocalW2IDs");
 					case "LocalW2IDs":
-						if (_sws.Report1099)
+						// The 1099 choice is saved with the annual run's options and read back in
+						// every run; the quarterly local W-2 pages share this step.
+						if (_sws.Report1099 && _sws.FilingType == FilingTypes.Yearly)
 							return GetCachedPage("Ten99BasicInfo");
 						else
 						// Intentional Fall-Through

@@ -295,6 +295,9 @@ namespace Syvetix.Tests
             int sutaRows = 0;
             string employees = null;
             XDocument xml = null;
+            // The report choices an annual 1099 run saves, which every run reads back.
+            StandIn.Scalar("AcmeApp", "DELETE FROM gsOptions WHERE CompanyId = '0010' AND Name IN ('ReportFedW2', 'ReportStateW2', 'ReportYearlyLocalW2', 'Report1099')");
+            StandIn.Scalar("AcmeApp", "INSERT INTO gsOptions (CompanyId, Name, ValueData) VALUES ('0010', 'ReportFedW2', '0'), ('0010', 'ReportStateW2', '0'), ('0010', 'ReportYearlyLocalW2', '0'), ('0010', 'Report1099', '1')");
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -303,12 +306,17 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     Get<ComboBox>(Page(w), "year").Text = "2025";
                     Get<ComboBox>(Page(w), "quarter").SelectedIndex = 3;
-                    Check(Page(w), new[] { "chksuta", "cb941" }, "chksuta", "chklocalw2", "cb941");
+                    Check(Page(w), new[] { "chksuta", "chklocalw2", "cb941" }, "chksuta", "chklocalw2", "cb941");
                     pages.Add(Next(w));
                     sutaRows = Get<DataGridView>(Page(w), "dgvSutaReport").Rows.Count;
                     Get<RadioButton>(Page(w), "rbYes").Checked = true;
                     pages.Add(Next(w));
                     Get<RadioButton>(Page(w), "rbPayPeriodYes").Checked = true;
+                    pages.Add(Next(w));
+                    var mapping = (DataTable)UiDriver.Field(Page(w), "localCodeMappingData");
+                    if (mapping.Rows.Count == 0)
+                        mapping.Rows.Add("PHLWT", "PA", "Resident", "PC880000");
+                    pages.Add(Next(w));
                     pages.Add(Next(w));
                     employees = Get<Label>(Page(w), "fillNbrOfEmployees").Text;
                     pages.Add(Next(w));
@@ -318,7 +326,7 @@ namespace Syvetix.Tests
                     xml = XDocument.Load(State(w).ExportXMLPath);
                 }
             });
-            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "Q941", "Export", "FileListing" }, pages);
+            Assert.Equal(new[] { "ChooseTypes", "SUTAReport", "SUTAOptions", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Q941", "Export", "FileListing" }, pages);
             Assert.Equal(2, sutaRows);
             // The quarter's SUTA worksheets (PA: 10,000 taxable of E003's 12,500, tax 374; NJ 336) and 941.
             var company = xml.Root.Element("Company");
@@ -329,6 +337,9 @@ namespace Syvetix.Tests
             Assert.Equal("2500.00", Value(e003.Element("Suta"), "QuarterlySutaExcessWages"));
             Assert.Equal(new[] { "374.00", "336.00", "9840.00" }, company.Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             Assert.Equal("51500.00", Value(company.Element("Company941Info"), "Total941Wages"));
+            // The quarter's Philadelphia wage tax of E001, under its mapped code.
+            var local = company.Element("Employees").Elements("Employee").First().Element("LocalW2");
+            Assert.Equal("PC880000 21500.00 808.56", (string)local.Attribute("LocalCode") + " " + Value(local, "QuarterlyLocalWages") + " " + Value(local, "QuarterlyLocalTaxWithheld"));
             // The PA withholding return built from it: the quarter's PA wages and tax of the seed
             // (21,500 + 16,000 + 12,500; 660.05 + 491.20 + 383.75).
             var pa = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 102, new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
