@@ -18,7 +18,7 @@ namespace Syvetix.SolEFileWizard
 	/// </summary>
 	public class LocalW2IDs : WizardPage
     {
-        private const string ServicePassword = "<service-password>";
+        internal const string ServicePassword = "<service-password>";
 
         private Controls.GenericMapper localW2IDMapper;
         private SolWizardState solState;

@@ -127,7 +127,7 @@ namespace Syvetix.SolEFileWizard
 				if (Option("ReportYearlyLocalW2") || Option("ReportQuarterlyLocalW2"))
 				{
 					Dictionary<string, GSLocalTaxCodeMappingForReporting> reporting = new Dictionary<string, GSLocalTaxCodeMappingForReporting>();
-					foreach (GSLocalTaxCodeMappingForReporting g in new PeldaRelSoapClient().GetLocalTaxMappingsForReporting("<service-password>", null, null, null, null, null))
+					foreach (GSLocalTaxCodeMappingForReporting g in new PeldaRelSoapClient().GetLocalTaxMappingsForReporting(LocalW2IDs.ServicePassword, null, null, null, null, null))
 						reporting[g.GSLocalTaxCode] = g;
 					Hashtable localIds = new Hashtable();
 					using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT STATE, LOCALITY, LOCALID FROM GSLOCALIDS WHERE COMPANYID=@c", "@c", companyId).ExecuteReader())
