@@ -11,8 +11,9 @@ namespace Syvetix.GSUtils
 
         /// <summary>
         /// The Syvetix Center's install folder. Unless set, it is the path that the logon
-        /// wrote to %APPDATA%\Syvetix Software\Syvetix Center\GSCPath.txt, else the
-        /// running program's folder.
+        /// wrote to %APPDATA%\Syvetix Software\Syvetix Center\GSCPath.txt, else the Center
+        /// folder beside the running program (the logon's, as WriteGSCLocation finds it), else
+        /// the running program's folder.
         /// </summary>
         public static string GSCCorePath
         {
@@ -24,8 +25,9 @@ namespace Syvetix.GSUtils
                         Path.Combine("Syvetix Software", Path.Combine("Syvetix Center", "GSCPath.txt")));
                     if (File.Exists(file))
                         gscCorePath = File.ReadAllText(file).Trim();
+                    string center = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("Syvetix Software", "Syvetix Center"));
                     if (string.IsNullOrEmpty(gscCorePath))
-                        gscCorePath = AppDomain.CurrentDomain.BaseDirectory;
+                        gscCorePath = Directory.Exists(center) ? center : AppDomain.CurrentDomain.BaseDirectory;
                 }
                 return gscCorePath;
             }

@@ -28,7 +28,26 @@ namespace Syvetix.Tests
         [Fact]
         public void ManualLogonListsTheCompaniesAndSelectingOneSavesCredentialsAndCurrentCompany()
         {
-            GeneralProperties.GSCCorePath = StandIn.NewFolder();
+            // As installed: the Center folder beside the logon, and no GSCPath.txt yet (Mono's
+            // application data folder is XDG_CONFIG_HOME).
+            string center = Path.Combine(Application.StartupPath, "Syvetix Software", "Syvetix Center");
+            string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Directory.CreateDirectory(center);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", StandIn.NewFolder());
+            GeneralProperties.GSCCorePath = null;
+            try
+            {
+                ManualLogonThenFromSL(center);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+                Directory.Delete(Path.GetDirectoryName(center), true);
+            }
+        }
+
+        private static void ManualLogonThenFromSL(string center)
+        {
             ClearCurrentCompany("AcmeApp");
             string[] listed = null;
             var captions = UiDriver.Run(() =>
@@ -51,10 +70,19 @@ namespace Syvetix.Tests
             });
             Assert.Equal(new[] { "0010/AcmeApp", "0020/BirchApp", "0030/AcmeOld" }, listed);
             Assert.Equal(NoCenter, captions);
-            string theme = File.ReadAllText(Path.Combine(GeneralProperties.GSCCorePath, "wintheme.dat"));
+            string theme = File.ReadAllText(Path.Combine(center, "wintheme.dat"));
             Assert.Contains("<MasterSkin>" + Crypto.CryptIt(StandIn.Server) + "</MasterSkin>", theme);
             Assert.Contains("<ColorScheme>" + Crypto.CryptIt(StandIn.AdminPassword) + "</ColorScheme>", theme);
             Assert.Equal("SYSADMIN", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'CurrentCompany'"));
+
+            // A later start from Dynamics SL (a new run) reads the saved credentials without asking.
+            GeneralProperties.GSCCorePath = null;
+            captions = UiDriver.Run(() =>
+            {
+                using (Form1 form = new Form1(new[] { "True", @"[NAVIGATION]NAVPATH='Acme Payroll\PR\Processes'" }))
+                    form.Show();
+            });
+            Assert.Equal(NoCenter, captions);
         }
 
         [Fact]
