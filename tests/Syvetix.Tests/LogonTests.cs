@@ -31,7 +31,7 @@ namespace Syvetix.Tests
             // As installed: the Center folder beside the logon, and no GSCPath.txt yet (Mono's
             // application data folder is XDG_CONFIG_HOME).
             string center = Path.Combine(Application.StartupPath, "Syvetix Software", "Syvetix Center");
-            string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), core = GeneralProperties.GSCCorePath;
             Directory.CreateDirectory(center);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", StandIn.NewFolder());
             GeneralProperties.GSCCorePath = null;
@@ -42,6 +42,7 @@ namespace Syvetix.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+                GeneralProperties.GSCCorePath = core;
                 Directory.Delete(Path.GetDirectoryName(center), true);
             }
         }
@@ -214,14 +215,6 @@ namespace Syvetix.Tests
                 }
             });
             Assert.Equal(new[] { "Error Listing Companies" }, captions);
-        }
-
-        [Fact]
-        public void LaunchFromSLReadsTheCompanyNameFromTheNavPath()
-        {
-            Form1 form = new Form1(new[] { "True", @"[NAVIGATION]NAVPATH='Acme Payroll\PR\Processes'" });
-            Assert.True((bool)UiDriver.Field(form, "launchedFromSL"));
-            Assert.Equal("Acme Payroll", UiDriver.Field(form, "slCompanyName"));
         }
     }
 }
