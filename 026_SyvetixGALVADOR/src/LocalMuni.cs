@@ -26,6 +26,9 @@ namespace Syvetix.GALVADOR
         }
     }
 
+    // Left out of the build: this repeat of the 004 data contract, standing in XmlDataProvider's
+    // own namespace, would hide the contract the service's answer is read into.
+#if LOCALMUNI_OLD_TO_NEW_MAPPING_COPY
     /// <summary>
     /// One row of the map from an old local tax code to its new reporting fields; every field is a
     /// plain string with no checks.
@@ -43,4 +46,5 @@ namespace Syvetix.GALVADOR
         public string LocalityName { get; set; }
         public string ReportingJurisdictionName { get; set; }
     }
+#endif
 }
