@@ -144,8 +144,8 @@ namespace Syvetix.SolEFileWizard
             this.SetupMapper();
         }
         /// <summary>
-        /// Deletes every row in gsTypeBoxMap, then writes the rows shown on this page under the
-        /// current CompanyID.
+        /// Deletes the current CompanyID's rows in gsTypeBoxMap, then writes the rows shown on this page
+        /// under it.
         /// </summary>
         public override bool WizLeavingPage(NavigationDirection nd)
         {

@@ -66,17 +66,16 @@ namespace SyveTix
 
 	public partial class Utils
 	{
+		// The stand-in reads no keyed edit file (nothing writes one); its callers then take the
+		// file as the plain XML it is.
 		public static void Decrypt64(byte[] data, string key, string outFile)
 		{
-			string tmp = Path.GetTempFileName();
-			File.WriteAllBytes(tmp, data);
-			Decrypt64(tmp, key, outFile);
-			File.Delete(tmp);
+			throw new NotSupportedException("The legacy-engine stand-in reads no keyed file.");
 		}
 
 		public static void Decrypt64(string inFile, string key, string outFile)
 		{
-			File.WriteAllBytes(outFile, DecryptToBytes(inFile, key));
+			throw new NotSupportedException("The legacy-engine stand-in reads no keyed file.");
 		}
 	}
 
