@@ -1,6 +1,7 @@
 // Stand-in for the legacy SyveTix e-file engine (a native library) that the e-file wizard's
 // intDLLCreator and the history entry points call. This plain replacement writes one line per
-// Employee of the payroll XML (its values, '~'-separated) after a header line naming the spec;
+// Employee of the payroll XML (its values, '~'-separated) after a header line naming the spec,
+// and the totals of what it wrote in tot.tmp (<Total Name= Value= />, as the other creators);
 // it builds no agency format and checks no registration key. The merged file it hands the
 // editor is the payroll XML itself.
 using System;
@@ -18,7 +19,8 @@ namespace SyveTix
 	{
 		/// <summary>
 		/// Writes the e-file for spec specID from the payroll XML into outDir and returns its name;
-		/// problems go to outDir\logName, one a line.
+		/// problems go to outDir\logName, one a line; the number of employees written goes to
+		/// outDir\tot.tmp.
 		/// </summary>
 		public string ProduceMM(string key, string vendor, string inputXml, int specID, string outDir, string logName, ProgressDelegate progress)
 		{
@@ -40,6 +42,7 @@ namespace SyveTix
 			if (employees.Count == 0)
 				File.AppendAllText(Path.Combine(outDir, logName), "Error~~No employees were found in " + Path.GetFileName(inputXml) + Environment.NewLine);
 			File.WriteAllText(Path.Combine(outDir, name), sb.ToString());
+			File.WriteAllText(Path.Combine(outDir, "tot.tmp"), "<Totals><Total Name=\"Total Employees\" Value=\"" + employees.Count + "\" /></Totals>");
 			return name;
 		}
 

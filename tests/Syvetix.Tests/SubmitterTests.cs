@@ -44,7 +44,10 @@ namespace Syvetix.Tests
         public void J14_CDSubmissionWritesTheFileAndShowsTheLabel()
         {
             EFileOption cd = new EFileOption { Format = "CD", SpecID = 42, JurisdictionAbbr = "OH", TaxType = "Suta", SubType = "Quarterly", AgencyInfo = new AgencyInfo { Name = "OH Department of Job and Family Services", Address1 = "PO Box 182413", Address2 = "Columbus OH 43218" } };
-            FilingInfo fi = BuiltFiling("Suta", "OH", cd);
+            FilerTests.NewDataDirectory();
+            // Built through FileBuilder by the legacy engine, whose tot.tmp gives the label's count.
+            FilingInfo fi = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), InputXML = FilerTests.Data("efile-wizard-payroll.xml"), ActualCompanyName = "Keystone Widgets Inc", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = Registration, EFileOptions = new[] { cd }, SelectedEFileOption = cd };
+            new StandAloneFiler.FileBuilder(fi).Build((ticks, total) => { });
             StandAloneFiler.FileBuilder.FillMediaLabel(fi);
             string media = Path.Combine(Path.GetDirectoryName(fi.OutputDirectory.TrimEnd('/')), "cd-drive");
             Directory.CreateDirectory(media);
@@ -67,6 +70,7 @@ namespace Syvetix.Tests
             Assert.Equal(File.ReadAllText(fi.OutputFile), File.ReadAllText(Path.Combine(media, "MM42.txt")));
             Assert.Contains("Keystone Widgets Inc", label);
             Assert.Contains("File: MM42.txt", label);
+            Assert.Contains("Employees: 3", label);
             Assert.Contains("PO Box 182413", mailing);
             Assert.True(submitted);
         }
