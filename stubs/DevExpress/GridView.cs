@@ -116,6 +116,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.DataError += Grid_DataError;
                 grid.RowsAdded += delegate { UpdateFooter(); };
                 grid.RowsRemoved += delegate { UpdateFooter(); };
+                // Mono fills a bound grid without RowsAdded, so the footer is made again once it is filled.
+                grid.DataBindingComplete += delegate { UpdateFooter(); };
                 SyncColumns();
             }
         }

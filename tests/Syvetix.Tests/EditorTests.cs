@@ -96,7 +96,7 @@ namespace Syvetix.Tests
         {
             string output = NewOutputDirectory();
             var eFiling = OhioW2();
-            string totalBefore = null, totalAfter = null, footer = null, errors = null;
+            string totalBefore = null, totalAfter = null, footer = null, stateFooter = null, errors = null;
             bool errorsCleared = false;
             IDataProvider edited = null;
 
@@ -106,6 +106,7 @@ namespace Syvetix.Tests
                 totalBefore = totals.TextBox.Text;
 
                 ((TabControl)form.Controls["tabControl1"]).SelectedIndex = 1;
+                stateFooter = All(form.EmployeeStateInfoEditors["C1"]).OfType<Label>().First(l => l.Text.Contains("State Wages")).Text;
                 var federal = Grid(form.EmployeeFederalInfoEditors["C1"]);
                 Type(federal, 1, "FederalWages", "35000");
                 Type(Grid(form.EmployeeStateInfoEditors["C1"]), 1, "AnnualStateWages", "34000");
@@ -137,6 +138,7 @@ namespace Syvetix.Tests
             Assert.Equal("$100,000.00", totalBefore);
             Assert.Equal("$115,000.00", totalAfter);
             Assert.Contains("$95,000.00", footer);
+            Assert.Contains("State Wages (Box 16): $80,000.00", stateFooter);
             Assert.Equal("1 field needs attention.", errors);
             Assert.True(errorsCleared);
             // The preset total is handed on for the filing's state, with no local code.
