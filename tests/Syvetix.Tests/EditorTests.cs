@@ -166,18 +166,28 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void CancelBuildsTheDataAsItWas()
+        public void CancelBuildsTheDataAsItWasAndOkChangesOnlyTheEdit()
         {
-            string output = NewOutputDirectory();
-            WithEditor(() => new GALVADORStandardBuilder().EditAndBuild(OhioW2(), Payroll(), (t, n) => { }, output), form =>
+            Func<string, string[]> totalsAfter = button =>
             {
-                ((TabControl)form.Controls["tabControl1"]).SelectedIndex = 1;
-                Type(Grid(form.EmployeeFederalInfoEditors["C1"]), 0, "FederalWages", "1");
-                ((Button)form.Controls["btnCancel"]).PerformClick();
-            });
+                string output = NewOutputDirectory();
+                WithEditor(() => new GALVADORStandardBuilder().EditAndBuild(OhioW2(), Payroll(), (t, n) => { }, output), form =>
+                {
+                    ((TabControl)form.Controls["tabControl1"]).SelectedIndex = 1;
+                    Type(Grid(form.EmployeeFederalInfoEditors["C1"]), 0, "FederalWages", "1");
+                    ((Button)form.Controls[button]).PerformClick();
+                });
+                string[] totals = File.ReadAllLines(Path.Combine(output, "OHW2.txt")).Where(l => l.StartsWith("RT") || l.StartsWith("RV")).ToArray();
+                Directory.Delete(output, true);
+                return totals;
+            };
+            string[] cancel = totalsAfter("btnCancel"), ok = totalsAfter("btnOK");
 
-            Assert.StartsWith("RT0000003000000010000000", File.ReadAllLines(Path.Combine(output, "OHW2.txt")).Single(l => l.StartsWith("RT")));
-            Directory.Delete(output, true);
+            Assert.StartsWith("RT0000003000000010000000", cancel[0]);
+            // Federal wages 50,000.00 edited to 1.00; the totals the grid does not show (social
+            // security tax withheld) and the state totals stay as they were.
+            Assert.Equal(cancel[0].Substring(0, 9) + "000000005000100" + cancel[0].Substring(24), ok[0]);
+            Assert.Equal(cancel[1], ok[1]);
         }
 
         [Fact]

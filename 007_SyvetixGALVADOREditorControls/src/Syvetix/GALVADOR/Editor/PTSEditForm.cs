@@ -36,6 +36,7 @@ namespace Syvetix.GALVADOR.Editor
         public readonly Dictionary<string, RecipientInfoEditor> RecipientInfoEditors = new Dictionary<string, RecipientInfoEditor>();
 
         private List<BasePTSEditControl> Editors = new List<BasePTSEditControl>();
+        private IDataProvider UneditedData;
 
         private Label lblFiling;
         private Label lblErrors;
@@ -49,6 +50,7 @@ namespace Syvetix.GALVADOR.Editor
         {
             InitializeComponent();
             CurrentForm = this;
+            UneditedData = dataProvider;
             lblFiling.Text = string.Format("{0}  ({1} {2} {3} {4})", friendlyName, jurisdiction, atlasType, taxType, subType);
 
             string state = jurisdiction != null && jurisdiction.Length >= 5 ? jurisdiction.Substring(3, 2) : null;
@@ -108,7 +110,45 @@ namespace Syvetix.GALVADOR.Editor
         /// </summary>
         public IDataProvider DataProvider
         {
-            get { return new PTSEditorDataProvider(this); }
+            get { return new EditedDataProvider(this, UneditedData); }
+        }
+
+        /// <summary>
+        /// The panels' employee rows keep the fields of the unedited rows that no grid shows (a
+        /// column the spec only totals, say), so a build changes only what the user changed.
+        /// </summary>
+        private class EditedDataProvider : PTSEditorDataProvider
+        {
+            private readonly IDataProvider unedited;
+
+            public EditedDataProvider(PTSEditForm form, IDataProvider unedited) : base(form)
+            {
+                this.unedited = unedited;
+            }
+
+            public override IEnumerable<Dictionary<string, object>> FederalEmployees(string companyID)
+            {
+                return WithFieldsNotShown(base.FederalEmployees(companyID), unedited.FederalEmployees(companyID), "CompanyID", "EmployeeID");
+            }
+
+            public override IEnumerable<Dictionary<string, object>> EmployeeForState(string companyID, string employeeID, string state)
+            {
+                return WithFieldsNotShown(base.EmployeeForState(companyID, employeeID, state), unedited.EmployeeForState(companyID, null, state), "CompanyID", "EmployeeID", "State");
+            }
+
+            private static IEnumerable<Dictionary<string, object>> WithFieldsNotShown(IEnumerable<Dictionary<string, object>> rows, IEnumerable<Dictionary<string, object>> uneditedRows, params string[] keys)
+            {
+                Func<Dictionary<string, object>, string> key = row => string.Join("|", keys.Select(k => row.GetString(k)));
+                var unedited = uneditedRows.GroupBy(key).ToDictionary(g => g.Key, g => g.First());
+                foreach (var row in rows)
+                {
+                    Dictionary<string, object> was;
+                    if (unedited.TryGetValue(key(row), out was))
+                        foreach (var field in was.Where(f => !row.ContainsKey(f.Key)))
+                            row.Add(field.Key, field.Value);
+                    yield return row;
+                }
+            }
         }
 
         /// <summary>
