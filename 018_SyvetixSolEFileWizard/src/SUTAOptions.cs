@@ -31,6 +31,10 @@ namespace Syvetix.SolEFileWizard
 		private System.Windows.Forms.GroupBox groupBox3;
 		private System.Windows.Forms.RadioButton rbPensionNo;
 		private System.Windows.Forms.RadioButton rbPensionYes;
+		// The non-wage and pension pairs each have a panel of their own, so that each question
+		// keeps its answer (radio buttons of one container clear each other).
+		private System.Windows.Forms.Panel pnlNonWage;
+		private System.Windows.Forms.Panel pnlPension;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.GroupBox gbNonProfit;
 		private System.Windows.Forms.Label label6;
@@ -72,6 +76,8 @@ namespace Syvetix.SolEFileWizard
 		private void InitializeComponent()
 		{
             this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.pnlNonWage = new System.Windows.Forms.Panel();
+            this.pnlPension = new System.Windows.Forms.Panel();
             this.rbPayPeriodNo = new System.Windows.Forms.RadioButton();
             this.rbPayPeriodYes = new System.Windows.Forms.RadioButton();
             this.label1 = new System.Windows.Forms.Label();
@@ -102,14 +108,20 @@ namespace Syvetix.SolEFileWizard
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.rbPensionNo);
-            this.groupBox1.Controls.Add(this.rbPensionYes);
+            this.pnlPension.Controls.Add(this.rbPensionNo);
+            this.pnlPension.Controls.Add(this.rbPensionYes);
+            this.pnlPension.Location = new System.Drawing.Point(368, 56);
+            this.pnlPension.Size = new System.Drawing.Size(96, 19);
+            this.groupBox1.Controls.Add(this.pnlPension);
             this.groupBox1.Controls.Add(this.rbPayPeriodNo);
             this.groupBox1.Controls.Add(this.label5);
             this.groupBox1.Controls.Add(this.rbPayPeriodYes);
-            this.groupBox1.Controls.Add(this.rbNonWageNo);
+            this.pnlNonWage.Controls.Add(this.rbNonWageNo);
+            this.pnlNonWage.Location = new System.Drawing.Point(368, 35);
+            this.pnlNonWage.Size = new System.Drawing.Size(96, 19);
+            this.groupBox1.Controls.Add(this.pnlNonWage);
             this.groupBox1.Controls.Add(this.label1);
-            this.groupBox1.Controls.Add(this.rbNonWageYes);
+            this.pnlNonWage.Controls.Add(this.rbNonWageYes);
             this.groupBox1.Controls.Add(this.label2);
             this.groupBox1.Location = new System.Drawing.Point(16, 1);
             this.groupBox1.Name = "groupBox1";
@@ -149,7 +161,7 @@ namespace Syvetix.SolEFileWizard
             // 
             this.rbNonWageNo.Checked = true;
             this.rbNonWageNo.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.rbNonWageNo.Location = new System.Drawing.Point(416, 35);
+            this.rbNonWageNo.Location = new System.Drawing.Point(48, 0);
             this.rbNonWageNo.Name = "rbNonWageNo";
             this.rbNonWageNo.Size = new System.Drawing.Size(48, 19);
             this.rbNonWageNo.TabIndex = 4;
@@ -159,7 +171,7 @@ namespace Syvetix.SolEFileWizard
             // rbNonWageYes
             // 
             this.rbNonWageYes.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.rbNonWageYes.Location = new System.Drawing.Point(368, 35);
+            this.rbNonWageYes.Location = new System.Drawing.Point(0, 0);
             this.rbNonWageYes.Name = "rbNonWageYes";
             this.rbNonWageYes.Size = new System.Drawing.Size(48, 19);
             this.rbNonWageYes.TabIndex = 3;
@@ -250,7 +262,7 @@ namespace Syvetix.SolEFileWizard
             // 
             this.rbPensionNo.Checked = true;
             this.rbPensionNo.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.rbPensionNo.Location = new System.Drawing.Point(416, 56);
+            this.rbPensionNo.Location = new System.Drawing.Point(48, 0);
             this.rbPensionNo.Name = "rbPensionNo";
             this.rbPensionNo.Size = new System.Drawing.Size(48, 19);
             this.rbPensionNo.TabIndex = 4;
@@ -260,7 +272,7 @@ namespace Syvetix.SolEFileWizard
             // rbPensionYes
             // 
             this.rbPensionYes.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.rbPensionYes.Location = new System.Drawing.Point(368, 56);
+            this.rbPensionYes.Location = new System.Drawing.Point(0, 0);
             this.rbPensionYes.Name = "rbPensionYes";
             this.rbPensionYes.Size = new System.Drawing.Size(48, 19);
             this.rbPensionYes.TabIndex = 3;
