@@ -139,7 +139,10 @@ namespace Syvetix.SolEFileWizard
 							string ded = r.GetString("sllocaltax").Trim();
 							LocalW2Mapping m = new LocalW2Mapping(ded, r.GetString("gslocaltax").Trim(), "", localStates[ded] as string ?? "", "", quarterly);
 							if (reporting.TryGetValue(m.Locality, out m.GSLocalTaxCodeMapping))
+							{
+								m.Municipality = m.GSLocalTaxCodeMapping.MunicipalityCode;
 								m.LocalW2ID = localIds[m.GSLocalTaxCodeMapping.State + "|" + (m.GSLocalTaxCodeMapping.ReportingJurisdiction ?? m.GSLocalTaxCodeMapping.LocalCode)] as string ?? "";
+							}
 							localMaps[ded] = m;
 						}
 					foreach (LocalW2Mapping m in localMaps.Values)
@@ -177,11 +180,17 @@ namespace Syvetix.SolEFileWizard
 							}
 							ds.Liability(company, "US", "Withholding", qe, r.GetDecimal("TotFedWithHeld"), r.GetDecimal("TotSubjWithHold"));
 						}
+					// The 941 page's "I am a semi-weekly depositor" (unchecked says only that the
+					// company is not one, so no frequency is written then).
+					if (Option("SemiWeeklyDepositor"))
+						ds.Value(company, "PaymentFrequency", "Semi-Weekly");
 				}
 				total.Value = 2;
 
 				// 940: each employee's social security wages by quarter from the SUTA rows of the year,
-				// balanced to the year-end amount; the FUTA liability is 0.6% of the first 7,000.
+				// balanced to the year-end amount; the FUTA liability is 0.6% of the first 7,000, or
+				// 6.0% when the 940 page says all of those wages were excluded from state
+				// unemployment tax (Form 940 line 9 then adds 5.4% of the taxable FUTA wages).
 				if (annual && Option("Report940"))
 				{
 					List<Employee940Info> e940;
@@ -200,10 +209,26 @@ namespace Syvetix.SolEFileWizard
 							taxable[i] += t;
 						}
 					}
+					bool allExcluded = Option("FUTATaxAllIncrease");
+					XmlElement f940 = ds.Add(company, "Company940Info");
+					decimal totalWages = 0m, totalTaxable = 0m;
 					for (int i = 0; i < 4; i++)
+					{
+						decimal liability = Math.Round(taxable[i] * (allExcluded ? 0.06m : 0.006m), 2);
+						ds.Money(f940, "QuarterFUTALiability" + (i + 1), liability);
+						totalWages += wages[i];
+						totalTaxable += taxable[i];
 						if (wages[i] != 0m)
-							ds.Liability(company, "US", "Unemployment", new DateTime(year, i * 3 + 3, 1).AddMonths(1).AddDays(-1), Math.Round(taxable[i] * 0.006m, 2), wages[i]);
+							ds.Liability(company, "US", "Unemployment", new DateTime(year, i * 3 + 3, 1).AddMonths(1).AddDays(-1), liability, wages[i]);
+					}
+					ds.Money(f940, "TotalPayments", totalWages);
+					ds.Money(f940, "PaymentsMoreThan7000", totalWages - totalTaxable);
+					ds.Money(f940, "FUTATaxAllIncrease", allExcluded ? Math.Round(totalTaxable * 0.054m, 2) : 0m);
 				}
+
+				// 401(k): the provider the 401(k) options page chose, with the plan number.
+				if (filingType == "DateRange" && Option("Report401k"))
+					ds.Value(ds.Add(company, "CompanyContribution401kInfo", "Type", options["Four01kBank"] as string ?? ""), "PlanNumber", options["Four01KPlanNumber"] as string);
 
 				if (filingType == "DateRange" && Option("ReportNewHire"))
 				{
@@ -231,16 +256,32 @@ namespace Syvetix.SolEFileWizard
 			bool annual = filingType == "Yearly";
 			bool newHires = filingType == "DateRange";
 			Dictionary<string, XmlElement> employees = new Dictionary<string, XmlElement>();
+			// 401(k): each employee's amounts of the range under the provider's fields, as the 401(k)
+			// map page mapped them to SL deduction and benefit codes.
+			Dictionary<string, Dictionary<string, decimal>> contributions = new Dictionary<string, Dictionary<string, decimal>>();
+			string bank = options["Four01kBank"] as string ?? "";
+			if (newHires && Option("Report401k"))
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT t.EmpId, m.MDSField, SUM(t.TranAmt) AS Amount FROM PRTran t JOIN gs401kMap m ON m.Deduction = t.EarnDedId WHERE m.Bank=@k AND t.CpnyID=@c AND t.TranDate >= @b AND t.TranDate <= @e GROUP BY t.EmpId, m.MDSField ORDER BY m.MDSField", "@k", bank, "@c", companyId, "@b", begin, "@e", end).ExecuteReader())
+					while (r.Read())
+					{
+						string id = r.GetString("EmpId").Trim();
+						if (!contributions.ContainsKey(id))
+							contributions[id] = new Dictionary<string, decimal>();
+						contributions[id][r.GetString("MDSField").Trim()] = r.GetDecimal("Amount");
+					}
 			XmlElement list = ds.Add(company, "Employees");
-			using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT EmpId, Name, SSN, StrtDate, EndDate, State FROM Employee WHERE CpnyID=@c ORDER BY EmpId", "@c", companyId).ExecuteReader())
+			using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT EmpId, Name, SSN, StrtDate, EndDate, State, Status FROM Employee WHERE CpnyID=@c ORDER BY EmpId", "@c", companyId).ExecuteReader())
 				while (r.Read())
 				{
 					DateTime hired = r.GetDate("StrtDate");
-					// A new hire report holds the employees hired in its range; the others are
-					// left out unless SSN verification is run for every employee.
-					if (newHires && (hired < begin || hired > end) && !(Option("ReportSSNV") && Option("SSNVReportAllEmps")))
-						continue;
 					string id = r.GetString("EmpId").Trim();
+					// A new hire report holds the employees hired in its range; SSN verification
+					// those or every employee, the ones SL marks inactive only when asked; a 401(k)
+					// file the employees with amounts in the range.
+					bool inRange = hired >= begin && hired <= end;
+					bool verified = Option("ReportSSNV") && (inRange || Option("SSNVReportAllEmps")) && (r.GetString("Status").Trim() != "I" || Option("SSNVReportInactive"));
+					if (newHires && !(inRange && Option("ReportNewHire")) && !verified && !contributions.ContainsKey(id))
+						continue;
 					XmlElement e = ds.Add(list, "Employee", "EmployeeID", id);
 					// SL keeps "Last, First".
 					string[] name = r.GetString("Name").Split(',');
@@ -252,6 +293,13 @@ namespace Syvetix.SolEFileWizard
 						ds.Value(e, "HireDate", hired.ToString("yyyy-MM-dd"));
 					if (r.GetDate("EndDate") != DateTime.MinValue)
 						ds.Value(e, "TerminationDate", r.GetDate("EndDate").ToString("yyyy-MM-dd"));
+					Dictionary<string, decimal> amounts;
+					if (contributions.TryGetValue(id, out amounts))
+					{
+						XmlElement c = ds.Add(e, "Contribution401k", "Type", bank);
+						foreach (KeyValuePair<string, decimal> a in amounts)
+							ds.Money(c, a.Key, a.Value);
+					}
 					employees[id] = e;
 				}
 
@@ -311,6 +359,14 @@ namespace Syvetix.SolEFileWizard
 							ds.Money(s, "QuarterlyStateWages", r.GetDecimal("Wages"));
 							ds.Money(s, "QuarterlyStateTaxWithheld", r.GetDecimal("Tax"));
 						}
+						// The local tax code the SUTA options page names as CA SDI is California's
+						// state disability insurance, not a local tax.
+						else if (r.GetString("DedId").Trim() == ((options["CASDICode"] as string) ?? "").Trim())
+						{
+							XmlElement o = ds.Add(e, "StateOther", "State", "CA");
+							ds.Money(o, "QuarterlyDisabilityWages", r.GetDecimal("Wages"));
+							ds.Money(o, "QuarterlyDisabilityTaxWithheld", r.GetDecimal("Tax"));
+						}
 						else if (Option("ReportQuarterlyLocalW2") && localMaps.TryGetValue(r.GetString("DedId").Trim(), out m))
 						{
 							XmlElement l = ds.Add(e, "LocalW2", "State", r.GetString("State").Trim(), "LocalCode", m.Locality, "MunicipalityCode", m.Municipality);
@@ -319,18 +375,32 @@ namespace Syvetix.SolEFileWizard
 						}
 					}
 
-			// The quarter's SUTA rows, with the states' abbreviations.
+			// The quarter's tips: the earning codes the SUTA options page names as tips. They go with
+			// the employee's first SUTA state.
+			Dictionary<string, decimal> tips = new Dictionary<string, decimal>();
 			if (filingType == "Quarterly" && Option("ReportSUTA"))
-				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT i.EmployeeId, n.Abbr, i.QTDStateWages, i.QTDTaxableWages, i.YTDFICAWages FROM gsSutaInfo i JOIN gsStateNames n ON n.StateName = i.StateName WHERE i.CpnyID=@c AND i.RptYr=@y AND i.RptQtr=@q", "@c", companyId, "@y", year, "@q", quarter).ExecuteReader())
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT t.EmpId, SUM(t.TranAmt) AS Tips FROM PRTran t JOIN gsSutaTips s ON s.TipID = t.EarnDedId WHERE s.CompanyID=@c AND t.CpnyID=@c AND t.TranDate >= @b AND t.TranDate <= @e GROUP BY t.EmpId", "@c", companyId, "@b", begin, "@e", end).ExecuteReader())
+					while (r.Read())
+						tips[r.GetString("EmpId").Trim()] = r.GetDecimal("Tips");
+
+			// The quarter's SUTA rows, with the states' abbreviations; the SUTA options page adds the
+			// worksheet's non-wage income and pensions to the gross wages (as excess wages: the
+			// worksheet's taxable wages stay).
+			if (filingType == "Quarterly" && Option("ReportSUTA"))
+				using (GSSqlDataReader r = (GSSqlDataReader)Command(conn, "SELECT i.EmployeeId, n.Abbr, i.QTDStateWages, i.QTDTaxableWages, i.QTDNonWageIncome, i.QTDPensionAmount, i.YTDFICAWages FROM gsSutaInfo i JOIN gsStateNames n ON n.StateName = i.StateName WHERE i.CpnyID=@c AND i.RptYr=@y AND i.RptQtr=@q", "@c", companyId, "@y", year, "@q", quarter).ExecuteReader())
 					while (r.Read())
 					{
 						XmlElement e;
 						if (!employees.TryGetValue(r.GetString("EmployeeId").Trim(), out e))
 							continue;
+						decimal gross = r.GetDecimal("QTDStateWages") + (Option("IncludeNonWage") ? r.GetDecimal("QTDNonWageIncome") : 0m) + (Option("IncludePensionInSUTA") ? r.GetDecimal("QTDPensionAmount") : 0m);
 						XmlElement s = ds.Add(e, "Suta", "State", r.GetString("Abbr").Trim());
-						ds.Money(s, "QuarterlySutaWages", r.GetDecimal("QTDStateWages"));
-						ds.Money(s, "QuarterlySutaExcessWages", r.GetDecimal("QTDStateWages") - r.GetDecimal("QTDTaxableWages"));
+						ds.Money(s, "QuarterlySutaWages", gross);
+						ds.Money(s, "QuarterlySutaExcessWages", gross - r.GetDecimal("QTDTaxableWages"));
 						ds.Money(s, "AnnualSutaWages", r.GetDecimal("YTDFICAWages"));
+						if (tips.ContainsKey(r.GetString("EmployeeId").Trim()))
+							ds.Money(ds.Add(e, "StateOther", "State", r.GetString("Abbr").Trim()), "QuarterlySutaTips", tips[r.GetString("EmployeeId").Trim()]);
+						tips.Remove(r.GetString("EmployeeId").Trim());
 					}
 		}
 

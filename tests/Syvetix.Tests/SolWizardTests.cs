@@ -103,7 +103,7 @@ namespace Syvetix.Tests
             {
                 using (var w = Open("AcmeApp", "0010"))
                 {
-                    Annual(w, "cbFederalW2", "cbStateW2", "cbLocalW2");
+                    Annual(w, "cbFederalW2", "cbStateW2", "cbLocalW2", "cb940");
                     pages.Add(Next(w));
                     // A blank PIN is refused with the validation message, and the page stays.
                     pages.Add(Next(w));
@@ -124,6 +124,8 @@ namespace Syvetix.Tests
                     Assert.Equal(new object[] { "PA", "PHILADELPHIA", "" }, ids.Rows[0].ItemArray);
                     ids.Rows[0]["LocalID"] = "PHL-4417";
                     pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "yesallincrease").Checked = true;
+                    pages.Add(Next(w));
                     pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
                     filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
@@ -139,14 +141,18 @@ namespace Syvetix.Tests
                     submitted = submitter.GetFinishedState();
                 }
             });
-            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "Export", "FileListing" }, pages);
+            Assert.Equal(new[] { "FedW2Pin", "FedW2Pin", "StateW2Id", "SLAtlasLocalW2Mapper", "LocalW2IDs", "NineForty", "Export", "FileListing" }, pages);
             // out.xml holds the seeded year-end rows: E001's W-2, PA W-2 and the mapped Philadelphia
             // wage tax, with the local ID the page keeps under Philadelphia.
             Assert.Equal("PHL-4417", Value(xml.Root.Element("Company").Element("CompanyLocalW2Info"), "LocalW2ID"));
             var e001 = xml.Root.Element("Company").Element("Employees").Elements("Employee").First();
             Assert.Equal("86000.00 12040.00", Value(e001.Element("FederalW2"), "FederalWages") + " " + Value(e001.Element("FederalW2"), "FederalTaxWithheld"));
             Assert.Equal("2640.20", Value(e001.Element("StateW2"), "AnnualStateTaxWithheld"));
-            Assert.Equal("PC880000 3234.24", (string)e001.Element("LocalW2").Attribute("LocalCode") + " " + Value(e001.Element("LocalW2"), "AnnualLocalTaxWithheld"));
+            Assert.Equal("PC880000 880000 3234.24", (string)e001.Element("LocalW2").Attribute("LocalCode") + " " + (string)e001.Element("LocalW2").Attribute("MunicipalityCode") + " " + Value(e001.Element("LocalW2"), "AnnualLocalTaxWithheld"));
+            // All the taxable FUTA wages (3 x 7,000) excluded from state unemployment tax: line 9
+            // adds 5.4% (1,134), each quarter's liability is 6.0% (890 + 50 + 50 + 270 = line 12).
+            var futa = new GALVADOR.Nine40Totaler().GetTotals(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), null, new DateTime(2025, 1, 1), new DateTime(2025, 12, 31), null, null, GALVADOR.SourceWorkspaceType.PTM);
+            Assert.Equal(new object[] { 165000m, 21000m, 1134m, 890m, 1260m }, new[] { "Total Payments (Box 3)", "Taxable Futa Wages (Box 7)", "Adjustments to Futa Tax (Box 9 + 10 + 11)", "Quarter 1 Futa Tax Liability (Box 16a)", "Total Futa Tax Liability (Box 12,17)" }.Select(n => futa.Single(t => t.TotalName == n).Value));
             // The W-2s are licensed e-filings (refused by the stand-in); the mapped local code is none the catalogue knows.
             Assert.Empty(filings);
             // The federal W-2 built from out.xml carries the seeded totals (wages 86,000 + 64,000 +
@@ -203,6 +209,7 @@ namespace Syvetix.Tests
                     boxes.Rows.Add("MISC", "Box7", "BOX10");
                     pages.Add(Next(w));
                     pages.Add(Next(w));
+                    Get<RadioButton>(Page(w), "noallincrease").Checked = true;
                     pages.Add(Next(w));
                     pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
@@ -215,6 +222,9 @@ namespace Syvetix.Tests
             // first quarter; E003's fourth-quarter row (12,500) is 2,500 short of its 15,000, which
             // goes to its empty quarters 1-3 (833.33 each: 5.00), so the fourth takes 4,500 (27.00).
             Assert.Equal(new[] { "89.00", "5.00", "5.00", "27.00" }, xml.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
+            // The 940's company fields: total payments 165,000, 144,000 over the 7,000 limit, no line 9.
+            var f940 = xml.Root.Element("Company").Element("Company940Info");
+            Assert.Equal("165000.00 144000.00 0.00 27.00", string.Join(" ", new[] { "TotalPayments", "PaymentsMoreThan7000", "FUTATaxAllIncrease", "QuarterFUTALiability4" }.Select(n => Value(f940, n))));
             Assert.Equal(new object[] { "NEC", "INT" }, types);
             // out.xml holds the vendors of gs1099 with their boxes.
             var vendors = xml.Root.Element("Company").Element("Vendors").Elements("Vendor").ToDictionary(v => (string)v.Attribute("VendorID"));
@@ -311,7 +321,15 @@ namespace Syvetix.Tests
                     sutaRows = Get<DataGridView>(Page(w), "dgvSutaReport").Rows.Count;
                     Get<RadioButton>(Page(w), "rbYes").Checked = true;
                     pages.Add(Next(w));
+                    // Each Yes/No question keeps its own answer; TIPS is the tip earning code (not
+                    // ALTIP); CASDI is CA SDI.
                     Get<RadioButton>(Page(w), "rbPayPeriodYes").Checked = true;
+                    Get<RadioButton>(Page(w), "rbNonWageYes").Checked = true;
+                    Get<RadioButton>(Page(w), "rbPensionYes").Checked = true;
+                    var avail = Get<ListBox>(Page(w), "lbEarningAvail");
+                    avail.SelectedIndex = avail.Items.IndexOf("TIPS");
+                    UiDriver.Call(Page(w), "btnAdd_Click", null, EventArgs.Empty);
+                    Get<ComboBox>(Page(w), "cbSDICode").Text = "CASDI";
                     pages.Add(Next(w));
                     var mapping = (DataTable)UiDriver.Field(Page(w), "localCodeMappingData");
                     if (mapping.Rows.Count == 0)
@@ -319,8 +337,9 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     pages.Add(Next(w));
                     employees = Get<Label>(Page(w), "fillNbrOfEmployees").Text;
+                    Get<CheckBox>(Page(w), "chkSemiWeekly").Checked = true;
                     pages.Add(Next(w));
-                    Assert.True(State(w).RecalculatePayPeriods);
+                    Assert.True(State(w).RecalculatePayPeriods && State(w).IncludeNonWage && State(w).IncludePensionInSUTA);
                     // Export writes out.xml and opens the e-file wizard on it.
                     pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
@@ -335,11 +354,21 @@ namespace Syvetix.Tests
             var e003 = company.Element("Employees").Elements("Employee").Single(e => (string)e.Attribute("EmployeeID") == "E003");
             Assert.Equal("12500.00", Value(e003.Element("Suta"), "QuarterlySutaWages"));
             Assert.Equal("2500.00", Value(e003.Element("Suta"), "QuarterlySutaExcessWages"));
+            // E003's tips of the quarter (340 + 285.50); the gross SUTA wages with E001's non-wage
+            // income (21,500 + 500) and E002's pension (16,000 + 1,200), as excess wages.
+            Assert.Equal("PA 625.50", (string)e003.Element("StateOther").Attribute("State") + " " + Value(e003.Element("StateOther"), "QuarterlySutaTips"));
+            var byId = company.Element("Employees").Elements("Employee").ToDictionary(e => (string)e.Attribute("EmployeeID"));
+            Assert.Equal("22000.00 22000.00 17200.00", Value(byId["E001"].Element("Suta"), "QuarterlySutaWages") + " " + Value(byId["E001"].Element("Suta"), "QuarterlySutaExcessWages") + " " + Value(byId["E002"].Element("Suta"), "QuarterlySutaWages"));
+            Assert.Equal(51700m, new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())).TotalEmployeesForStateColumn("0010", "PA", "QuarterlySutaWages"));
+            // E002's CA SDI (a local tax code in SL) as California disability wages and tax.
+            var sdi = byId["E002"].Element("StateOther");
+            Assert.Equal("CA 4000.00 48.00", (string)sdi.Attribute("State") + " " + Value(sdi, "QuarterlyDisabilityWages") + " " + Value(sdi, "QuarterlyDisabilityTaxWithheld"));
+            Assert.Equal("Semi-Weekly", Value(company, "PaymentFrequency"));
             Assert.Equal(new[] { "374.00", "336.00", "9840.00" }, company.Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             Assert.Equal("51500.00", Value(company.Element("Company941Info"), "Total941Wages"));
             // The quarter's Philadelphia wage tax of E001, under its mapped code.
             var local = company.Element("Employees").Elements("Employee").First().Element("LocalW2");
-            Assert.Equal("PC880000 21500.00 808.56", (string)local.Attribute("LocalCode") + " " + Value(local, "QuarterlyLocalWages") + " " + Value(local, "QuarterlyLocalTaxWithheld"));
+            Assert.Equal("PC880000 880000 21500.00 808.56", (string)local.Attribute("LocalCode") + " " + (string)local.Attribute("MunicipalityCode") + " " + Value(local, "QuarterlyLocalWages") + " " + Value(local, "QuarterlyLocalTaxWithheld"));
             // The PA withholding return built from it: the quarter's PA wages and tax of the seed
             // (21,500 + 16,000 + 12,500; 660.05 + 491.20 + 383.75).
             var pa = GALVADOR.GALVADORCore.BuildForSelfSubmit(new GALVADOR.XmlDataProvider(System.Text.Encoding.UTF8.GetBytes(xml.ToString())), GALVADOR.SubmissionType.Filing, 102, new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), GALVADOR.SourceWorkspaceType.PTM);
@@ -353,6 +382,7 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             string lastMapped = null;
+            XDocument xml = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -360,10 +390,14 @@ namespace Syvetix.Tests
                     Get<RadioButton>(Page(w), "rbSpecifyDateRanges").Checked = true;
                     pages.Add(Next(w));
                     Check(Page(w), new[] { "cbNewHire", "cbSSNV", "cb401k" }, "cbNewHire", "cbSSNV", "cb401k", "cbADP");
+                    Get<DateTimePicker>(Page(w), "startdate").Value = new DateTime(2025, 10, 1);
+                    Get<DateTimePicker>(Page(w), "enddate").Value = new DateTime(2025, 12, 31);
                     pages.Add(Next(w));
-                    // The requester ID is required.
+                    // The requester ID is required. Every employee is verified, but not the inactive.
                     pages.Add(Next(w));
                     Get<TextBox>(Page(w), "requesterid").Text = "R123";
+                    Get<RadioButton>(Page(w), "yesallemps").Checked = true;
+                    Get<RadioButton>(Page(w), "noinactive").Checked = true;
                     pages.Add(Next(w));
                     // The parent company is authorized for no 401(k) spec, so no provider is offered
                     // and Next stays off; the map page behind it is shown for a chosen provider.
@@ -373,14 +407,28 @@ namespace Syvetix.Tests
                     map.WizSetupPage(NavigationDirection.Forward);
                     var userMaps = (DataTable)UiDriver.Field(map, "userMaps");
                     userMaps.Rows.Add("Four01kDeferral", "Deduction", "401K");
+                    userMaps.Rows.Add("Four01kMatch", "Benefit", "401KM");
                     Assert.True(map.WizLeavingPage(NavigationDirection.Forward));
-                    lastMapped = (string)StandIn.Scalar("AcmeApp", "SELECT Deduction || ' ' || MDSField FROM gs401kMap WHERE Bank = 'US-401K-Fidelity'");
+                    lastMapped = (string)StandIn.Scalar("AcmeApp", "SELECT Deduction || ' ' || MDSField FROM gs401kMap WHERE Bank = 'US-401K-Fidelity' AND Type = 'Deduction'");
                     Assert.True(State(w).ReportNewHire);
+                    // The plan number of the options page, then the Export page behind the map.
+                    State(w).Four01KPlanNumber = "FID-88231";
+                    var export = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Export");
+                    export.WizSetupPage(NavigationDirection.Forward);
+                    Assert.True(export.WizLeavingPage(NavigationDirection.Forward));
+                    xml = XDocument.Load(State(w).ExportXMLPath);
                 }
             });
             Assert.Equal(new[] { "PickDates", "SSNVOptions", "SSNVOptions", "Four01kOptions", "Four01kOptions" }, pages);
             Assert.Equal(new[] { "No Supported Banks" }, captions);
             Assert.Equal("401K Four01kDeferral", lastMapped);
+            // The provider and plan; each employee's deferrals and match of the range (E001's June
+            // deferral is outside it). E004, inactive, is not verified.
+            var company = xml.Root.Element("Company");
+            Assert.Equal("US-401K-Fidelity FID-88231", (string)company.Element("CompanyContribution401kInfo").Attribute("Type") + " " + Value(company.Element("CompanyContribution401kInfo"), "PlanNumber"));
+            var employees = company.Element("Employees").Elements("Employee").ToDictionary(e => (string)e.Attribute("EmployeeID"));
+            Assert.Equal(new[] { "E001", "E002", "E003" }, employees.Keys);
+            Assert.Equal("430.00 215.00 320.00", Value(employees["E001"].Element("Contribution401k"), "Four01kDeferral") + " " + Value(employees["E001"].Element("Contribution401k"), "Four01kMatch") + " " + Value(employees["E002"].Element("Contribution401k"), "Four01kDeferral"));
         }
 
         [Fact]
