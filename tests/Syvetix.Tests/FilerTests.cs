@@ -64,8 +64,13 @@ namespace Syvetix.Tests
             File.WriteAllText(edit, "<Merged SpecId=\"42\" CompanyName=\"Susquehanna Gear Co\" ReportingDate=\"2025-12-31\" ContactName=\"Pat Jones\"><Employee SSN=\"123456789\"/></Merged>");
             string xml = Path.Combine(data, "out.xml");
             File.Copy(Data("efile-wizard-payroll.xml"), xml);
+            int leftOver = -1;
+            string genericPage = null;
+            FilingInfo edited = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), EditFile = edit, FromHistory = true, AdvancedMode = true, ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };
             var opened = UiDriver.Run(() =>
             {
+                // An edit file's build (the editor it opens is closed) keeps its history.
+                new StandAloneFiler.FileBuilder(edited).Build((ticks, total) => { });
                 StandAloneFiler.StandAloneFiler.DisplaySubmissionWizardFrom(fi.OutputDirectory, SubmitterTests.Registration);
                 StandAloneFiler.StandAloneFiler.RebuildFrom(fi.OutputDirectory, SubmitterTests.Registration);
                 StandAloneFiler.StandAloneFiler.BuildEditFile(edit, SubmitterTests.Registration);
@@ -78,9 +83,22 @@ namespace Syvetix.Tests
                 for (DateTime end = DateTime.Now.AddSeconds(30); newBuild.Controls.Find("ProcessingBuild", true).Length > 0 && DateTime.Now < end; )
                     Application.DoEvents();
                 Assert.Empty(newBuild.Controls.Find("ProcessingBuild", true));
+                // Quitting saves the state; the next entry point lists its own filings, without starting
+                // the new build again or keeping the last run's e-filings.
+                newBuild.StandAloneFilerFactory.SaveState();
                 newBuild.Close();
+                var generic = new StandAloneFiler.StandAloneFiler();
+                generic.InitForGeneric(xml, SubmitterTests.Registration);
+                generic.Show();
+                genericPage = ((Syvetix.WizardControl.WizardPage)UiDriver.Field(UiDriver.Field(generic, "wizardControl"), "current")).Name;
+                generic.StandAloneFilerFactory.SaveState();
+                generic.Close();
+                leftOver = ((StandAloneFilerWizardState)new StandAloneFiler.StandAloneFiler().GetState()).AtlasEFilings.Count;
             });
-            Assert.Equal(new[] { "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.Equal(new[] { "Edit merged.xml", "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
+            Assert.True(File.Exists(edited.OutputDirectory + "fi.dat"));
+            Assert.Equal(0, leftOver);
+            Assert.Equal("FileListing", genericPage);
             Assert.True(File.Exists(Path.Combine(data, "Totals.txt")));
             Assert.Equal(File.ReadAllText(Data("eeo-payroll.xml")), File.ReadAllText(fi.OutputDirectory + "out.xml"));
         }

@@ -47,10 +47,9 @@ namespace Syvetix.StandAloneFiler
         {
             try
             {
-                //fire off a new thread to re-init the gs service when we load up the first class to avoid any potential trouble loading up this assembly
-                //and to make things more efficient since we don't use the server most of the time
-                System.Threading.Thread PeldaRelInitThread = new System.Threading.Thread(new System.Threading.ThreadStart(InitPeldaRel));
-                PeldaRelInitThread.Start();
+                //init the gs service when we load up the first class, on the loading thread: under Mono a client
+                //created on another thread at the same time as one here can fail reading its configuration
+                InitPeldaRel();
             }
             catch (Exception ex)
             {
@@ -910,7 +909,7 @@ namespace Syvetix.StandAloneFiler
                 }
             }	//if spec groups found
 
-            StandAloneFiler wiz = new StandAloneFiler();
+            StandAloneFiler wiz = this;
             //Set up the Wizard Factory
             wiz.InitWizard();
 

@@ -79,13 +79,15 @@ namespace Syvetix.StandAloneFiler
 		#region Implementation
 
 		/// <summary>
-		/// SSN verification results and the payment choice are dropped before saving, so they live
-		/// only for the current session.
+		/// SSN verification results, the payment choice, the new build flag and the e-filings found
+		/// in the data are dropped before saving, so they live only for the current session.
 		/// </summary>
 		public override void BeforePersist() {
 			ssvMinorProblems = null;
 			ssvMajorProblems = null;
 			willPay = false;
+			NewWizard = false;
+			AtlasEFilings = new List<AtlasEFiling>();
 			base.BeforePersist();
 		}
 		#endregion

@@ -64,7 +64,9 @@ namespace Syvetix.StandAloneFiler
                 fi.TotalEmployees = TotalEmployees(dir + "tot.tmp");
             if (File.Exists(dir + "tot.tmp"))
                 fi.GetTotalsFile();
-            Crypto.ZipFile(fi.InputXML, dir + "xml.tmp");
+            // a build from an edit file has no extracted data to keep
+            if (fi.InputXML != null)
+                Crypto.ZipFile(fi.InputXML, dir + "xml.tmp");
             using (FileStream fs = File.Create(dir + "fi.dat"))
                 new BinaryFormatter().Serialize(fs, fi);
         }
