@@ -22,6 +22,7 @@ start_webservices() {
     local log; log=$(mktemp)
     mono stubs/WebServices/bin/Release/net48/WebServices.exe >"$log" 2>&1 &
     started+=($!)
+    wslog=$log
     for _ in $(seq 60); do grep -q ready "$log" && return; sleep 0.5; done
     echo "web-service stand-in did not start:" >&2; cat "$log" >&2; exit 1
 }
@@ -75,8 +76,20 @@ case "${1:-}" in
         start_webservices
         mono examples/$name/bin/Release/net48/${name}Example.exe
         ;;
+    center)
+        # J6, J7, J16: the Center's calls of the SL wizard and the e-file wizard, one command a run
+        dotnet build examples/CenterHost/CenterHost.csproj -c Release -nologo -v q >/dev/null || exit 1
+        shift
+        sqlserver
+        start_webservices
+        mono examples/CenterHost/bin/Release/net48/CenterHost.exe "$@"
+        rc=$?
+        # what the forms service stand-in (DMFService) received
+        grep "^forms " "$wslog"
+        exit $rc
+        ;;
     *)
-        echo "usage: ./start.sh login|installer|webservices|payments|filings|periods|filingteam|metabox|formsfilers [args]" >&2
+        echo "usage: ./start.sh login|installer|webservices|payments|filings|periods|filingteam|metabox|formsfilers|center [args]" >&2
         exit 2
         ;;
 esac

@@ -495,6 +495,47 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void J6_1099FormsPortionEndsInTheExportAndItsFinalXml()
+        {
+            var pages = new List<string>();
+            XDocument xml = null;
+            var captions = UiDriver.Run(() =>
+            {
+                using (var w = new SolEFileWizard.SolEFileWizard())
+                using (var host = new Form())
+                {
+                    w.Init(Args("AcmeApp", "0010"));
+                    var ri = Program.GetRegistration(w.CompanyID, w.CompanyName);
+                    w.SetRegistration(ri);
+                    w.SetParentCompanyID(ri.ParentCompanyID);
+                    host.Show();
+                    // As the Center's forms screen: each page set up and left as the WizardControl does it.
+                    for (var page = (WizardPage)w.GetNextPageOfPortion(2025, "1099", "TypeYear"); page != null; page = (WizardPage)w.GetNextPageOfPortion(2025, "1099", page.Name))
+                    {
+                        pages.Add(page.Name);
+                        host.Controls.Clear();
+                        host.Controls.Add(page);
+                        page.WizSetupPage(NavigationDirection.Forward);
+                        page.WizPerformPageAction(NavigationDirection.Forward);
+                        if (page.Name == "Ten99BasicInfo")
+                            Get<TextBox>(page, "tcc").Text = "5KA12";
+                        // (the choices an earlier run saved are set back to the defaults)
+                        foreach (string choice in new[] { "radGP", "newno", "rbNoRemapBoxes", "noclassmap", "noreimport" })
+                            if (page.Controls.Find(choice, true).Length > 0)
+                                Get<RadioButton>(page, choice).Checked = true;
+                        Assert.True(page.WizLeavingPage(NavigationDirection.Forward));
+                    }
+                    using (var final = new StreamReader(w.GetFinalXML()))
+                        xml = XDocument.Load(final);
+                }
+            });
+            Assert.Empty(captions);
+            Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolOptions", "Ten99SolImport", "Export" }, pages);
+            // The seeded vendors over the threshold: the lawyer, the consultant and the landlord.
+            Assert.Equal(new[] { "V1001", "V1002", "V1003" }, xml.Root.Element("Company").Element("Vendors").Elements("Vendor").Select(v => (string)v.Attribute("VendorID")));
+        }
+
+        [Fact]
         public void J3_1099FromATabDelimitedFile()
         {
             string file = Path.Combine(StandIn.NewFolder(), "vendors.tab");
