@@ -435,7 +435,6 @@ namespace Syvetix.GALVADOR
         EmployeeInterest,
         EmployeePenalty,
         EmployeeWithholdings,
-        Employees,
         EmployeesEligibleForTrainingTaxCredit,
         EmployerContribution,
         EmployerCredits,
@@ -621,7 +620,6 @@ namespace Syvetix.GALVADOR
         TaxableWages,
         TaxesTotal,
         TotalConfiguredEmployees,
-        TotalEmployees,
         TotalHours,
         TotalLocalTaxWithheld,
         TotalLocalWages,
@@ -642,6 +640,10 @@ namespace Syvetix.GALVADOR
         WorkedOn12th1,
         WorkedOn12th2,
         WorkedOn12th3,
-        _NotSet
+        _NotSet,
+
+        // The totalers' names for the employee count: the service's Total_Employees.
+        Employees = Total_Employees,
+        TotalEmployees = Total_Employees
     }
 }

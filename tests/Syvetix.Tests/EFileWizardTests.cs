@@ -58,8 +58,9 @@ namespace Syvetix.Tests
         {
             FilerTests.NewDataDirectory();
             string built = null;
-            bool submitterOpen = false;
-            UiDriver.Run(() =>
+            bool submitterOpen = false, advanced = true;
+            int employees = 0;
+            var asked = UiDriver.Run(() =>
             {
                 var saf = new StandAloneFiler.StandAloneFiler();
                 WizardPage first = saf.InitFromEFile(FilerTests.Data("efile-wizard-payroll.xml"), null, new DateTime(2025, 12, 31), "Susquehanna Gear Co", SubmitterTests.Registration);
@@ -68,14 +69,22 @@ namespace Syvetix.Tests
                 host.Controls.Add(wizard);
                 wizard.Init(new HostFactory(saf, first));
                 host.Show();
+                // Advanced mode asks for the company's password, which the stand-in refuses to give.
+                ((CheckBox)SubmitterTests.Find(host, "cbAdvanced")).Checked = true;
+                advanced = ((CheckBox)SubmitterTests.Find(host, "cbAdvanced")).Checked || ((PillBoxHolder)SubmitterTests.Find(host, "holder")).EditOnBuild;
                 ((CheckBox)SubmitterTests.Find(host, "cbAll")).Checked = true;
                 wizard.ClickNextButton();
                 var pill = (PillBoxControl2)SubmitterTests.Find(host, "holder").Controls.OfType<PillBoxControl2>().Single();
                 built = pill.OutputDirectory;
+                employees = pill.TotalEmployees;
                 UiDriver.Call(pill, "submit_LinkClicked", null, null);
                 submitterOpen = Application.OpenForms.OfType<SubmitterWizard>().Any(f => f.Visible);
             });
-            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(built, "OHCNH.txt")));
+            // The password was asked for (the dialog closed unanswered) and advanced mode stayed off.
+            Assert.Equal("Advanced Mode, off", string.Join(",", asked) + (advanced ? ", on" : ", off"));
+            // The quarter's one hire (Browne), not Ortiz, hired in 2018: the file and the row agree.
+            Assert.Equal(new[] { "E", "C" }, System.IO.File.ReadAllLines(System.IO.Path.Combine(built, "OHCNH.txt")).Select(l => l.Substring(0, 1)));
+            Assert.Equal(1, employees);
             Assert.True(submitterOpen);
         }
     }
