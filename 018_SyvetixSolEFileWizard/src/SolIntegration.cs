@@ -205,7 +205,8 @@ namespace Syvetix.SolEFileWizard
 							ds.Liability(company, "US", "Unemployment", new DateTime(year, i * 3 + 3, 1).AddMonths(1).AddDays(-1), Math.Round(taxable[i] * 0.006m, 2), wages[i]);
 				}
 
-				if (filingType == "DateRange" && Option("ReportNewHire"))
+				// The new hire range: a new hire run's, or a SUTA quarter's (its contractor new hire report).
+				if ((filingType == "DateRange" && Option("ReportNewHire")) || (quarterly && Option("ReportSUTA")))
 				{
 					ds.Value(company, "NewHireStartDate", begin.ToString("yyyy-MM-dd"));
 					ds.Value(company, "NewHireEndDate", end.ToString("yyyy-MM-dd"));

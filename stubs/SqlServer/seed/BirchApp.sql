@@ -1,10 +1,10 @@
 -- Stand-in for a Dynamics SL company (application) database, on SL 5.5 (WrkSUTAG.StateTaxId is char(12)).
 -- vs_company and vs_access are SL's views of the system database; here they are tables holding the same rows.
 CREATE TABLE vs_company (CpnyID char(10), CpnyName char(30), DatabaseName char(30), Active smallint, Zip char(10));
-INSERT INTO vs_company VALUES ('0020', 'Birch Lumber', 'BirchApp', 1, '97201');
+INSERT INTO vs_company VALUES ('0020', 'Birch Lumber', 'BirchApp', 1, '43604');
 CREATE TABLE vs_access (UserId char(47), CompanyID char(10), DatabaseName char(30), ScrnNbr char(7), ComputerName char(21), InternetAddress char(60));
 CREATE TABLE WrkSUTAG (CpnyId char(10), UserId char(47), RptQtr smallint, RptYr smallint, StateName char(30), SUTAId char(12), StateTaxId char(12), FICAWageLimit float, GLAddr1 char(60), GLAddr2 char(60), GLCity char(30), GLCpnyName char(30), GLState char(3), GLZip char(10), QtrBegDate smalldatetime, QtrEndDate smalldatetime, StateWageLimit float, TaxRate float, TotQTDFICAWages float, TotQTDNonWageIncome float, TotQTDStateWages float, TotQTDTaxableWages float, TotSUTATax float, TotYTDFICAWages float);
-INSERT INTO WrkSUTAG (CpnyId, UserId, RptQtr, RptYr, StateName, SUTAId, StateTaxId) VALUES ('0020', 'CLERK', 4, 2025, 'Oregon', '7654321', '93-1234567');
+INSERT INTO WrkSUTAG (CpnyId, UserId, RptQtr, RptYr, StateName, SUTAId, StateTaxId, TaxRate, StateWageLimit) VALUES ('0020', 'CLERK', 4, 2025, 'Ohio', '7654321', '93-1234567', 0.027, 9000);
 
 -- The payroll, vendor and worksheet tables the Dynamics SL filing wizard (018) reads, with the columns it names.
 CREATE TABLE GLSetup (CpnyID char(10), CpnyName char(30), Addr1 char(60), City char(30), State char(3), Zip char(10));
@@ -13,7 +13,7 @@ INSERT INTO Account VALUES ('1000', 'Cash', '01');
 CREATE TABLE Employee (EmpId char(10), Name char(60), SSN char(9), StrtDate smalldatetime, EndDate smalldatetime, Status char(1), State char(3), CpnyID char(10));
 CREATE TABLE Deduction (DedId char(10), Descr char(30), DedType char(1), State char(3), CalYr char(4), CpnyID char(10), CpnyTaxNbr char(20));
 CREATE TABLE EarnType (Id char(10), Descr char(30), ETType char(1), CpnyID char(10));
-CREATE TABLE EarnDed (EmpId char(10), CalYr char(4), EarnDedId char(10), EDType char(1), YtdRptEarnSubjDed float, QtdRptEarnSubjDed00 float, QtdRptEarnSubjDed01 float, QtdRptEarnSubjDed02 float, QtdRptEarnSubjDed03 float);
+CREATE TABLE EarnDed (EmpId char(10), CalYr char(4), EarnDedId char(10), EDType char(1), YtdRptEarnSubjDed float, QtdRptEarnSubjDed00 float, QtdRptEarnSubjDed01 float, QtdRptEarnSubjDed02 float, QtdRptEarnSubjDed03 float, QtdCalcAmt00 float, QtdCalcAmt01 float, QtdCalcAmt02 float, QtdCalcAmt03 float);
 CREATE TABLE PRTran (EmpId char(10), EarnDedId char(10), TranDate smalldatetime, Type_ char(2), CalYr char(4), TranAmt float, CpnyID char(10));
 CREATE TABLE PRDoc (EmpId char(10), CalYr char(4), ChkNbr char(10), ChkDate smalldatetime, NetAmt float, CpnyID char(10));
 CREATE TABLE W2Federal (EmpId char(10), CalYr char(4), FedWages float, FedTax float, SSWages float, MedWages float);
@@ -29,24 +29,24 @@ CREATE TABLE Wrk941R (CpnyID char(10), QtrEndDate smalldatetime, GLCpnyName char
 CREATE TABLE WrkSUTAD (cpnyid char(10), userid char(47), EmployeeEndDate smalldatetime, EmployeeId char(10), EmployeeName char(60), EmployeeSSN char(9), QTDFICAWages float, QTDNonWageIncome float, QTDPensionAmount float, QTDStateWages float, QTDTaxableWages float, SUTATax float, YTDFICAWages float);
 INSERT INTO vs_userrec VALUES ('SYSADMIN', 'System Administrator', '0020');
 INSERT INTO PayGroup VALUES ('BIWKLY', 'Bi-weekly');
-INSERT INTO GLSetup VALUES ('0020', 'Birch Lumber', '88 River Rd', 'Portland', 'OR', '97201');
-INSERT INTO WorkLoc VALUES ('PDX', 'Portland yard', 'OR');
-INSERT INTO Employee VALUES ('B001', 'Olsen, Erik', '223456781', '2018-02-05 00:00:00.000', NULL, 'A', 'OR', '0020');
-INSERT INTO Employee VALUES ('B002', 'Nguyen, Linh', '223456782', '2025-11-03 00:00:00.000', NULL, 'A', 'OR', '0020');
+INSERT INTO GLSetup VALUES ('0020', 'Birch Lumber', '88 River Rd', 'Toledo', 'OH', '43604');
+INSERT INTO WorkLoc VALUES ('TOL', 'Toledo yard', 'OH');
+INSERT INTO Employee VALUES ('B001', 'Olsen, Erik', '223456781', '2018-02-05 00:00:00.000', NULL, 'A', 'OH', '0020');
+INSERT INTO Employee VALUES ('B002', 'Nguyen, Linh', '223456782', '2025-11-03 00:00:00.000', NULL, 'A', 'OH', '0020');
 INSERT INTO Deduction VALUES ('FEDTAX', 'Federal Income Tax', 'F', '', '2025', '0020', '93-1234567');
-INSERT INTO Deduction VALUES ('ORSIT', 'OR State Income Tax', 'S', 'OR', '2025', '0020', '1234567-8');
-INSERT INTO Deduction VALUES ('TRIMET', 'TriMet Transit Tax', 'T', 'OR', '2025', '0020', '');
+INSERT INTO Deduction VALUES ('OHSIT', 'OH State Income Tax', 'S', 'OH', '2025', '0020', '51234567');
 INSERT INTO Deduction VALUES ('401K', '401(k) Deferral', 'D', '', '2025', '0020', '');
 INSERT INTO EarnType VALUES ('REG', 'Regular Pay', 'W', '0020');
 INSERT INTO EarnType VALUES ('401KM', '401(k) Employer Match', 'B', '0020');
-INSERT INTO EarnDed VALUES ('B001', '2025', 'FED6', 'D', 71000, 17750, 17750, 17750, 17750);
-INSERT INTO EarnDed VALUES ('B002', '2025', 'FED6', 'D', 6000, 0, 0, 0, 6000);
-INSERT INTO PRTran VALUES ('B001', 'TRIMET', '2025-12-12 00:00:00.000', 'DW', '2025', 56.80, '0020');
+INSERT INTO EarnDed VALUES ('B001', '2025', 'FED6', 'D', 71000, 17750, 17750, 17750, 17750, 0, 0, 0, 0);
+INSERT INTO EarnDed VALUES ('B002', '2025', 'FED6', 'D', 6000, 0, 0, 0, 6000, 0, 0, 0, 0);
+INSERT INTO EarnDed VALUES ('B001', '2025', 'OHSIT', 'D', 71000, 17750, 17750, 17750, 17750, 443.75, 443.75, 443.75, 443.75);
+INSERT INTO EarnDed VALUES ('B002', '2025', 'OHSIT', 'D', 6000, 0, 0, 0, 6000, 0, 0, 0, 150);
 INSERT INTO PRDoc VALUES ('B001', '2025', '5501', '2025-12-12 00:00:00.000', 2210.00, '0020');
 INSERT INTO W2Federal VALUES ('B001', '2025', 71000, 8520, 71000, 71000);
 INSERT INTO W2Federal VALUES ('B002', '2025', 6000, 480, 6000, 6000);
-INSERT INTO W2StateLocal VALUES ('B001', '2025', 'OR', 'S', '', '1234567-8', 71000, 5680);
-INSERT INTO W2StateLocal VALUES ('B002', '2025', 'OR', 'S', '', '1234567-8', 6000, 480);
+INSERT INTO W2StateLocal VALUES ('B001', '2025', 'OH', 'S', '', '51234567', 71000, 1775);
+INSERT INTO W2StateLocal VALUES ('B002', '2025', 'OH', 'S', '', '51234567', 6000, 150);
 INSERT INTO Wrk941R VALUES ('0020', '2025-12-31 00:00:00.000', 'Birch Lumber', 2, 2610.00, 23750.00);
 INSERT INTO VendClass VALUES ('TRUCK', 'Trucking');
 INSERT INTO Vendor VALUES ('W2001', 'TRUCK', '93-7777777', '', 'Cascade Hauling Inc', 'Cascade Hauling Inc', '12 Mill St', '12 Mill St', '', '', 'Salem', 'Salem', 'OR', 'OR', '97301', '97301', '', '', 0, 0, 1);
