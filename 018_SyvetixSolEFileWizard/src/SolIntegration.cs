@@ -230,7 +230,8 @@ namespace Syvetix.SolEFileWizard
 				if (filingType == "DateRange" && Option("Report401k"))
 					ds.Value(ds.Add(company, "CompanyContribution401kInfo", "Type", options["Four01kBank"] as string ?? ""), "PlanNumber", options["Four01KPlanNumber"] as string);
 
-				if (filingType == "DateRange" && Option("ReportNewHire"))
+				// The new hire range: a new hire run's, or a SUTA quarter's (its contractor new hire report).
+				if ((filingType == "DateRange" && Option("ReportNewHire")) || (quarterly && Option("ReportSUTA")))
 				{
 					ds.Value(company, "NewHireStartDate", begin.ToString("yyyy-MM-dd"));
 					ds.Value(company, "NewHireEndDate", end.ToString("yyyy-MM-dd"));
