@@ -87,5 +87,23 @@ namespace Syvetix.Tests
             Assert.Equal(1, employees);
             Assert.True(submitterOpen);
         }
+
+        [Fact]
+        public void J16_AnEditFilesFilingStaysInAdvancedModeOnTheListing()
+        {
+            FilingInfo edited = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), EditFile = "merged.xml", FromHistory = true, AdvancedMode = true, ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };
+            var asked = UiDriver.Run(() =>
+            {
+                var listing = new Syvetix.WizardPages.FileListing();
+                StandAloneFilerWizardState state = new StandAloneFilerWizardState { RegistrationInfo = SubmitterTests.Registration };
+                state.FilingInfos.Add(edited);
+                listing.WizLoadState(state);
+                listing.WizSetupPage(NavigationDirection.Forward);
+                // A refused try of the switch leaves it as it was.
+                ((CheckBox)listing.Controls.Find("cbAdvanced", true)[0]).Checked = true;
+            });
+            Assert.Equal(new[] { "Advanced Mode" }, asked);
+            Assert.True(edited.AdvancedMode);
+        }
     }
 }

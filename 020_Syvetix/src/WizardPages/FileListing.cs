@@ -27,7 +27,8 @@ namespace Syvetix.WizardPages
             cbAll.Dock = DockStyle.Top;
             cbAll.CheckedChanged += delegate { holder.SetHolderCheckState(cbAll.Checked, null); };
             // Advanced mode (edit the data before each build) is on only with the company's
-            // advanced mode password.
+            // advanced mode password; a refused try leaves the filings as they were (an edit
+            // file's filing is built in advanced mode already).
             cbAdvanced.Name = "cbAdvanced";
             cbAdvanced.Text = "Advanced mode: edit the data before each build";
             cbAdvanced.Dock = DockStyle.Top;
@@ -35,7 +36,8 @@ namespace Syvetix.WizardPages
             {
                 if (cbAdvanced.Checked && !AdvancedPasswordMatches())
                     cbAdvanced.Checked = false;
-                holder.EditOnBuild = cbAdvanced.Checked;
+                else if (cbAdvanced.Checked != holder.EditOnBuild)
+                    holder.EditOnBuild = cbAdvanced.Checked;
             };
             Controls.Add(holder);
             Controls.Add(cbAdvanced);
@@ -78,7 +80,8 @@ namespace Syvetix.WizardPages
         {
             StandAloneFilerWizardState ws = (StandAloneFilerWizardState)State;
             holder.InitForFileListing((FilingInfo[])ws.FilingInfos.ToArray(typeof(FilingInfo)), ws.AtlasEFilings, ws.XmlDataProvider, ws.RegistrationInfo, false);
-            holder.EditOnBuild = cbAdvanced.Checked;
+            if (cbAdvanced.Checked)
+                holder.EditOnBuild = true;
         }
 
         public override bool WizLeavingPage(NavigationDirection nd)
