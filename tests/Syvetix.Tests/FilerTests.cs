@@ -44,6 +44,10 @@ namespace Syvetix.Tests
             new StandAloneFiler.FileBuilder(misc).Build((ticks, total) => { });
             Assert.Equal(misc.OutputDirectory + "IRSTAX.txt", misc.OutputFile);
             Assert.Contains("B261234567HILL PROPERTY LLC", File.ReadAllText(misc.OutputFile));
+            // The row counts the build's vendors (the first company's, as the engine's creator counts employees);
+            // each amount of the 1099-MISC box table has its own field: rents, royalties, other income, federal and state tax withheld.
+            Assert.Equal(2, misc.TotalEmployees);
+            Assert.Contains("B271234567ORTIZ CONSULTING".PadRight(50) + "000000000000" + "000000000000" + "000000250000" + "000000000000" + "000000007500", File.ReadAllText(misc.OutputFile));
             FilingInfo suta = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), InputXML = Data("efile-wizard-payroll.xml"), ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration, EFileOptions = new[] { new EFileOption { Format = "CD", SpecID = 42 } } };
             new StandAloneFiler.FileBuilder(suta).Build((ticks, total) => { });
             Assert.Equal("MM42.txt", Path.GetFileName(suta.OutputFile));

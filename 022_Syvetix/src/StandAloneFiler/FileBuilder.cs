@@ -78,7 +78,8 @@ namespace Syvetix.StandAloneFiler
             foreach (XmlElement t in doc.GetElementsByTagName("Total"))
             {
                 decimal value;
-                if (t.GetAttribute("Name").Contains("Total Employees") && Decimal.TryParse(t.GetAttribute("Value"), out value))
+                string name = t.GetAttribute("Name");
+                if ((name.Contains("Total Employees") || name.Contains("Total Vendors") || name.Contains("Total Recipients")) && Decimal.TryParse(t.GetAttribute("Value"), out value))
                     return (int)value;
             }
             return 0;
