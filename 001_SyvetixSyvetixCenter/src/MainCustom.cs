@@ -953,7 +953,7 @@ namespace Syvetix.SyvetixCenter
 					Microsoft.Win32.RegistryKey nwdrive = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Network\\" + driveinfo.ToString().Substring(0, 1));
 					if (nwdrive != null)
 					{
-						returnpath = nwdrive.GetValue("RemotePath").ToString();
+						returnpath = localPath.Replace(driveinfo.ToString(), nwdrive.GetValue("RemotePath").ToString() + "\\");
 					}
 				}
 
@@ -1238,7 +1238,7 @@ namespace Syvetix.SyvetixCenter
 					catch(Exception e)
 					{
 						Syvetix.GSUtils.Logger.WriteToLog("Error copying file.(" + files + ")",e);
-						e.ToString();
+						throw;
 					}
 				}
  
