@@ -429,9 +429,9 @@ namespace Syvetix.GALVADOR
                         // exist, or the indexer throws.
                         writer.WriteAttributeString("Value", eParameter.ContainsKey("Value") ? (eParameter["Value"] ?? "").ToString() : null);
                         writer.WriteEndElement();
-                        if ((string)eParameter["Name"] == "ProviderID")
+                        if ((eParameter["Name"] as string) == "ProviderID")
                         {
-                            var val = (string)eParameter["Value"];
+                            var val = eParameter.ContainsKey("Value") ? eParameter["Value"] as string : null;
                         }
                     }
                     writer.WriteEndElement();
