@@ -2156,9 +2156,9 @@ namespace Syvetix.GALVADOR
             // satisfies the check.
             bool hasWorkedOn12th = CountStateEmployeeColumn(State, "WorkedOn12th1") > 0 || CountStateEmployeeColumn(State, "WorkedOn12th2") > 0 || CountStateEmployeeColumn(State, "WorkedOn12th3") > 0;
 
-            // The error is raised whenever exactly one of the two is present. Wages with no
-            // worked-on-the-12th flags trigger it, and so do flags with zero wages.
-            if (hasSutaWages != hasWorkedOn12th)
+            // The error is raised only when there are wages but no worked-on-the-12th flags.
+            // Flags with zero wages do not trigger it.
+            if (hasSutaWages && !hasWorkedOn12th)
                 Errors.Add(new GALVADORError("The company has Suta Wages but has no employees marked as worked on the 12th of the month.", GALVADORErrorType.DataMapping, GALVADORErrorSeverity.FatalFileError, GetString("CompanyID"), null, GetFriendlyCompanyName(), null, null, 5011));
         }
 
@@ -2185,7 +2185,7 @@ namespace Syvetix.GALVADOR
                 // still share one key.
                 string companyID = GetString("CompanyID") ?? "";
 
-                // A total's storage type is fixed by the first value that creates it. Bool, int
+                // A total's storage type is set by the first value that creates it. Bool, int
                 // and any type in intTotalTypes start as an int; everything else starts as a
                 // decimal. Later additions cast total.Value to that type, so one total must be fed
                 // consistently typed values.
@@ -2226,11 +2226,12 @@ namespace Syvetix.GALVADOR
                     int intValue = 0;
                     // For int-stored types, strings and other objects are parsed as whole numbers
                     // first. A value such as "12.50" fails int.TryParse and then falls to the
-                    // decimal branch. That branch casts the int-stored total with (decimal).
-                    if (intTotalTypes.Contains(Name) && int.TryParse(value.ToString(), out intValue))
+                    // decimal branch. That branch converts the total to a decimal, and later
+                    // values for that total also go to the decimal branch.
+                    if (intTotalTypes.Contains(Name) && total.Value is int && int.TryParse(value.ToString(), out intValue))
                         total.Value = (int)total.Value + intValue;
                     else if (decimal.TryParse(value.ToString(), out decimalValue))
-                        total.Value = (decimal)total.Value + decimalValue;
+                        total.Value = Convert.ToDecimal(total.Value) + decimalValue;
                 }
             }
 
@@ -2878,9 +2879,7 @@ namespace Syvetix.GALVADOR
         [XmlExecutor.LoopingMethod("Retrieves all of the employees with state and local other info in the state and local reporting jurisdiction specified in the data provider for placement on the stack.", LoopingMethod.AvailableFieldType.TwelthLoopingMethod)]
         public IEnumerable<Dictionary<string, object>> ForEachLocalOtherEmployee(String State, String LocalCode, String MunicipalityCode, String TaxType, String WorksiteID = null)
         {
-            // WorksiteID is accepted but not passed to the helper, so this loop does not filter by
-            // worksite.
-            return LoopingMethodHelper.ForEachLocalOtherEmployee(dataProvider, GetString("CompanyID"), State, LocalCode, MunicipalityCode, TaxType);
+            return LoopingMethodHelper.ForEachLocalOtherEmployee(dataProvider, GetString("CompanyID"), State, LocalCode, MunicipalityCode, TaxType, WorksiteID);
         }
         #endregion
 
