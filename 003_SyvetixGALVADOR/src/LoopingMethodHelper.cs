@@ -351,10 +351,9 @@ namespace Syvetix.GALVADOR
 
                 if (!emp.ContainsKey("ReadableJurisdiction"))
                 {
-                    // Rows whose municipality code has no entry in the rate table throw here,
-                    // because the null row is dereferenced before ?? applies. ?? only covers a
-                    // null name.
-                    emp.Add("ReadableJurisdiction", kentonLocalDetails.FirstOrDefault(l => l.ReportingCode == muniCode).ReadableLocalTaxName ?? "");
+                    // Rows whose municipality code has no entry in the rate table, or whose
+                    // name is null, get an empty name.
+                    emp.Add("ReadableJurisdiction", kentonLocalDetails.FirstOrDefault(l => l.ReportingCode == muniCode)?.ReadableLocalTaxName ?? "");
                 }
 
                 var readableJurisdiction = (string)emp["ReadableJurisdiction"];
@@ -392,7 +391,7 @@ namespace Syvetix.GALVADOR
                         // For KNTCYB the excluded amount is wages minus the minimum. Wages of
                         // 40000 with a minimum of 25000 exclude 15000, leaving 25000 subject. The
                         // minimum falls back to 25000 when the table has none.
-                        relevantMinTaxableWage = kentonLocalDetails.FirstOrDefault(l => l.ReportingCode == "KNTCYB").MinYTDTaxableWages ?? 25000.0M;
+                        relevantMinTaxableWage = kentonLocalDetails.FirstOrDefault(l => l.ReportingCode == "KNTCYB")?.MinYTDTaxableWages ?? 25000.0M;
                         excludedEarningsAmount = (decimal)emp["QuarterlyLocalWages"] - relevantMinTaxableWage;
                     }
                     else if (muniCode == "KNTCYA")
@@ -403,16 +402,16 @@ namespace Syvetix.GALVADOR
                             relevantMinTaxableWage = maxTaxWage;
 
                         // For KNTCYA the value computed here is the amount taken from wages minus
-                        // 25000. Example: with wages of 60000 and a cap of 118250, the result is
-                        // 35000. Since 35000 is less than 118250, the else branch gives (35000 -
-                        // 118250) * -1 = 83250, which is then clamped by the check below only if
+                        // 25000, limited to the cap. Example: with wages of 60000 and a cap of
+                        // 118250, the result is 35000. Since 35000 is less than 118250, it is kept
+                        // as is, and it is then clamped by the check below only if
                         // it is negative.
                         excludedEarningsAmount = (decimal)emp["QuarterlyLocalWages"] - 25000.0M;
-                        excludedEarningsAmount = (excludedEarningsAmount >= relevantMinTaxableWage) ? relevantMinTaxableWage : ((excludedEarningsAmount - relevantMinTaxableWage) * -1);
+                        excludedEarningsAmount = (excludedEarningsAmount >= relevantMinTaxableWage) ? relevantMinTaxableWage : excludedEarningsAmount;
                     }
                     else
                     {
-                        relevantMinTaxableWage = kentonLocalDetails.SingleOrDefault(l => l.ReportingCode == muniCode).MaxYTDTaxableWages ?? maxTaxWage;
+                        relevantMinTaxableWage = kentonLocalDetails.SingleOrDefault(l => l.ReportingCode == muniCode)?.MaxYTDTaxableWages ?? maxTaxWage;
 
                         if (relevantMinTaxableWage == 0)
                             relevantMinTaxableWage = maxTaxWage;
@@ -452,8 +451,8 @@ namespace Syvetix.GALVADOR
 
                     // The rate is copied per jurisdiction and FeeDue is computed as
                     // SubjectEarnings times that rate. A missing rate gives 0, and so a zero fee.
-                    // A missing table row throws.
-                    decimal cityTaxRate = kentonLocalDetails.FirstOrDefault(l => l.ReportingCode == muniCode).LocalTaxRate ?? 0.0M;
+                    // A missing table row also gives 0.
+                    decimal cityTaxRate = kentonLocalDetails.FirstOrDefault(l => l.ReportingCode == muniCode)?.LocalTaxRate ?? 0.0M;
 
                     if (!employeesJurisdictions[empID][readableJurisdiction].ContainsKey("CityTaxRate"))
                     {
