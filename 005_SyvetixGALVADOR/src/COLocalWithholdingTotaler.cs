@@ -103,7 +103,7 @@ namespace Syvetix.GALVADOR
 
                     // Payments and both liabilities are fetched before the frequency branch. The
                     // liabilities are therefore emitted for every frequency.
-                    decimal totalPayments = dataProvider.TotalPaymentHistory(companyId, null, "Withholding", null);
+                    decimal totalPayments = dataProvider.TotalPaymentHistory(companyId, jurisdiction, "Withholding", null);
                     decimal totalEmployeeLiability = dataProvider.TotalLiability(companyId, jurisdiction, "Withholding", "Employee");
                     decimal totalEmployerLiability = dataProvider.TotalLiability(companyId, jurisdiction, "Withholding", "Employer");
 
