@@ -74,9 +74,9 @@ namespace Syvetix.GALVADOR
                 galvaDorTotals.Add(new GALVADORTotal("Total Wages Paid", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlySutaWages"), companyID, TotalType.TotalWagesPaid));
                 galvaDorTotals.Add(new GALVADORTotal("Quarterly Taxable Wages", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlyTaxableWages"), companyID, TotalType.TaxableWages));
                 galvaDorTotals.Add(new GALVADORTotal("Excess Wages", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlySutaExcessWages"), companyID, TotalType.ExcessWages));
-                // The reserve fund is added to the amount owed, yet it is reported with the credit
+                // The reserve fund is added to the amount owed, and it is reported with the custom
                 // total type.
-                galvaDorTotals.Add(new GALVADORTotal("Reserve Fund", empReserveFund, companyID, TotalType.EmployeeCredit));
+                galvaDorTotals.Add(new GALVADORTotal("Reserve Fund", empReserveFund, companyID, TotalType.EmployeeCustom));
                 galvaDorTotals.Add(new GALVADORTotal("Surcharge", empSurcharge, companyID, TotalType.EmployeeCustom));
                 galvaDorTotals.Add(new GALVADORTotal("Interest", empInterest, companyID, TotalType.EmployeeCustom));
                 galvaDorTotals.Add(new GALVADORTotal("Penalty", empPenalty, companyID, TotalType.EmployeeCustom));
