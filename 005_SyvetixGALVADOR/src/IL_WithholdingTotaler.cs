@@ -76,14 +76,16 @@ namespace Syvetix.GALVADOR
                 }
 
                 string prefix = "Quarterly";
-                // Only the label changes for annual filers; the amount still comes from the
-                // quarterly wage column.
+                decimal stateWages = quarterlyWages;
+                // For annual filers, both the label and the amount come from the annual wage
+                // column.
                 if (eFiling.DefaultFrequency.Contains("Annual"))
                 {
                     prefix = "Annual";
+                    stateWages = dataProvider.TotalEmployeesForStateColumn(companyId, "IL", "AnnualStateWages");
                 }
 
-                galvadorTotals.Add(new GALVADORTotal(prefix + " State Wages", quarterlyWages, companyId, TotalType.CustomTotal));
+                galvadorTotals.Add(new GALVADORTotal(prefix + " State Wages", stateWages, companyId, TotalType.CustomTotal));
                 galvadorTotals.Add(new GALVADORTotal("Income Tax Withheld", tax, companyId, TotalType.CustomTotal));
                 galvadorTotals.Add(new GALVADORTotal("Withholding Payments", paymentsMade, companyId, TotalType.CustomTotal));
                 galvadorTotals.Add(new GALVADORTotal("Prior Credit", priorCredit, companyId, TotalType.CustomTotal));
