@@ -60,9 +60,9 @@ namespace Syvetix.GALVADOR
                 // This credit value is used as stored, without the negation the other totalers
                 // apply.
                 decimal empCredit = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Credit");
-                // Only tax, penalty and credit go into this sum. For example, tax 150, penalty 10
-                // and credit 20 give 140.
-                decimal empTotal = empTax + empPenalty - empCredit;
+                // Tax, penalty, late filing fee and previous underpayment, less credit, go into this
+                // sum. For example, tax 150, penalty 10 and credit 20, with no fee or underpayment, give 140.
+                decimal empTotal = empTax + empPenalty + empLateFee + empPrevUnderpayments - empCredit;
 
                 decimal totalPaid = dataProvider.TotalPaymentHistory(companyID, atlasType, "Unemployment");
                 galvaDorTotals.Add(new GALVADORTotal("Total Employees", dataProvider.CountEmployeesForStateColumn(companyID, state, "QuarterlySutaWages"), companyID, TotalType.TotalEmployees));
