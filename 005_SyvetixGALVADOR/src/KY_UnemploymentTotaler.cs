@@ -55,13 +55,13 @@ namespace Syvetix.GALVADOR
                 decimal empTax = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Employer");
                 decimal empInterest = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Interest");
                 decimal empPenalty = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Penalty");
-                // This fund amount is shown as its own row. The sum below uses only tax, penalty,
+                // This fund amount is shown as its own row. The sum below uses tax, fund, penalty,
                 // interest and credit.
                 decimal employeeWorkforce = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Service Capacity Upgrade Fund");
                 decimal empCredit = -dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Credit");
                 // For example, tax 200, penalty 5, interest 3 and a stored credit of -8 give 200 +
                 // 5 + 3 - 8 = 200.
-                decimal empTotal = empTax + empPenalty + empInterest - empCredit;
+                decimal empTotal = empTax + employeeWorkforce + empPenalty + empInterest - empCredit;
 
                 decimal totalPaid = dataProvider.TotalPaymentHistory(companyID, atlasType, "Unemployment");
 
