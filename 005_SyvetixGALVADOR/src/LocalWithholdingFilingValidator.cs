@@ -49,11 +49,11 @@ namespace Syvetix.GALVADOR
             // Pass in null as the jurisdiction for PA monthly filings (so it won't filter by jurisdiction); the jurisdiction in monthly payroll is a YET TO BE FILED jurisdiction
             string localityJurisdiction = jurisdiction;
             // Philadelphia keeps its own jurisdiction filter even on monthly filings. The null
-            // check covers only this line; the next call reads fileInfo.ZeroWageFilingRequired,
-            // which will throw if fileInfo is null.
+            // check covers only this line; the next call reads fileInfo.ZeroWageFilingRequired
+            // only when fileInfo is present.
             if (fileInfo != null && fileInfo.DefaultFrequency == "Monthly" && jurisdiction.StartsWith("US-PA-") && jurisdiction != "US-PA-Philadelphia") localityJurisdiction = null;            
             result.AddRange(GALVADORCore.CheckPayrollColumns(companyID, companyName, state, "Local", localityJurisdiction,
-                dataProvider, requiredColumns, fileInfo.ZeroWageFilingRequired));
+                dataProvider, requiredColumns, fileInfo != null ? fileInfo.ZeroWageFilingRequired : false));
                              
             
             return result;
