@@ -113,9 +113,9 @@ namespace Syvetix.GALVADOR
 
                 // Subtracting a credit of 40 from 1140 gives 1100, which is the payment due.
                 decimal netTotalLiability = totalLiability - Credit;
-                // Unlike the other totalers, the payments here are not filtered to unemployment.
-                // They cover every payment recorded for the jurisdiction.
-                decimal paidAmount = dataProvider.TotalPaymentHistory(companyID, jurisdiction);
+                // As in the other totalers, the payments here are filtered to unemployment.
+                // They cover the unemployment payments recorded for the jurisdiction.
+                decimal paidAmount = dataProvider.TotalPaymentHistory(companyID, jurisdiction, "Unemployment");
 
 
                 totals.Add(new GALVADORTotal("Total Employees",
@@ -225,7 +225,7 @@ namespace Syvetix.GALVADOR
                                                         companyID,
                                                         TotalType.MA_StateTaxWithheld));
 
-                // The payment check uses the net amount against all payments for the jurisdiction.
+                // The payment check uses the net amount against the unemployment payments for the jurisdiction.
                 ValidationHelper.ValidatePaymentsEqualLiabilities(netTotalLiability, paidAmount, additionalErrors, companyName);
             }
             return totals;
