@@ -112,6 +112,7 @@ namespace Syvetix.GALVADOR
                                             + penalty
                                             + interest
                                             + administrativeContributionDue
+                                            + previousUnderPayment
                                             - credit;
                 decimal contributionPaid = dataProvider.TotalPaymentHistory(companyID, jurisdiction, Constants.ATLAS_TYPE_UNEMPLOYMENT, null);
 
