@@ -76,9 +76,9 @@ namespace Syvetix.GALVADOR
                 decimal chargeForLateFiling = dataProvider.TotalLiability(companyId, jurisdiction, AtlasTypes.Unemployment, "Late Filing Penalty");
                 decimal additionalChargeForLateFiling = dataProvider.TotalLiability(companyId, jurisdiction, AtlasTypes.Unemployment, "Late Filing After 10 Days Penalty");
                 decimal interest = dataProvider.TotalLiability(companyId, jurisdiction, AtlasTypes.Unemployment, RetrieveSpecialLine.Interest);
-                // Prior credit is taken from payment history under "Credit", not from the
-                // liability lines, and is negated to make it a positive amount.
-                decimal priorCredit = dataProvider.TotalPaymentHistory(companyId, jurisdiction, "Credit") * -1;
+                // Prior credit is taken from the "Credit" liability line under unemployment,
+                // and is negated to make it a positive amount.
+                decimal priorCredit = dataProvider.TotalLiability(companyId, jurisdiction, AtlasTypes.Unemployment, "Credit") * -1;
                 
                 // Both late filing charges are added separately, so a filing that incurs both pays
                 // each one.
