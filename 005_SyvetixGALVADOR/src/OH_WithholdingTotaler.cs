@@ -68,8 +68,8 @@ namespace Syvetix.GALVADOR
 
                 galvadorTotals.Add(new GALVADORTotal("Ohio Income Tax Withheld", incomeTax, companyId, TotalType.CustomTotal));
                 galvadorTotals.Add(new GALVADORTotal("Previous Payments", previousPayments, companyId, TotalType.CustomTotal));
-                // Balance Due leaves out the credit, while the refund test below includes it.
-                galvadorTotals.Add(new GALVADORTotal("Balance Due", incomeTax - previousPayments, companyId, TotalType.CustomTotal));
+                // Balance Due includes the credit, as does the refund test below.
+                galvadorTotals.Add(new GALVADORTotal("Balance Due", incomeTax - previousPayments - specialPayments, companyId, TotalType.CustomTotal));
                 galvadorTotals.Add(new GALVADORTotal("Credit", specialPayments, companyId, TotalType.CustomTotal));
 
                 if (((incomeTax - previousPayments) - specialPayments) < 0)
