@@ -42,15 +42,20 @@ namespace Syvetix.GALVADOR
             List<GALVADORTotal> totals = new List<GALVADORTotal>();
             // The state is fixed as "PA" rather than taken from the jurisdiction.
             string taxState = "PA";
-            // Companies are not de-duplicated here, so a repeated company adds a second set of
-            // totals.
+            // Companies are de-duplicated by CompanyID, so a repeated company adds its totals
+            // once.
+            HashSet<string> seenCompanies = new HashSet<string>();
             foreach (Dictionary<string, object> company in dataProvider.CompaniesForLocal(taxState, null))
             {
                 // A direct cast, so a missing or non-string CompanyID throws instead of
                 // defaulting.
                 string companyID = (string)company["CompanyID"];
+                if (!seenCompanies.Add(companyID))
+                {
+                    continue;
+                }
                 //Get this company's employee wage quarterly data
-                int employeeCount = dataProvider.CountEmployeesForLocalOtherColumn(companyID, taxState, null, null, null, "QuarterlyOtherLocalWages");
+                int employeeCount = dataProvider.CountEmployeesForLocalOtherColumn(companyID, taxState, eFiling.Jurisdiction, null, "Local Services", "QuarterlyOtherLocalWages");
 
                 decimal quarterlyWages = dataProvider.TotalEmployeesForLocalOtherColumn(companyID, taxState, eFiling.Jurisdiction, null, "Local Services", "QuarterlyOtherLocalWages");
                 decimal quarterlyWithholding = dataProvider.TotalEmployeesForLocalOtherColumn(companyID, taxState, eFiling.Jurisdiction, null, "Local Services", "QuarterlyOtherLocalTaxWithheld");
