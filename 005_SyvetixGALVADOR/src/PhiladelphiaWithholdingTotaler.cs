@@ -66,9 +66,9 @@ namespace Syvetix.GALVADOR
                 {
                     companyIDs.Add(companyID);
 
-                    // The count uses no jurisdiction filter, so it covers every PA employee with
-                    // quarterly local wages, not just Philadelphia employees.
-                    int numEmployees = dataProvider.CountEmployeesForLocalColumn(companyID, taxState, null, null, "QuarterlyLocalWages");
+                    // The count is filtered to Philadelphia, so it covers only Philadelphia employees
+                    // with quarterly local wages.
+                    int numEmployees = dataProvider.CountEmployeesForLocalColumn(companyID, taxState, "US-PA-Philadelphia", null, "QuarterlyLocalWages");
 
                     decimal liabilityResidence = dataProvider.TotalEmployeesForLocalColumn(companyID, taxState, "US-PA-Philadelphia", "US-PA-PhiladelphiaCitySchoolDistrict/PhiladlephiaCity", "QuarterlyLocalWages");
                     decimal liabilityNonResidence = dataProvider.TotalEmployeesForLocalColumn(companyID, taxState, "US-PA-Philadelphia", "US-PA-Philadelphia(PhilCounty)", "QuarterlyLocalWages");
