@@ -74,9 +74,9 @@ namespace Syvetix.GALVADOR
                 if (!companiesProcessed.Contains(companyID)) // Only process each company once
                 {
                     companiesProcessed.Add(companyID);
-                    // Payments are taken with a null jurisdiction, so they cover all withholding
-                    // payments for the company, not just this local.
-                    var localPayments = dataProvider.TotalPaymentHistory(companyID, null, "Withholding",null);
+                    // Payments are taken for this jurisdiction, so they cover only the company's
+                    // withholding payments for this local.
+                    var localPayments = dataProvider.TotalPaymentHistory(companyID, jurisdiction, "Withholding",null);
                     decimal localTaxWithheld;
 
                     // Any frequency other than exactly "Monthly" falls through to the quarterly
