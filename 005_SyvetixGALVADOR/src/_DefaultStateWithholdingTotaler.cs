@@ -122,9 +122,9 @@ namespace Syvetix.GALVADOR
                     galvadorTotals.Add(new GALVADORTotal("Annual State Wages", annualStateGross, companyId, TotalType.GrossThird));
                     galvadorTotals.Add(new GALVADORTotal("Annual State Tax Withheld", annualTax, companyId, TotalType.GrossFourth));
                     galvadorTotals.Add(new GALVADORTotal("Annual State Payments Made", paymentsMade, companyId, TotalType.AmountDueThird));
-                    // The Annual branch reports the annual tax withheld but compares payments
-                    // against the quarterly tax amount.
-                    ValidationHelper.ValidatePaymentsEqualLiabilities(quarterlyTax, paymentsMade, additionalErrors, companyName);
+                    // The Annual branch reports the annual tax withheld and compares payments
+                    // against the annual tax amount.
+                    ValidationHelper.ValidatePaymentsEqualLiabilities(annualTax, paymentsMade, additionalErrors, companyName);
                 }
                 else
                 {
