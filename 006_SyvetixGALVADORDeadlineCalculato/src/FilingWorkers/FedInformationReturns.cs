@@ -38,6 +38,10 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
             // Frequency comes from the filing record, not from the payment frequency argument.
             calcs.FilingFrequency = atlasFiling.DefaultFrequency;
 
+            // With no prior return, the period is the current calendar year.
+            if (lastReportedThroughPeriodEnding == DateTime.MinValue)
+                lastReportedThroughPeriodEnding = new DateTime(DateTime.Now.Year - 1, 12, 31);
+
             // A prior filing ending in 2022 gives a 2023 calendar-year period.
             calcs.ReportingPeriodStart = new DateTime(lastReportedThroughPeriodEnding.Year + 1, 01, 01);
             calcs.ReportingPeriodEnd = new DateTime(lastReportedThroughPeriodEnding.Year + 1, 12, 31);
