@@ -100,13 +100,12 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
                     List<int> dueDatesInMonth = new List<int>( new int[]{ 7, 15, 21, 
                         DateTime.DaysInMonth(periodEndDateOfMostRecentFiling.Year, periodEndDateOfMostRecentFiling.Month) });
 
-                    // With no liability, and a last filed date that is not the end of a
+                    // With a last filed date that is not the end of a
                     // quarter-month, the start moves back to the beginning of the quarter-month
                     // that holds that date. For example, the 10th moves back to the 8th.
-                    if (payrollViewer.GetPaymentLiability(new TypeJur("Withholding", tj.Jurisdiction),
-                        periodEndDateOfMostRecentFiling.AddDays(1), res.ReportingPeriodEnd) <= 0.0M && !dueDatesInMonth.Contains(periodEndDateOfMostRecentFiling.Day))
+                    if (!dueDatesInMonth.Contains(periodEndDateOfMostRecentFiling.Day))
                     {
-                        res.ReportingPeriodStart = DTGetPreviousDayInDays(periodEndDateOfMostRecentFiling, new int[] { 1, 8, 16, 22 }, false);
+                        res.ReportingPeriodStart = DTGetPreviousDayInDays(periodEndDateOfMostRecentFiling, new int[] { 1, 8, 16, 22 }, true);
                     }
 
                     // Due three banking days after the quarter-month ends, counted by this
