@@ -89,13 +89,13 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
 
                     bool have_found_an_acceleratedBeginning = false;
 
-                    // Months with liability are stepped over until the first month with zero or
-                    // negative liability, and that month becomes the period. This loop has no
-                    // upper bound, so it keeps going as long as GetPaymentLiability reports
-                    // something owed.
+                    // Months with zero or negative liability are stepped over until the first month
+                    // with liability, and that month becomes the period. Past the last liability
+                    // accrued, the month reached becomes the period.
                     while (!have_found_an_acceleratedBeginning)
                     {
-                        if (payrollViewer.GetPaymentLiability(new TypeJur("Withholding", tj.Jurisdiction), accStart, DTGetLastDayOfMonth(accStart)) <= 0.0M)
+                        if (payrollViewer.GetPaymentLiability(new TypeJur("Withholding", tj.Jurisdiction), accStart, DTGetLastDayOfMonth(accStart)) > 0.0M
+                            || accStart > payrollViewer.GetLatestDateCompanyAccruedLiability(new TypeJur("Withholding", tj.Jurisdiction)))
                         {
                             res.ReportingPeriodStart = accStart;
                             have_found_an_acceleratedBeginning = true;
@@ -111,11 +111,12 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
                     res.FilingFrequency = "Accelerated";
                     res.ReportingPeriodName = "Accelerated";
                     break;
+                default:
+                    return null;
             }
 
 
-            // Any other frequency falls through and returns a result with no period or due date
-            // set.
+            // Any other frequency returns null from the switch above.
             return res;
 
         }
