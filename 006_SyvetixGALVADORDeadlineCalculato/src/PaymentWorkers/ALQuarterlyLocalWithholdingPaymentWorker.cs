@@ -38,7 +38,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 		public override void DetermineFrequencyForLiability(TaxWithheldTransaction liability)
 		{
 			liability.Frequency = "Quarterly";
-			liability.ExplanationFrequency = "This Alabama local jurisdiction has a monthly frequency only.";
+			liability.ExplanationFrequency = "This Alabama local jurisdiction has a quarterly frequency only.";
 		}
 
 		/// <summary>
