@@ -32,7 +32,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 			// The jurisdiction is fixed here rather than taken from the liability. The look-back
 			// covers the calendar year before the transaction date.
 			bool monthiesWithLiab = HasHadAMonthlyLiabilityOver50DollarsDuringLastCalendarYear(liability.TransactionDate, new TypeJur("Withholding", "US-AL-BirminghamCity"));
-			if (monthiesWithLiab)
+			if (!monthiesWithLiab)
 			{
 				liability.Frequency = "Quarterly";
 				liability.ExplanationFrequency = "This Alabama local requires that you make payments quarterly if you did not have a monthly liability over $50 during the last calendar year";
