@@ -35,7 +35,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
                     prevYear.ToString("c") + ".  The highest monthly amount withheld for the preceding quarter was "+ 
                     maxMonth.ToString("c") + ".";
             }
-            else if ((prevYear < 12000 && prevYear > 1199) || (maxMonth > 100 && maxMonth < 1000) )
+            else if (prevYear < 12000 && maxMonth <= 1000)
             {
                 liability.Frequency = "Monthly";
                 liability.ExplanationFrequency = "Ohio Dublin City is monthly if the sum of the local tax liability and the state" +
