@@ -43,9 +43,9 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
             // period is read.
             decimal liability_amount = GetMonthLiability(liability.TransactionDate, liability.TJ );
 
-            // The cutoff in the code is less than 500. A month of 499.99 is Quarterly and a month
-            // of 500.00 is Monthly. The explanation text quotes a different figure.
-            if (liability_amount < 500)
+            // The cutoff in the code is 300 or less. A month of 300.00 is Quarterly and a month
+            // of 300.01 is Monthly. The explanation text quotes the same figure.
+            if (liability_amount <= 300)
             {
                 liability.Frequency = "Quarterly";
                 // Formatted with "c", so the amount in the text follows the current culture's
