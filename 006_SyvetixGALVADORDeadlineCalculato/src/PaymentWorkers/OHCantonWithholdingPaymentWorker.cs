@@ -71,16 +71,15 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
             {
                 case "Monthly":
                     FillWithMonthlyReportingPeriodDates(liability);
-                    // Due date is day 20 of the month following the transaction month.
-                    liability.DueDate = DTGetDayOfNextMonth(liability.TransactionDate, 20);
+                    // Due date is day 15 of the month following the transaction month.
+                    liability.DueDate = DTGetDayOfNextMonth(liability.TransactionDate, 15);
                     liability.ExplanationDueDate = "Canton monthly payments are due the 15th day of the next month.";
                     break;
 
                 case "Quarterly":
                     FillWithQuarterlyReportingPeriodDates(liability);
-                    // Quarterly due date is taken from the transaction date, the same way as the
-                    // month-based branches.
-                    liability.DueDate = DTGetLastDayOfNextMonth(liability.TransactionDate);
+                    // Quarterly due date is taken from the last month of the transaction's quarter.
+                    liability.DueDate = DTGetLastDayOfMonthAfterQuarter(liability.TransactionDate);
                     liability.ExplanationDueDate = "Canton quarterly withholding payments are due the last day of the month following the quarter.";
                     break;
             }
