@@ -35,10 +35,10 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 
             //Get the amt liability for the given municipality
             string explanation;
-            // The value compared is what GetAverageMnthlyLiabilityOver12Months returns, while the
-            // explanations describe it as the liability over 12 months. The explanation it outputs
+            // The value compared is the monthly average from GetAverageMnthlyLiabilityOver12Months
+            // multiplied by 12, which is the liability over 12 months. The explanation it outputs
             // is not used here.
-            decimal cliab12 = GetAverageMnthlyLiabilityOver12Months(liability.TransactionDate, liability.TJ, out explanation);
+            decimal cliab12 = GetAverageMnthlyLiabilityOver12Months(liability.TransactionDate, liability.TJ, out explanation) * 12;
             //The liability will either be Quarterly or Monthly and is determined by the average over the past 12 months
             if (cliab12 <= 1000)
             {
