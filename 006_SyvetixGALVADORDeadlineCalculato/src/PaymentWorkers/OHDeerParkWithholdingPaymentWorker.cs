@@ -80,9 +80,9 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 
                 case "Quarterly":
                     FillWithQuarterlyReportingPeriodDates(liability);
-                    // The due date is worked out from the transaction date itself, the same way as
-                    // in the Monthly branch, not from the quarter end.
-                    liability.DueDate = DTGetLastDayOfNextMonth(liability.TransactionDate);
+                    // The due date is worked out from the last month of the transaction's quarter,
+                    // not from the transaction date itself.
+                    liability.DueDate = DTGetLastDayOfMonthAfterQuarter(liability.TransactionDate);
                     liability.ExplanationDueDate = "Deer Park quarterly withholding payments are due the last day of the month following the quarter.";
                     break;
             }
