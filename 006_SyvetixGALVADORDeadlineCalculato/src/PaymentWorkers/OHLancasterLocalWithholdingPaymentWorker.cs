@@ -67,7 +67,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 
                 case "Quarterly":
                     FillWithQuarterlyReportingPeriodDates(liability);
-                    liability.DueDate = DTGetLastDayOfNextMonth(liability.TransactionDate);
+                    liability.DueDate = DTGetLastDayOfNextMonth(liability.ReportingPeriodEndDate);
                     liability.ExplanationDueDate = "Lancaster quarterly withholding payments are due the last day of the month following the quarter.";
                     break;
             }
