@@ -63,9 +63,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 
                 case "Quarterly":
                     FillWithQuarterlyReportingPeriodDates(liability);
-                    // The same day-15 helper as the Monthly branch, applied to the transaction
-                    // date.
-                    liability.DueDate = DTGetDayOfNextMonth(liability.TransactionDate, 15);
+                    // Day 15 of the month after the transaction's quarter.
+                    liability.DueDate = DTGetDayOfMonth(DTGetLastDayOfMonthAfterQuarter(liability.TransactionDate), 15);
                     liability.ExplanationDueDate = "Lebanon quarterly withholding payments are due the 15th day of the month following the quarter.";
                     break;
             }
