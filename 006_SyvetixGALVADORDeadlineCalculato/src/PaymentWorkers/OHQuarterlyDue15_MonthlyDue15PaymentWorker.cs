@@ -76,14 +76,14 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
         }
 
         /// <summary>
-        /// Both frequencies use the 15th of the month after TransactionDate. For example, a June
-        /// transaction gives July 15.
+        /// Monthly uses the 15th of the month after TransactionDate; quarterly uses the 15th of the
+        /// month after the quarter ends. For example, a June transaction gives July 15.
         /// </summary>
         protected override bool CalculateActualDueDate(TaxWithheldTransaction liability)
         {
             if (liability.Frequency == "Quarterly")
             {
-                liability.DueDate = DTGetDayOfNextMonth(liability.TransactionDate, 15);
+                liability.DueDate = DTGetDayOfMonth(DTGetLastDayOfMonthAfterQuarter(liability.TransactionDate), 15);
                 liability.ExplanationDueDate = liability.TJ.JurisdictionName + " quarterly withholding payments are always due the 15th day of the month following the quarter.";
                 FillWithQuarterlyReportingPeriodDates(liability);
                 return true;
