@@ -76,14 +76,14 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
         }
 
         /// <summary>
-        /// Quarterly and monthly due dates are computed the same way from TransactionDate. For
-        /// example, a March transaction gives April 20.
+        /// Monthly due dates are computed from TransactionDate and quarterly ones from the last
+        /// month of the quarter holding TransactionDate. For example, a March transaction gives April 20.
         /// </summary>
         protected override bool CalculateActualDueDate(TaxWithheldTransaction liability)
         {
             if (liability.Frequency == "Quarterly")
             {
-                liability.DueDate = DTGetDayOfNextMonth(liability.TransactionDate, 20);
+                liability.DueDate = DTGetDayOfMonth(DTGetLastDayOfMonthAfterQuarter(liability.TransactionDate), 20);
                 liability.ExplanationDueDate = liability.TJ.JurisdictionName + " quarterly withholding payments are always due the 20th day of the month following the quarter.";
                 FillWithQuarterlyReportingPeriodDates(liability);
                 return true;
