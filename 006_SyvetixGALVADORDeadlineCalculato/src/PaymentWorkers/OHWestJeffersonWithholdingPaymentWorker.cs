@@ -119,9 +119,9 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 
                 case "Quarterly":
                     FillWithQuarterlyReportingPeriodDates(liability);
-                    // Quarterly due date is taken from the transaction date, not from the quarter
-                    // end.
-                    liability.DueDate = DTGetLastDayOfNextMonth(liability.TransactionDate);
+                    // Quarterly due date is taken from the quarter end, not from the transaction
+                    // date.
+                    liability.DueDate = DTGetLastDayOfNextMonth(liability.ReportingPeriodEndDate);
                     liability.ExplanationDueDate = "West Jefferson quarterly withholding payments are due the last day of the month following the quarter.";
                     break;
             }
