@@ -116,8 +116,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 
                 case "Quarterly":
                     FillWithQuarterlyReportingPeriodDates(liability);
-                    // Quarterly due date is taken from the transaction date.
-                    liability.DueDate = DTGetLastDayOfNextMonth(liability.TransactionDate);
+                    // Quarterly due date is taken from the end of the reporting quarter.
+                    liability.DueDate = DTGetLastDayOfNextMonth(liability.ReportingPeriodEndDate);
                     liability.ExplanationDueDate = "Westerville quarterly withholding payments are due the last day of the month following the quarter.";
                     break;
             }
