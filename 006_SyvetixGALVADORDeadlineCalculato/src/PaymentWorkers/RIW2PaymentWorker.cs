@@ -57,10 +57,10 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
             switch (liabilityTransaction.Frequency)
             {
                 // For Daily payers the reporting period is the single transaction date, and the
-                // due date is the following calendar date with its time part removed.
+                // due date is the next banking day with its time part removed.
                 case "Daily":
                     liabilityTransaction.ExplanationDueDate = "Daily payments must be made on the next banking day.";
-                    liabilityTransaction.DueDate = liabilityTransaction.TransactionDate.AddDays(1).Date;
+                    liabilityTransaction.DueDate = DTAddBankingDays(liabilityTransaction.TransactionDate.Date, 1, liabilityTransaction.TJ);
                     liabilityTransaction.ReportingPeriodStartDate = liabilityTransaction.TransactionDate;
                     liabilityTransaction.ReportingPeriodEndDate = liabilityTransaction.TransactionDate;
                     break;
