@@ -18,8 +18,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
             decimal liabilityTotal = GetFederalLiabilityAcrossFederalLookBackPeriod(liability.TransactionDate);
             
             // A total of exactly zero is taken to mean there are no records, and it defaults to
-            // Monthly without checking payroll history.
-            if (liabilityTotal == 0)
+            // Monthly unless payroll history forces Semi-Weekly.
+            if (liabilityTotal == 0 && !payrollViewer.HasEverHadOverXLiabilityInAPayroll(liability.TJ, 100000, new DateTime(1900, 01, 01)))
             {
                 liability.Frequency = "Monthly";
                 liability.ExplanationFrequency = "You have accumulated " + liabilityTotal.ToString("c") + " of federal withholding liability during the most recent lookback period (the 12 months preceeding the most recent July 1st).  Since we have no records for the lookback period, you are a Monthly Depositor.";
