@@ -59,7 +59,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PayrollViewer
                 DateTime time = DateTime.Now;
 
                 // The caches are replaced before the query runs. If reading fails partway, they
-                // stay non-null and only partly filled, so the lazy getters will not reload them.
+                // are set back to null, so the lazy getters load them again.
                 _liabilitiesCache = new List<BasicLiability>();
                 _liabilitiesPerTypeJurCache = new Dictionary<TypeJur, List<BasicLiability>>();
 
@@ -121,8 +121,9 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PayrollViewer
             catch (Exception err)
             {
                 Syvetix.GSUtils.Logger.WriteToLog("Erorr while attempting to refresh liabilities cache from sql, command sql was " + cmd.CommandText, err);
-                // If we are unable to build the cache, we'll just ignore a specific item in the liability history.
-                // If it gets that far.
+                _liabilitiesCache = null;
+                _liabilitiesPerTypeJurCache = null;
+                // The lazy getters load it again on the next access.
             }
         }
 
@@ -140,7 +141,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PayrollViewer
             try
             {
                 DateTime time = DateTime.Now;
-                // As with liabilities, a failed read leaves a partial list rather than null.
+                // As with liabilities, a failed read sets the list back to null.
                 _hireDatesCache = new List<DateTime>();
 
                 using (SqlDataReader reader = cmd.ExecuteReader())
@@ -169,8 +170,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PayrollViewer
             catch (Exception err)
             {
                 Syvetix.GSUtils.Logger.WriteToLog("Erorr while attempting to refresh hire dates cache from sql, command sql was " + cmd.CommandText, err);
-                // If we are unable to build the cache, we'll just ignore a specific item in the liability history.
-                // If it gets that far.
+                _hireDatesCache = null;
+                // The lazy getters load it again on the next access.
             }
         }
 
