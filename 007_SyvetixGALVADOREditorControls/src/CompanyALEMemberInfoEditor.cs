@@ -264,18 +264,18 @@ namespace Syvetix.GALVADOR.Editor.Controls
 						}
 					}
 				}
-				else if (e.Column.FieldName == "TotalEmployeeCount" && e.Value is int?)
+				else if (e.Column.FieldName == "TotalEmployeeCount" && (e.Value is int? || e.Value == null))
 				{
 					// The edited month is compared against every other month, with Month 0 skipped
 					// so its old value does not decide the result. The all-months cell keeps the
 					// value only if all months now agree, and is blanked otherwise.
 					reliefRow.TotalEmployeeCount = aleMonthInfo.All(c => c.TotalEmployeeCount == (int?)e.Value || c.Month == 0) ? (int?)e.Value : (int?)null;
 				}
-				else if (e.Column.FieldName == "FullTimeEmployeeCount" && e.Value is int?)
+				else if (e.Column.FieldName == "FullTimeEmployeeCount" && (e.Value is int? || e.Value == null))
 				{
 					reliefRow.FullTimeEmployeeCount = aleMonthInfo.All(c => c.FullTimeEmployeeCount == (int?)e.Value || c.Month == 0) ? (int?)e.Value : (int?)null;
 				}
-				else if (e.Column.FieldName == "Section4980HIndicator" && e.Value is string)
+				else if (e.Column.FieldName == "Section4980HIndicator" && (e.Value is string || e.Value == null))
 				{
 					reliefRow.Section4980HIndicator = aleMonthInfo.All(c => c.Section4980HIndicator == (string)e.Value || c.Month == 0) ? (string)e.Value : "";
 				}
