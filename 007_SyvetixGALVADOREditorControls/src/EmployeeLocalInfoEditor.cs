@@ -49,7 +49,7 @@ namespace Syvetix.GALVADOR.Editor.Controls
 
             // Pennsylvania withholding uses lWorksiteID, the two transit and services types add
             // TaxType, and every other case uses WorksiteID.
-            if(localCode.StartsWith("US-PA-") && atlasType == "Withholding")
+            if(localCode != null && localCode.StartsWith("US-PA-") && atlasType == "Withholding")
             { 
                 ColumnsUsed.Add("lWorksiteID");
             }
