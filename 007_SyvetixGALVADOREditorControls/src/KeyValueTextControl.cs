@@ -151,7 +151,10 @@ namespace Syvetix.GALVADOR.Editor.Controls
         {
             // Entering the box removes the formatting so the raw number is edited. Validating
             // applies the format again.
-            TextBox.Text = TextBox.Text.Replace(",", "").Replace("$", "");
+            if (DataType == "System.Int32" || DataType == "System.Decimal")
+            {
+                TextBox.Text = TextBox.Text.Replace(",", "").Replace("$", "");
+            }
         }
     }
 }
