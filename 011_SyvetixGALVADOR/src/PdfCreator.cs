@@ -178,7 +178,7 @@ namespace Syvetix.GALVADOR
                         // Strips every "[n]" index, so "Amount[0]" and "Amount[3]" both read the
                         // mapping key "Amount" and each copy of a repeating field gets the same
                         // value.
-                        string templateFieldName = Regex.Replace(fieldName, @"\[\d+\]", "");
+                        string templateFieldName = Regex.Replace(fieldName.Substring(fieldName.LastIndexOf('.') + 1), @"\[\d+\]", "");
                         if (!mapping.ContainsKey(templateFieldName))
                             continue;
                         // Fields whose stripped name has no mapping entry are left as they are in
@@ -209,9 +209,9 @@ namespace Syvetix.GALVADOR
             List<string> fieldNames = new List<string>();
             foreach (string name in pageStamper.AcroFields.Fields.Keys)
             {
-                // Keeps only the part after the last '.', so a full name such as
-                // "form1.page1.Amount[0]" becomes "Amount[0]"; a name with no '.' is kept whole.
-                fieldNames.Add(name.Substring(name.LastIndexOf('.') + 1));
+                // Keeps the full name, such as "form1.page1.Amount[0]", so it can be passed to
+                // SetField as is.
+                fieldNames.Add(name);
             }
 
             return fieldNames;
