@@ -651,11 +651,11 @@ string theZip = full;
 							string name = xtr.Name.ToLower();
 							if(cinfo != null) { 
 								// Blank contact attributes are filled from cinfo. contactname
-								// takes the company name, not the contact name.
+								// takes the contact name.
 								if(val.Trim() == String.Empty ) {
 								switch(name) {
 									case "contactname":
-										val = cinfo.companyname; break;
+										val = cinfo.contactname; break;
 									case "contactemail":
 										val = cinfo.contactemail; break;
 									case "contactphone":
