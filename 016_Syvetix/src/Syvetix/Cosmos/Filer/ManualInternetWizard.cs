@@ -89,15 +89,18 @@ namespace Syvetix.Cosmos.Filer
                             {
                                 display = (display == null || display.Trim() == String.Empty) ? url.Trim() : display.Trim();
                                 ll.Text = ll.Text.Replace(m.Groups["all"].Value, display);
-                                linkStart1 = ll.Text.IndexOf(display);
-                                // Every occurrence of the display text in the line links to this
-                                // URL, including matching plain text that comes before the token.
-                                do
+                                linkStart1 = display.Length == 0 ? -1 : ll.Text.IndexOf(display);
+                                // Every occurrence of the display text in the line that is not yet
+                                // linked links to this URL, including matching plain text that
+                                // comes before the token.
+                                while (linkStart1 != -1)
                                 {
-                                    ll.Links.Add(linkStart1, display.Length, url.Trim());
+                                    if (!IsLinked(ll, linkStart1, display.Length))
+                                    {
+                                        ll.Links.Add(linkStart1, display.Length, url.Trim());
+                                    }
                                     linkStart1 = ll.Text.IndexOf(display, linkStart1 + 1);
                                 }
-                                while (linkStart1 != -1);
                             }
                         }
                         this.borderpan.Controls.Add(ll);
@@ -278,6 +281,18 @@ namespace Syvetix.Cosmos.Filer
 
 		}
 		#endregion
+
+        private static bool IsLinked(LinkLabel ll, int start, int length)
+        {
+            foreach (LinkLabel.Link l in ll.Links)
+            {
+                if (start < l.Start + l.Length && l.Start < start + length)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
 
         private void butClose_Click(object sender, EventArgs e)
         {
