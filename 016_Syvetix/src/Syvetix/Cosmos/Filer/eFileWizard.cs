@@ -121,6 +121,7 @@ namespace Syvetix.Cosmos.Filer
 			this.progt.Elapsed += new System.Timers.ElapsedEventHandler(this.ProgTEventHandler);
 			this.progt.AutoReset = true;
 			this.progt.Interval = 500;
+			this.progt.SynchronizingObject = this;
 
 			if (mi != null)
 			{
@@ -447,6 +448,7 @@ namespace Syvetix.Cosmos.Filer
 			this.pProgress.Visible = true;
 			this.butclose.Enabled = false;
 			this.bEFile.Enabled = false;
+			bool filed = false;
 				
 			try
 			{
@@ -454,6 +456,7 @@ namespace Syvetix.Cosmos.Filer
 				// The delegate receives this dialog so it can drive the progress bars, label and
 				// timer through the public properties.
 				this.efd(this);
+				filed = true;
 			}
 			catch (Exception up)
 			{
@@ -469,10 +472,13 @@ namespace Syvetix.Cosmos.Filer
 				// stays disabled, so this dialog cannot file the same return twice.
 				this.butclose.Enabled = true;
 				progt.Stop();
-				this.labcur.Text = "Complete";
-				progcur.Value = progcur.Maximum;
+				if (filed)
+				{
+					this.labcur.Text = "Complete";
+					progcur.Value = progcur.Maximum;
 
-				progtot.Value = progtot.Maximum;
+					progtot.Value = progtot.Maximum;
+				}
 				this.ProgressLoop.Stop();
 					
 				this.Cursor = Cursors.Default;
