@@ -155,13 +155,13 @@ namespace Syvetix.Cosmos
 				if(bi.val == null || bi.val == "") bi.val = bi.defval;
 			}
 
-			if(bi.stripchars != null)
+			if(bi.stripchars != null && bi.val != null)
 			{
 				string blanks = bi.stripchars;
 				foreach(char c in blanks)
 				{
 					// Every character listed in stripchars is removed from the value, e.g. "$,"
-					// turns "$1,200" into "1200". A null value here would throw.
+					// turns "$1,200" into "1200". A null value is left as it is.
 					bi.val = bi.val.Replace(c.ToString(),"");
 				}
 			}
@@ -209,6 +209,7 @@ namespace Syvetix.Cosmos
 
 			// The error state is set after ReadOnly is final, because ClearError picks the
 			// disabled or normal colour from ReadOnly.
+			desc = bi.desc;
 			if(bi.error == null || bi.error == "") 
 			{
 				ClearError();
@@ -226,7 +227,6 @@ namespace Syvetix.Cosmos
 			SelectionAlignment = halign;
 
 			mapped = bi.map;
-			desc = bi.desc;
 
 			// for all the tests here, we're concerned with relative measure.
 			// assume base sizes are always positive.
