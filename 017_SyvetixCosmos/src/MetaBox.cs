@@ -830,7 +830,22 @@ namespace Syvetix.Cosmos
                 ((FormCheckBox)ifb).CheckedChanged += new EventHandler(this.SomethingChanged);
             else
                 ((Control)ifb).TextChanged += new EventHandler(this.SomethingChanged);
+            ifb.NewValueSet -= new NewValueSetDelegate(this.SomeValueChanged);
             ifb.NewValueSet += new NewValueSetDelegate(this.SomeValueChanged);
+            if (isCheck)
+            {
+                ((FormCheckBox)ifb).CheckedChanged -= new EventHandler(this.MappedChanged);
+                ((FormCheckBox)ifb).CheckedChanged -= new EventHandler(this.OnFactorChange);
+            }
+            else
+            {
+                ((Control)ifb).TextChanged -= new EventHandler(this.MappedChanged);
+                ((Control)ifb).TextChanged -= new EventHandler(this.OnFactorChange);
+            }
+            ifb.AsControl.Leave -= new EventHandler(this.OnFormatLeft);
+            ifb.AsControl.MouseWheel -= new MouseEventHandler(this.OnBoxWheel);
+            ifb.AsControl.MouseEnter -= new EventHandler(this.MouseIn);
+            ifb.AsControl.MouseLeave -= new EventHandler(this.MouseOut);
 
             // Boxes that share a Mapped name form a group. An edit to one is copied to the others
             // by MappedChanged.
@@ -1287,12 +1302,9 @@ namespace Syvetix.Cosmos
             }
             else if (bi.justification == "Right")
             {
-                Graphics grfx0 = CreateGraphics();
                 Point ulc = new Point((int)(bi.px * rect.Width + rect.Left), (int)(bi.py * rect.Height + rect.Top));
                 Size slc = new Size((int)(bi.pdx * rect.Width), (int)(bi.pdy * rect.Height));
-                Font appropf = FormBoxUtils.GetAppropFont(slc, grfx0, val);
-                SizeF sf = grfx0.MeasureString(val, appropf);
-                grfx0.Dispose();
+                SizeF sf = grfx.MeasureString(val, new Font(FontFamily.GenericSansSerif, 9));
 
                 try
                 {
@@ -1308,12 +1320,9 @@ namespace Syvetix.Cosmos
             }
             else if (bi.justification == "Center")
             {
-                Graphics grfx0 = CreateGraphics();
                 Point ulc = new Point((int)(bi.px * rect.Width + rect.Left), (int)(bi.py * rect.Height + rect.Top));
                 Size slc = new Size((int)(bi.pdx * rect.Width), (int)(bi.pdy * rect.Height));
-                Font appropf = FormBoxUtils.GetAppropFont(slc, grfx0, val);
-                SizeF sf = grfx0.MeasureString(val, appropf);
-                grfx0.Dispose();
+                SizeF sf = grfx.MeasureString(val, new Font(FontFamily.GenericSansSerif, 9));
 
                 // Centring halves the spare width. For a box 200 wide with text 60 wide, x is the
                 // box's left plus 70.
