@@ -3,6 +3,7 @@ namespace Syvetix.Cosmos
 	using System;
 	using System.Xml;
 	using System.Collections;
+	using System.Globalization;
 	using System.Drawing.Printing;
 	using System.Xml.Serialization;
 
@@ -49,18 +50,18 @@ namespace Syvetix.Cosmos
                         justification = xtr.Value;
                         break;
                     case "px":
-                        // float.Parse and int.Parse use the current culture and throw on bad text.
-                        // This applies to px, py, pdx, pdy and TOrder.
-                        px = float.Parse(xtr.Value);
+                        // float.Parse uses the invariant culture, int.Parse the current culture, and
+                        // both throw on bad text. This applies to px, py, pdx, pdy and TOrder.
+                        px = float.Parse(xtr.Value, CultureInfo.InvariantCulture);
                         break;
                     case "py":
-                        py = float.Parse(xtr.Value);
+                        py = float.Parse(xtr.Value, CultureInfo.InvariantCulture);
                         break;
                     case "pdx":
-                        pdx = float.Parse(xtr.Value);
+                        pdx = float.Parse(xtr.Value, CultureInfo.InvariantCulture);
                         break;
                     case "pdy":
-                        pdy = float.Parse(xtr.Value);
+                        pdy = float.Parse(xtr.Value, CultureInfo.InvariantCulture);
                         break;
                     case "DefVal":
                         defval = xtr.Value;
@@ -219,8 +220,8 @@ namespace Syvetix.Cosmos
 		}
 
         /// <summary>
-        /// boxvals keeps insertion order for GetBoxInfos. The indexer setter writes only to
-        /// boxInfos, so replacing an entry through it leaves boxvals holding the old BoxInfo.
+        /// boxvals keeps insertion order for GetBoxInfos. The indexer setter replaces the entry
+        /// in boxvals in place, or appends it for a new key.
         /// </summary>
         private ArrayList boxvals = new ArrayList();
 		public BoxInfoCollection()
@@ -266,6 +267,8 @@ namespace Syvetix.Cosmos
 			}
 			set
 			{
+				int i = boxInfos.ContainsKey(key) ? boxvals.IndexOf(boxInfos[key]) : -1;
+				if (i >= 0) boxvals[i] = value; else boxvals.Add(value);
 				boxInfos[key] = value;
 			}
 		}
@@ -331,7 +334,7 @@ namespace Syvetix.Cosmos
                 return vendorname;
             }
             string str = ((BoxInfo)boxInfos["VendorName"]).val;
-            if (str == null)
+            if (str == null && boxInfos["VendorName2"] != null)
                 str = ((BoxInfo)boxInfos["VendorName2"]).val;
             return str;
         }
@@ -355,7 +358,7 @@ namespace Syvetix.Cosmos
 		{
             // A FullName box takes priority. Everything before the last space is the first name,
             // and a single word yields an empty first name.
-            if (boxInfos["FullName"] != null)
+            if (boxInfos["FullName"] != null && ((BoxInfo)boxInfos["FullName"]).val != null)
             {
                 string temploc = ((BoxInfo)boxInfos["FullName"]).val;
                 if (temploc.IndexOf(" ") == -1) return string.Empty;
@@ -375,7 +378,7 @@ namespace Syvetix.Cosmos
 
 		private string GetLastName()
 		{
-            if (boxInfos["FullName"] != null)
+            if (boxInfos["FullName"] != null && ((BoxInfo)boxInfos["FullName"]).val != null)
             {
                 string temploc = ((BoxInfo)boxInfos["FullName"]).val;
                 // With no space, LastIndexOf gives -1, so the whole FullName is returned as the
@@ -412,12 +415,18 @@ namespace Syvetix.Cosmos
             }
             else if (boxInfos["eAddress1"] != null)
             {
-                return ParseZip(((BoxInfo)boxInfos["eAddress1"]).val, ((BoxInfo)boxInfos["eAddress2"]).val, ((BoxInfo)boxInfos["eAddress3"]).val);
+                return ParseZip(((BoxInfo)boxInfos["eAddress1"]).val, GetBoxVal("eAddress2"), GetBoxVal("eAddress3"));
             }
             else
             {
                 return zip;
             }
+        }
+
+        private string GetBoxVal(string key)
+        {
+            BoxInfo bi = (BoxInfo)boxInfos[key];
+            return bi == null ? null : bi.val;
         }
 
         private string GetCompanyName()
@@ -458,7 +467,7 @@ namespace Syvetix.Cosmos
 			else
 			{
 				string ret = ((BoxInfo) boxInfos["SSN"]).val;
-				if (ret.Trim().Length == 9)
+				if (ret != null && ret.Trim().Length == 9)
 				{
 					// Formats nine characters as 3-2-4. The second Insert index of 6 already
 					// counts the first hyphen, so "123456789" becomes "123-45-6789".
