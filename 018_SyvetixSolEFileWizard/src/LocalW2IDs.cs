@@ -244,6 +244,8 @@ namespace Syvetix.SolEFileWizard
             {
                 using(SqlConnection oConn = SqlUtils.GetNewConnection(solState.ConnectionString))
                 {
+                    try
+                    {
 
                     // Deletion of existing local to local links
                     string sqlQuery = "DELETE FROM GSLOCALIDS WHERE COMPANYID=@CompanyID";
@@ -288,6 +290,14 @@ namespace Syvetix.SolEFileWizard
 
                     // Commit happens only after every insert succeeds.
                     trans.Commit();
+                    }
+                    catch
+                    {
+                        // trans is null when the failure occurred before BeginTransaction.
+                        if(trans != null)
+                            trans.Rollback();
+                        throw;
+                    }
                 }
 
             }
@@ -296,9 +306,6 @@ namespace Syvetix.SolEFileWizard
                 Logger.WriteToLog("Error saving Local Mapings.", exc);
                 VisualUtils.ShowError("An error occured while saving the local mappings to the database.  Please check the connection to the Dynamics SL Database, restart the Tax Filing Center and try again.", "Unable to Save Mappings");
                 
-                // trans is null when the failure occurred before BeginTransaction.
-                if(trans != null)
-                    trans.Rollback();
                 return false;
             }
             return true;
