@@ -275,8 +275,8 @@ namespace Syvetix.SolEFileWizard
 			try
 			{
 				string gscCorePath = GeneralProperties.GSCCorePath;
-				// The last two separators are removed: the first cuts the trailing slash and the
-				// second cuts "common", leaving the gpgs folder.
+				// The last two separators are removed: the first cuts "Syvetix Center" and the
+				// second cuts "Syvetix Software", leaving the Dynamics SL folder that holds PR.
 				gscCorePath = gscCorePath.Remove(gscCorePath.LastIndexOf("\\"));
 				gscCorePath = gscCorePath.Remove(gscCorePath.LastIndexOf("\\"));
 				//don't want \common\
@@ -460,7 +460,14 @@ namespace Syvetix.SolEFileWizard
 			labData.Visible = false;
 			// ShowError lists the quarters that do exist in wrk941r so the user can see which
 			// period the worksheet was run for.
-			GetAvailableQuarters();
+			try
+			{
+				GetAvailableQuarters();
+			}
+			catch( Exception ex)
+			{
+				Logger.WriteToLog(ex, "Unexpected error while getting available 941 quarters");
+			}
 			fillNbrOfEmployees.Visible = false;
 			fillTotFedWithHeld.Visible = false;
 			fillTotSubjWithHold.Visible = false;
