@@ -460,6 +460,8 @@ namespace Syvetix.SolEFileWizard
             {
                 using (SqlCommand com = new SqlCommand("", conn))
                 {
+                    lbEarningAvail.Items.Clear();
+                    lbTips.Items.Clear();
                     //	query the database for the list of tip codes
                     com.CommandText = "SELECT id FROM earntype WHERE ETType IN ('T', 'A') AND (CpnyID=@Comp1 OR CpnyID=@Comp2)";
                     com.Parameters.Clear();
