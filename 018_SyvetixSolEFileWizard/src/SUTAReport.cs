@@ -564,9 +564,14 @@ namespace Syvetix.SolEFileWizard
                         refresh = false;
                     }
 
-                    // This puts the main query back. After an import the parameter set still holds
-                    // CompanyID, Quarter and Year, so the query binds either way.
+                    // This puts the main query back, with CompanyID, Quarter and Year bound again
+                    // whatever the import left in the parameter set.
+                    cmd.Parameters.Clear();
+                    cmd.CommandType = CommandType.Text;
                     cmd.CommandText = cmdText;
+                    cmd.Parameters.AddWithValue("@CompanyID", solState.CompanyID);
+                    cmd.Parameters.AddWithValue("@Quarter", solState.ReportingQuarter);
+                    cmd.Parameters.AddWithValue("@Year", solState.ReportingYear);
 
                     using (var adapter = new SqlDataAdapter(cmd))
                     {
