@@ -280,7 +280,7 @@ namespace Syvetix.SolEFileWizard
                             if (vb.Val == null || vb.Val.ToString().Trim() == String.Empty)
                             {
                                 if (vb2.DefaultValue != null)
-                                    vb2.Val = vb2.DefaultValue;
+                                    vb.Val = vb2.DefaultValue;
                             }
                             vb.Mark = true;
                         }
@@ -513,6 +513,7 @@ namespace Syvetix.SolEFileWizard
                     }
                     // The table is emptied before the headers are checked, so a rejected file
                     // still leaves gs1099 empty.
+                    this.WizButtonsDisableNext();
                     SqlUtils.ExecuteNonQuery("DELETE FROM gs1099", state.ConnectionString);
                     this.richTotal.Text = "";
 
