@@ -231,6 +231,8 @@ namespace Syvetix.SolEFileWizard
                 catch (Exception ex)
                 {
                     Logger.WriteToLog("Unable to export data.", ex);
+                    MessageBox.Show(ex.Message, "Error Extracting");
+                    WizButtonsDisableNext();
                 }
                 label2.Visible = false;
                 panUploading.Visible = false;
