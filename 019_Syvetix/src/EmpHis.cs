@@ -74,16 +74,16 @@ namespace Syvetix {
             if(smallerthan < 0) smallerthan = 0;
 
             // Day offsets become week slots from the quarter start; e.g. a period from day 8 to
-            // day 20 gives weeks 1 through 3.
+            // day 20 gives weeks 1 through 2.
             int startingWeek = biggerthan / 7;
-            int finishWeek = smallerthan / 7;
-            int offset = smallerthan % 7;
+            int finishWeek = (smallerthan + 1) / 7;
+            int offset = (smallerthan + 1) % 7;
 
             if(offset > 0) finishWeek = finishWeek + 1; //There are more weeks left over when we divided by 7..so  we need to count one more week
 
             //Second we need to mark these weeks as worked on
             try {
-                for(int i = startingWeek; i <= finishWeek; i++) {
+                for(int i = startingWeek; i < finishWeek; i++) {
                     // Days past the 13th week are dropped instead of overflowing the array.
                     if(i <= weeks.Length - 1)
                         weeks[i] = true;
