@@ -71,7 +71,7 @@ namespace Syvetix
 								FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(dynamicsExe);
 								if (fileVersion.FileMajorPart == 8)
 								{
-									MessageBox.Show("It was 8");
+									Debug.WriteLine("It was 8");
 									packNum = "406";
 									version = "2011";
 								}
