@@ -1142,8 +1142,8 @@ namespace Syvetix
                     }
                     else
                     {
-                        completeForm = new CompleteForm(this.FilingInfo.OutputDirectory + "\\completelist.xml");
-                        Logger.WriteToLog(string.Format("Found completelist at Second Location {0}", this.FilingInfo.OutputDirectory.ToString()));
+                        completeForm = new CompleteForm(this.OutputDirectory + "\\completelist.xml");
+                        Logger.WriteToLog(string.Format("Found completelist at Second Location {0}", this.OutputDirectory));
                     }
 
 					if (completeForm.CanBeShown)
