@@ -670,8 +670,7 @@ namespace Syvetix.WizardPages {
 					Logger.WriteToLog("Submitting employees to the WS to process.");
 					SSNVBatchID = ws2.SubmitSSNVBatch(ws.RegistrationInfo.ParentCompanyID, StandAloneFilerFactory.FactoryWebKey, cEIN, (WSBriefTypicaEmployee[])myEmps.ToArray(typeof(WSBriefTypicaEmployee)) );
 					Logger.WriteToLog("Have submitted SSNV employees; batch #" + SSNVBatchID);
-					// The state argument is ignored. The poller reads SSNVBatchID on each pass
-					// instead.
+					// The state argument carries the batch ID this poller follows.
 					ThreadPool.QueueUserWorkItem( new WaitCallback(CheckSSNVStatus), SSNVBatchID);  
 					
 				} catch (Exception e) {
@@ -746,7 +745,7 @@ namespace Syvetix.WizardPages {
 			/// This thread will wait and check and idle away until it's done, then it'll see the
 			/// results and update the display as needed
 			/// </summary>
-			/// <param name="o">Not Used</param>
+			/// <param name="o">The batch ID this poller follows</param>
 			private void CheckSSNVStatus(object o) {
 				//Sleep for 5 sec to allow other thread to start
 				try {
@@ -760,11 +759,11 @@ namespace Syvetix.WizardPages {
 				bool hadProblem = false;
 				while (true) {
 					try {
-						int batchID = SSNVBatchID;
+						int batchID = (int)o;
 						// The poller treats a visible or enabled Verify button as a cancel signal,
 						// so every path that re-shows bVerify also stops this loop at its next
 						// pass.
-						if (bVerify.Enabled || bVerify.Visible) {
+						if (bVerify.Enabled || bVerify.Visible || batchID != SSNVBatchID) {
 							//we must have cancelled
 							break;
 						}
