@@ -171,6 +171,10 @@ namespace Syvetix.StandAloneFiler
                     }
                 }
             }
+            else
+            {
+                File.Delete(Path.Combine(outputDirectory, "Errors.txt"));
+            }
 			
             if (!fatalErrorFound)
             {
