@@ -14,7 +14,7 @@ namespace Syvetix.Diskette
 		private System.Windows.Forms.Label labIntro;
 		/// <summary>
 		/// Maps each format string to its EFileOption. It is created once in the constructor and
-		/// kept across visits.
+		/// filled again, with the combo, on each setup.
 		/// </summary>
 		private System.Collections.Hashtable lookup;
 		private System.Windows.Forms.ComboBox comboMedia;
@@ -42,6 +42,7 @@ namespace Syvetix.Diskette
 
 			//populate combobox
 			comboMedia.Items.Clear();
+			this.lookup.Clear();
 
 			if (ws.EFileOptions != null)
 			{
