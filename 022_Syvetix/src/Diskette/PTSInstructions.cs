@@ -54,6 +54,7 @@ namespace Syvetix.Diskette
 				disketteSubmitterWizardState.SubmissionType);
 
 			// Loads an empty page before the HTML below is set.
+			this.wbInstructions.Navigating -= new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 			this.wbInstructions.Navigate("about:blank");
 			StringBuilder sb = new StringBuilder();
 
