@@ -596,7 +596,7 @@ namespace Syvetix.EEO
             string writeme = li.EstablishmentName.Replace(".", "").Replace(",", "").ToUpper().Trim();
             // A leading "THE" is moved to the end, so "THE ACME CO" becomes "ACME CO THE". Periods
             // and commas are removed first.
-            if (writeme.StartsWith("THE"))
+            if (writeme.StartsWith("THE "))
             {
                 writeme += " THE";
                 writeme = writeme.Substring(4).Trim();
