@@ -247,9 +247,13 @@ namespace Syvetix.StandAloneFiler
             string mediaLabelFilePath = Path.Combine(outputDirectory, "MediaLabel.txt");
             // The method is compared exactly and case-sensitively; any other value is handled as a
             // non-mailed filing.
+            MediaFilingSubmissionInfo mediaFilingSubmissionInfo = null;
             if (atlasEFilingSerialized.DefaultSubmissionMethod == "SNAILMAIL")
             {
-                MediaFilingSubmissionInfo mediaFilingSubmissionInfo = GALVADORMediaFilingSubmissionInfo.Where(m => m.AtlasEFilingID == atlasEFilingSerialized.AtlasID && atlasEFilingSerialized.SubmissionType != SubmissionType.Test).FirstOrDefault();
+                mediaFilingSubmissionInfo = GALVADORMediaFilingSubmissionInfo.Where(m => m.AtlasEFilingID == atlasEFilingSerialized.AtlasID && atlasEFilingSerialized.SubmissionType != SubmissionType.Test).FirstOrDefault();
+            }
+            if (mediaFilingSubmissionInfo != null)
+            {
                 if (mediaFilingSubmissionInfo.RequiredFileMedia == "CD or Diskette")//for some reason we are checking for diskette things by checking in this string, if we ever need to change this to a check for diskette only, this will have to be adjusted.
                 {
                     // The diskette option is added before the CD option, so it comes first in the
