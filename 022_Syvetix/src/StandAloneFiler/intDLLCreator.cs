@@ -188,6 +188,8 @@ namespace Syvetix.StandAloneFiler
                     }
                     try
                     {
+                        if (edit == null)
+                            edit = new Editor(outputFile, fiToBuild.RegistrationInfo.RegistrationKey, fiToBuild.RegistrationInfo.CompanyName, new TotalDelegate(retotalDelegate), Color.LemonChiffon, Color.PowderBlue, Color.FromKnownColor(KnownColor.Control), Color.Black);
                         edit.ShowDialog();
                         
                     }
@@ -196,6 +198,11 @@ namespace Syvetix.StandAloneFiler
                         Logger.WriteToLog(E5, "Error using the Advanced Mode Editor after registering OCX.");
                         throw new Exception("An error occurred while using the Advanced Mode Editor.", E5);
                     }
+                }
+                else
+                {
+                    Logger.WriteToLog(E, "Error using the Advanced Mode Editor.");
+                    throw new Exception("An error occurred while using the Advanced Mode Editor.", E);
                 }
             }
             catch (Exception E2)
