@@ -214,7 +214,17 @@ namespace Syvetix.Submitter.CommonPages
 			// Runs after the state defaults, so contact data in the input XML wins over the state,
 			// including values typed on an earlier visit. A missing attribute returns null, which
 			// empties that box.
-			loadContactInfo();
+			try
+			{
+				loadContactInfo();
+			}
+			catch (XmlException)
+			{
+				this.tbEmail.Text = ws.ContactEmail;
+				this.tbName.Text = ws.ContactName;
+				this.tbPhone.Text = ws.ContactPhone;
+				this.tbPhoneExt.Text = ws.ContactPhoneExt;
+			}
 
 			lbNextDir.Text = "Click 'Next' to submit your " + ws.SelectedEFileOption.SubType + " return.";
 		}//SetupPage
@@ -305,6 +315,8 @@ namespace Syvetix.Submitter.CommonPages
 			// Stops the reader from fetching external DTDs or entities.
 			reader.XmlResolver = null;
 			//parse input xml looking for relevant tax info
+			try
+			{
 			while (reader.Read())
 			{
 				if (reader.NodeType == System.Xml.XmlNodeType.Element)
@@ -345,7 +357,11 @@ namespace Syvetix.Submitter.CommonPages
 					}//else
 				}//if
 			}//while reader read
-			reader.Close();
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}//loadContactInfo
 	}
 }
