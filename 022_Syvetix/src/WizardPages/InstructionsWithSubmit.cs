@@ -323,7 +323,7 @@ namespace Syvetix.WizardPages {
 			if (probablyMedia) {
 				display = string.Format("<P><b>You can submit your {0} {1} {3} to the {2} agency following the instructions below.</b></P>", typeJur.JurisdictionName, ptsEngineSubmitterWizardState.type, ptsEngineSubmitterWizardState.agencyName, GetReturnOrPaymentString(ptsEngineSubmitterWizardState.submissiontype)) + instructionHtml;
 			}
-			if (instructionHtml.Contains("1095-C is not currently being accepted")) {
+			if (instructionHtml != null && instructionHtml.Contains("1095-C is not currently being accepted")) {
 				display = string.Format("<P><b>The {0} {1} is not currently being accepted by the {2} website.</b></P>", typeJur.JurisdictionName, ptsEngineSubmitterWizardState.type, ptsEngineSubmitterWizardState.agencyName);
 			}
 
