@@ -23,6 +23,7 @@ namespace Syvetix.WizardPages
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label lbDesc;
 		private System.Windows.Forms.Label lbError;
+		private string loadedInputXML = null;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -192,9 +193,13 @@ namespace Syvetix.WizardPages
             tbName.Text = ws.FilingInfo.ContactInfo.Name;
             tbPhone.Text = ws.FilingInfo.ContactInfo.Phone;
             tbPhoneExt.Text = ws.FilingInfo.ContactInfo.PhoneExt;
-            // This runs after the state values are copied in. When InputXML exists, its FormSet
-            // attributes replace them, and an absent attribute leaves that box empty.
-            loadContactInfo();
+            // This runs after the state values are copied in. The first time a given InputXML is seen,
+            // its FormSet attributes replace them; an absent attribute keeps the state value.
+            if (ws.FilingInfo.InputXML != loadedInputXML)
+            {
+                loadedInputXML = ws.FilingInfo.InputXML;
+                loadContactInfo();
+            }
 		}
 
 	
@@ -288,10 +293,10 @@ namespace Syvetix.WizardPages
                             // then stops reading.
                             if (xmlrdr.Name.ToUpper().IndexOf("FORMSET") != -1)
                             {
-                                this.tbName.Text = xmlrdr.GetAttribute("ContactName");
-                                this.tbPhone.Text = xmlrdr.GetAttribute("ContactPhone");
-                                this.tbPhoneExt.Text = xmlrdr.GetAttribute("ContactPhoneExt");
-                                this.tbEmail.Text = xmlrdr.GetAttribute("ContactEmail");
+                                this.tbName.Text = xmlrdr.GetAttribute("ContactName") ?? this.tbName.Text;
+                                this.tbPhone.Text = xmlrdr.GetAttribute("ContactPhone") ?? this.tbPhone.Text;
+                                this.tbPhoneExt.Text = xmlrdr.GetAttribute("ContactPhoneExt") ?? this.tbPhoneExt.Text;
+                                this.tbEmail.Text = xmlrdr.GetAttribute("ContactEmail") ?? this.tbEmail.Text;
                                 break;
                             }
 
