@@ -1177,10 +1177,10 @@ namespace Syvetix.GALVADOR
 		[Method]
 		public int CountLocalEmployeeColumn(string State, string LocalCode, string MunicipalityCode, string value)
 		{
-			// State is fixed to PA here, and the State argument goes unused.
+			// The State argument keys the local entity.
 			var ret = new List<LoopingDataEntityKey>()
 				{
-					new LoopingDataEntityKey("State","PA"),
+					new LoopingDataEntityKey("State",State),
 					new LoopingDataEntityKey("LocalCode",LocalCode),
 					new LoopingDataEntityKey("MunicipalityCode",MunicipalityCode),
 				};
