@@ -24,6 +24,20 @@ namespace Syvetix.GALVADOR
 
             return other.LocalCode == this.LocalCode && other.MunicipalityCode == this.MunicipalityCode;
         }
+
+        /// <summary>
+        /// Hash code built from both codes, so equal instances give equal hash codes.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (LocalCode == null ? 0 : LocalCode.GetHashCode());
+                hash = hash * 31 + (MunicipalityCode == null ? 0 : MunicipalityCode.GetHashCode());
+                return hash;
+            }
+        }
     }
 
     // Left out of the build: this repeat of the 004 data contract, standing in XmlDataProvider's
