@@ -172,6 +172,7 @@ namespace Syvetix.GALVADOR {
             }
           }
           catch (Exception exc) {
+            _ten99BoxMapping = null;
             throw;
           }
         }
@@ -188,9 +189,9 @@ namespace Syvetix.GALVADOR {
     private static Dictionary<string, string> FieldDataTypes {
       get {
         if (_fieldDataTypes == null) {
-          _fieldDataTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-
           DataProviderField[] fields = GALVADORWebService.Client.GetAllDataProviderFields();
+
+          _fieldDataTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
           foreach (var f in fields) {
             if (f.IsValue && !string.IsNullOrWhiteSpace(f.Name) && !string.IsNullOrWhiteSpace(f.DataType)) {
               _fieldDataTypes[f.Name] = f.DataType;
@@ -269,7 +270,7 @@ namespace Syvetix.GALVADOR {
         foreach (string p in parent.PrimaryKeys) {
           // Ancestor values are looked up before this element's inner content is read, so only
           // values from attributes (already stored) are available here.
-          string value = (string)GetValueOnMeOrInMyParents(p);
+          string value = Convert.ToString(GetValueOnMeOrInMyParents(p));
           AddData(p, value, true);
           _primaryKeysWithParentPrimaryKeys.Add(p);
         }
