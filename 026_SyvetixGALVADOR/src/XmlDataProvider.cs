@@ -1614,6 +1614,7 @@ namespace Syvetix.GALVADOR
                                     w.wZipExtension = emp.eZipExtension;
 
                                     worksiteIDWithSamePSDasHomePSD = w.WorksiteID;
+                                    worksitePSDs[w.WorksiteID] = w.wPSDCode;
                                 }
 
                                 var IsResident = IsResidentTax(local, effectivePSDInfo);
@@ -1683,9 +1684,8 @@ namespace Syvetix.GALVADOR
 
                                 var reportingJurisdiction = localWorksitePSDInfo.ReportingJurisdiction;
                                 // The fallback to the effective PSD's jurisdiction is taken only
-                                // when the worksite's ReportingJurisdiction literally equals the
-                                // DEFAULT_PSD code string.
-                                if (reportingJurisdiction == DEFAULT_PSD)
+                                // when the worksite's PSD code is DEFAULT_PSD.
+                                if (localWorksitePSDInfo.PSDCode == DEFAULT_PSD)
                                 {
                                     reportingJurisdiction = effectivePSDInfo.ReportingJurisdiction;
                                 }
