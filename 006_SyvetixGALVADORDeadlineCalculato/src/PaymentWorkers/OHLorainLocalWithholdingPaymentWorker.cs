@@ -38,9 +38,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
             {
                 FillWithQuarterlyReportingPeriodDates(liability);
 
-                // This branch calls DTGetLastDayOfNextMonth, while the other quarterly workers
-                // here call DTGetLastDayOfMonthAfterQuarter.
-                liability.DueDate = DTGetLastDayOfNextMonth(liability.TransactionDate);
+                liability.DueDate = DTGetLastDayOfMonthAfterQuarter(liability.TransactionDate);
                 liability.ExplanationDueDate = "Lorain quarterly withholding payments are due the last day of the month following the quarter.";
             }
             else if (liability.Frequency == "Monthly")
