@@ -17,11 +17,10 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
         public override void DetermineFrequencyForLiability(TaxWithheldTransaction liability)
         {
             string explanation;
-            // The figure is a monthly average, and it is what the explanation text prints as the
-            // period's liability.
-            decimal prevMonthsLiability = GetAverageMnthlyLiabilityOver12Months(liability.TransactionDate, liability.TJ, out explanation);
+            // The monthly average times 12, the liability over 12 months, is compared and printed.
+            decimal prevMonthsLiability = GetAverageMnthlyLiabilityOver12Months(liability.TransactionDate, liability.TJ, out explanation) * 12;
             
-            // Inclusive limit: an average of exactly 1200 is Quarterly, and 1200.01 is Monthly.
+            // Inclusive limit: exactly 1200 is Quarterly, and 1200.01 is Monthly.
             if (prevMonthsLiability <= 1200)
             {
                 liability.Frequency = "Quarterly";
