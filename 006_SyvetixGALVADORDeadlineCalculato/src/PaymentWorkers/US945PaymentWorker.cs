@@ -16,16 +16,15 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
 		}
 
 		/// <summary>
-		/// Three outcomes. Zero lookback liability is treated as having no records and gives
-		/// Monthly. A liability of 50,000 or less gives Monthly unless any single payroll has ever
-		/// exceeded 100,000. Anything above 50,000 gives Semi-Weekly.
+		/// Three outcomes. A liability of 50,000 or less, zero included, gives Monthly unless any
+		/// single payroll has ever exceeded 100,000. Anything above 50,000 gives Semi-Weekly.
 		/// </summary>
 		public override void DetermineFrequencyForLiability(TaxWithheldTransaction liability)
 		{
 			decimal liabilityAccu = this.GetFederal945LiabilityAcrossFederalLookBackPeriod(liability.TransactionDate);
 			// A zero total counts the same as having no lookback records, so new filers fall back
-			// to Monthly.
-			if (liabilityAccu == 0)
+			// to Monthly unless payroll history forces Semi-Weekly.
+			if (liabilityAccu == 0 && !this.payrollViewer.HasEverHadOverXLiabilityInAPayroll(liability.TJ, 100000, new System.DateTime(1900, 1, 1)))
 			{
 				//default monthly
 				liability.Frequency = "Monthly";
