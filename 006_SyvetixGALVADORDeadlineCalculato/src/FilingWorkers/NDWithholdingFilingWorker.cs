@@ -71,10 +71,11 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
                     res.FilingFrequency = "Quarterly";
                     res.ReportingPeriodName = DTGetQuarterNameWithSuffixAndYear(res.ReportingPeriodEnd);
                     break;
+                default:
+                    return null;
             }
 
-            // Any other frequency falls through and returns a result with no period or due date
-            // set.
+            // Any other frequency returns null from the switch above.
             return res;
 
         }
