@@ -58,11 +58,10 @@ namespace Syvetix.GALVADOR
                 decimal empCredit = -dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Credit");
                 decimal empReserveFund = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Reserve Fund");
                 decimal empSurcharge = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Surcharge");
-                // Fetched but not used in any row or in the sums below.
                 decimal empPrevUnderpayments = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Previous Underpayment");
-                // For example, tax 300, penalty 0, interest 2, surcharge 15 and reserve fund 30
-                // give 347, and a stored credit of -47 leaves 300 due.
-                decimal empOwed = empTax + empPenalty + empInterest + empSurcharge + empReserveFund;
+                // For example, tax 300, penalty 0, interest 2, surcharge 15 and reserve fund 30,
+                // with no underpayment, give 347, and a stored credit of -47 leaves 300 due.
+                decimal empOwed = empTax + empPenalty + empInterest + empSurcharge + empReserveFund + empPrevUnderpayments;
                 decimal empTotal = empOwed - empCredit;
 
                 decimal totalPaid = dataProvider.TotalPaymentHistory(companyID, atlasType, "Unemployment");

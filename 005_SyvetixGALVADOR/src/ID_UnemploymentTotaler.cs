@@ -57,9 +57,9 @@ namespace Syvetix.GALVADOR
                 // The credit is negated, then subtracted from the subtotal.
                 decimal empCredit = -dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Credit");
                 decimal empPrevUnderpayments = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Previous Underpayment");
-                // The subtotal covers tax and penalty only. For example, tax 120 and penalty 6
-                // give 126, and a stored credit of -10 leaves 116 due.
-                decimal empOwed = empTax + empPenalty;
+                // The subtotal covers tax, penalty and previous underpayment. For example, tax 120
+                // and penalty 6 give 126, and a stored credit of -10 leaves 116 due.
+                decimal empOwed = empTax + empPenalty + empPrevUnderpayments;
                 decimal empTotal = empOwed - empCredit;
 
                 decimal totalPaid = dataProvider.TotalPaymentHistory(companyID, atlasType, "Unemployment");

@@ -52,11 +52,11 @@ namespace Syvetix.GALVADOR
 
                 decimal empTax = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Employer");
                 decimal empPenalty = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Penalty");
-                // Fetched but not used in any row or in the total below.
                 decimal empPrevUnderpayments = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Previous Underpayment");
                 decimal empInterest = dataProvider.TotalLiability(companyID, atlasType, "Unemployment", "Interest");
-                // For example, tax 250, penalty 0 and interest 4 give an amount due of 254.
-                decimal empTotal = empTax + empPenalty + empInterest;
+                // For example, tax 250, penalty 0 and interest 4, with no underpayment, give an
+                // amount due of 254.
+                decimal empTotal = empTax + empPenalty + empInterest + empPrevUnderpayments;
 
                 decimal totalPaid = dataProvider.TotalPaymentHistory(companyID, atlasType, "Unemployment");
 
