@@ -78,8 +78,8 @@ namespace Syvetix.GALVADOR
                     decimal liabilityEmployeesWorkOutsideResidence = dataProvider.TotalEmployeesForLocalColumn(companyID, taxState, "US-PA-Philadelphia", "US-PA-PhiladelphiaCitySchoolDistrict/PhiladlephiaCity", "QuarterlyLocalTaxWithheld");
                     decimal liabilityEmployeesWorkInsideResidence = dataProvider.TotalEmployeesForLocalColumn(companyID, taxState, "US-PA-Philadelphia", "US-PA-Philadelphia(PhilCounty)", "QuarterlyLocalTaxWithheld");
 
-                    // Payments are totalled with no jurisdiction filter.
-                    decimal paymentDateRange = dataProvider.TotalPaymentHistory(companyID, null, "Withholding", null);
+                    // Payments are totalled for this jurisdiction only.
+                    decimal paymentDateRange = dataProvider.TotalPaymentHistory(companyID, galvadorJur, "Withholding", null);
 
                     totals.Add(new GALVADORTotal("Total Employees", numEmployees, companyID, TotalType.NumberOfEmployees));
                     totals.Add(new GALVADORTotal("Quarterly Local Wages (Resident)", liabilityResidence, companyID, TotalType.Custom));
