@@ -489,7 +489,7 @@ namespace Syvetix.Cosmos
 			else
 			{
 				string ret = ((BoxInfo) boxInfos["SIN"]).val;
-				if (ret.Trim().Length == 9)
+				if (ret != null && ret.Trim().Length == 9)
 				{
 					// Formats nine characters as 3-3-3 with spaces. For example, "123456789"
 					// becomes "123 456 789".
