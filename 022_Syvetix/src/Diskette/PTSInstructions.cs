@@ -61,7 +61,7 @@ namespace Syvetix.Diskette
 
 			string newInstructions = instructions;
 			// Case-sensitive check after trimming; any other text is wrapped in HTML tags.
-			if (!instructions.Trim().StartsWith("<HTML>"))
+			if (instructions == null || !instructions.Trim().StartsWith("<HTML>"))
 				newInstructions = "<HTML>" + instructions + "</HTML>";
 
 			// The @@ReportingDate token becomes the period end date in the current culture's short
