@@ -212,8 +212,7 @@ namespace Syvetix.Submitter.CommonPages
 			this.tbPhoneExt.Text = ws.ContactPhoneExt;
 
 			// Runs after the state defaults, so contact data in the input XML wins over the state,
-			// including values typed on an earlier visit. A missing attribute returns null, which
-			// empties that box.
+			// including values typed on an earlier visit. A missing attribute keeps the state value.
 			try
 			{
 				loadContactInfo();
@@ -325,10 +324,10 @@ namespace Syvetix.Submitter.CommonPages
 					if (reader.Name.ToUpper().IndexOf("FORMSET") != -1)
 					{
 						//get data from other xml files
-						this.tbName.Text = reader.GetAttribute("ContactName");
-						this.tbPhone.Text = reader.GetAttribute("ContactPhone");
-						tbPhoneExt.Text = reader.GetAttribute("ContactPhoneExt");
-						this.tbEmail.Text = reader.GetAttribute("ContactEmail");
+						this.tbName.Text = reader.GetAttribute("ContactName") ?? this.tbName.Text;
+						this.tbPhone.Text = reader.GetAttribute("ContactPhone") ?? this.tbPhone.Text;
+						tbPhoneExt.Text = reader.GetAttribute("ContactPhoneExt") ?? tbPhoneExt.Text;
+						this.tbEmail.Text = reader.GetAttribute("ContactEmail") ?? this.tbEmail.Text;
 						break;
 					}//if
 					else if (reader.Name == "Contact")
