@@ -244,7 +244,6 @@ namespace Syvetix.SolEFileWizard
             }
             else
             {
-                MessageBox.Show("Test it...");
                 lblTotals.Visible = false;
                 label2.Visible = false;
                 label2.Text = "Uploading Forms";
