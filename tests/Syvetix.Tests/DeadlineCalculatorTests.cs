@@ -78,6 +78,10 @@ namespace Syvetix.Tests
             once.Add(Federal, new DateTime(2005, 3, 4), 100000);
             once.Add(Federal, new DateTime(2012, 9, 14), 1000);
             Assert.Equal("Semi-Weekly", Schedule(once, Federal, null, new DateTime(2014, 7, 1))[0].underlyingTransactions[0].Frequency);
+            // Nothing in the lookback period, but that payroll over $100,000 long before.
+            InMemoryPayrollViewer onceOnly = Viewer();
+            onceOnly.Add(Federal, new DateTime(2005, 3, 4), 100000);
+            Assert.Equal("Semi-Weekly", Schedule(onceOnly, Federal, null, new DateTime(2014, 7, 1))[0].underlyingTransactions[0].Frequency);
 
             Assert.Throws<Exception>(() => Schedule(Viewer(), Federal, "Weekly", new DateTime(2014, 7, 1)));
         }
@@ -128,6 +132,12 @@ namespace Syvetix.Tests
 
             TypeJur form945 = new TypeJur("945", "US");
             Assert.Equal(new DateTime(2015, 1, 31), FilingWorker.GetFilingWorker(form945, viewer).GetNextFiling(form945, null, new DateTime(2013, 12, 31), DateTime.MinValue).FilingDueDateUTC);
+
+            // No 1099-MISC filed yet: this calendar year's return.
+            TypeJur misc = new TypeJur("1099-MISC", "US");
+            FilingWorkerCalculations first1099 = FilingWorker.GetFilingWorker(misc, viewer).GetNextFiling(misc, null, DateTime.MinValue, DateTime.MinValue);
+            Assert.Equal(new DateTime(DateTime.Now.Year, 1, 1), first1099.ReportingPeriodStart);
+            Assert.Equal(new DateTime(DateTime.Now.Year + 1, 3, 31), first1099.FilingDueDateUTC);
         }
 
         [Fact]

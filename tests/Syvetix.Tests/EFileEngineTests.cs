@@ -137,6 +137,10 @@ namespace Syvetix.Tests
             Assert.Contains("Quarterly State Wages\t$22,500.00", File.ReadAllText(Path.Combine(dir, "Totals.txt")));
             Assert.StartsWith("<PAWithholdingReturn><EIN>231234567</EIN><Name>", File.ReadAllText(Path.Combine(dir, "PA_WITHHOLDING.xml")));
             Assert.True(File.Exists(Path.Combine(dir, "Excel Output.xls")));
+
+            // A build without errors in the same folder leaves no errors behind.
+            GALVADORBuilder.WriteErrorsFilesParametersAndTotalsFromNewBuild(GALVADORCore.BuildForSelfSubmit(Payroll(), SubmissionType.Filing, 102, Q4Start, Q4End, SourceWorkspaceType.PTM), dir);
+            Assert.False(File.Exists(Path.Combine(dir, "Errors.txt")));
             Directory.Delete(dir, true);
         }
 

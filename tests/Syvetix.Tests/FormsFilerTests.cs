@@ -94,7 +94,7 @@ namespace Syvetix.Tests
         [Fact]
         public void MergeableXmlSplitsNamesAndAddressesAndFillsTheContact()
         {
-            string formset = "<FormSet ContactEmail=\"\"><NodeDefinitions><FormBox BoxID=\"FullName\">x</FormBox></NodeDefinitions><Form>"
+            string formset = "<FormSet ContactEmail=\"\" ContactName=\"\"><NodeDefinitions><FormBox BoxID=\"FullName\">x</FormBox></NodeDefinitions><Form>"
                 + "<FormBox BoxID=\"FullName\">Ana Maria de Souza</FormBox><FormBox BoxID=\"FullName\">Robert Diaz Jr</FormBox>"
                 + "<FormBox BoxID=\"eAddress3\">Springfield, IL 62704-1234</FormBox></Form></FormSet>";
             StringWriter sw = new StringWriter();
@@ -110,6 +110,7 @@ namespace Syvetix.Tests
                 return list.ToArray();
             };
             Assert.Equal("pat.jones@example.com", doc.DocumentElement.GetAttribute("ContactEmail"));
+            Assert.Equal("Pat Jones", doc.DocumentElement.GetAttribute("ContactName"));
             Assert.Equal(new[] { "Ana", "Robert" }, boxes("FirstName"));
             Assert.Equal(new[] { "Maria", "" }, boxes("MiddleName"));
             Assert.Equal(new[] { "de Souza", "Diaz" }, boxes("LastName"));

@@ -93,6 +93,16 @@ namespace Syvetix.Tests
             Assert.Contains("upload your contractor file for the period ending 12/31/2025", File.ReadAllText(Path.Combine(dir, "SubmissionInstructions.html")));
             Assert.Contains("Manual", File.ReadAllText(Path.Combine(dir, "GALVADORSubmissionCollection.xml")));
             Assert.True(finished);
+
+            // The service has no payment instructions for this filing: the page still shows.
+            UiDriver.Run(() =>
+            {
+                SubmitterWizard form = new SubmitterWizard("Contractor New Hire", "US-OH", new DateTime(2025, 12, 31), Registration, dir, "Payment", 109, "OH Contractor New Hire Report", "Ohio New Hire Reporting Center");
+                form.Show();
+                Wizard(form).ClickNextButton();
+                form.Close();
+            });
+            Assert.Contains("using the Ohio New Hire Reporting Center website", File.ReadAllText(Path.Combine(dir, "SubmissionInstructions.html")));
         }
     
         [Fact]

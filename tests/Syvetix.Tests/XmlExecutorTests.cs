@@ -60,6 +60,16 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void AWholeNumberTotalTakesAnAmountWithCents()
+        {
+            EFileCreatorText creator;
+            string file = Run("<ForEachSubmitter><Field><TotalForValidation Name=\"TotalStateWages\">12.50</TotalForValidation></Field></ForEachSubmitter>", out creator);
+
+            Assert.Equal("12.50", file);
+            Assert.Empty(creator.Errors);
+        }
+
+        [Fact]
         public void RequiredFieldsReportWhatIsMissing()
         {
             EFileCreatorText creator;
