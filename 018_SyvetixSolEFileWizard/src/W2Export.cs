@@ -231,6 +231,8 @@ namespace Syvetix.SolEFileWizard
                 catch (Exception ex)
                 {
                     Logger.WriteToLog("Unable to export data.", ex);
+                    MessageBox.Show(ex.Message, "Error Extracting");
+                    WizButtonsDisableNext();
                 }
                 label2.Visible = false;
                 panUploading.Visible = false;
@@ -242,7 +244,6 @@ namespace Syvetix.SolEFileWizard
             }
             else
             {
-                MessageBox.Show("Test it...");
                 lblTotals.Visible = false;
                 label2.Visible = false;
                 label2.Text = "Uploading Forms";

@@ -54,13 +54,14 @@ namespace Syvetix.Diskette
 				disketteSubmitterWizardState.SubmissionType);
 
 			// Loads an empty page before the HTML below is set.
+			this.wbInstructions.Navigating -= new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
 			this.wbInstructions.Navigate("about:blank");
 			StringBuilder sb = new StringBuilder();
 
 
 			string newInstructions = instructions;
 			// Case-sensitive check after trimming; any other text is wrapped in HTML tags.
-			if (!instructions.Trim().StartsWith("<HTML>"))
+			if (instructions == null || !instructions.Trim().StartsWith("<HTML>"))
 				newInstructions = "<HTML>" + instructions + "</HTML>";
 
 			// The @@ReportingDate token becomes the period end date in the current culture's short

@@ -212,9 +212,18 @@ namespace Syvetix.Submitter.CommonPages
 			this.tbPhoneExt.Text = ws.ContactPhoneExt;
 
 			// Runs after the state defaults, so contact data in the input XML wins over the state,
-			// including values typed on an earlier visit. A missing attribute returns null, which
-			// empties that box.
-			loadContactInfo();
+			// including values typed on an earlier visit. A missing attribute keeps the state value.
+			try
+			{
+				loadContactInfo();
+			}
+			catch (XmlException)
+			{
+				this.tbEmail.Text = ws.ContactEmail;
+				this.tbName.Text = ws.ContactName;
+				this.tbPhone.Text = ws.ContactPhone;
+				this.tbPhoneExt.Text = ws.ContactPhoneExt;
+			}
 
 			lbNextDir.Text = "Click 'Next' to submit your " + ws.SelectedEFileOption.SubType + " return.";
 		}//SetupPage
@@ -305,6 +314,8 @@ namespace Syvetix.Submitter.CommonPages
 			// Stops the reader from fetching external DTDs or entities.
 			reader.XmlResolver = null;
 			//parse input xml looking for relevant tax info
+			try
+			{
 			while (reader.Read())
 			{
 				if (reader.NodeType == System.Xml.XmlNodeType.Element)
@@ -313,10 +324,10 @@ namespace Syvetix.Submitter.CommonPages
 					if (reader.Name.ToUpper().IndexOf("FORMSET") != -1)
 					{
 						//get data from other xml files
-						this.tbName.Text = reader.GetAttribute("ContactName");
-						this.tbPhone.Text = reader.GetAttribute("ContactPhone");
-						tbPhoneExt.Text = reader.GetAttribute("ContactPhoneExt");
-						this.tbEmail.Text = reader.GetAttribute("ContactEmail");
+						this.tbName.Text = reader.GetAttribute("ContactName") ?? this.tbName.Text;
+						this.tbPhone.Text = reader.GetAttribute("ContactPhone") ?? this.tbPhone.Text;
+						tbPhoneExt.Text = reader.GetAttribute("ContactPhoneExt") ?? tbPhoneExt.Text;
+						this.tbEmail.Text = reader.GetAttribute("ContactEmail") ?? this.tbEmail.Text;
 						break;
 					}//if
 					else if (reader.Name == "Contact")
@@ -345,7 +356,11 @@ namespace Syvetix.Submitter.CommonPages
 					}//else
 				}//if
 			}//while reader read
-			reader.Close();
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}//loadContactInfo
 	}
 }
