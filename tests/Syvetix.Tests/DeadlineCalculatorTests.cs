@@ -9,8 +9,8 @@ using Xunit;
 namespace Syvetix.Tests
 {
     /// <summary>
-    /// The deadline calculator (006, 008): payment due dates (J17), filing due dates (J18),
-    /// deposit periods (J19), and the rules they rest on.
+    /// The deadline calculator (006, 008): payment due dates, filing due dates, deposit periods,
+    /// and the rules they rest on.
     /// </summary>
     public class DeadlineCalculatorTests
     {
@@ -34,7 +34,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J17_FederalMonthlyPaymentIsDueThe15thMovedPastWeekendAndHoliday()
+        public void FederalMonthlyPaymentIsDueThe15thMovedPastWeekendAndHoliday()
         {
             // Jan 2014 checks are due Sat Feb 15; Sun 16 and Mon 17 (Presidents' Day) follow.
             PaymentSchedule schedule = Schedule(Viewer(), Federal, null, new DateTime(2014, 1, 10), new DateTime(2014, 1, 25));
@@ -113,7 +113,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J18_NextFilingOfAReturn()
+        public void NextFilingOfAReturn()
         {
             TypeJur nc = new TypeJur("Withholding", "US-NC");
             InMemoryPayrollViewer viewer = Viewer();
@@ -141,7 +141,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J19_WeeklyAndSemiWeeklyPeriodsOfAQuarter()
+        public void WeeklyAndSemiWeeklyPeriodsOfAQuarter()
         {
             DateTime start = new DateTime(2014, 1, 1), end = new DateTime(2014, 3, 31);
             List<DatePeriod> weekly = new WeeklySchedule("US-NJ", start, end).Periods;

@@ -11,7 +11,7 @@ using Xunit;
 namespace Syvetix.Tests
 {
     /// <summary>
-    /// The e-file engine (J9 build, J10 validate, J11 filing-team calls) against the web-service stand-in,
+    /// The e-file engine (build, validate, the filing team's calls) against the web-service stand-in,
     /// on the payroll in data/efile-payroll.xml (one company, Q4 2025 and the year 2025).
     /// </summary>
     public class EFileEngineTests

@@ -34,7 +34,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J8_ListsTheFilingsOfThePayrollButNotTheUnlicensedOnes()
+        public void ListsTheFilingsOfThePayrollButNotTheUnlicensedOnes()
         {
             FilerTests.NewDataDirectory();
             WizardPage first = null;
@@ -54,7 +54,7 @@ namespace Syvetix.Tests
         }
     
         [Fact]
-        public void J8_AFilingBuildsFromTheListingAndItsSubmissionOpensTheSubmitterWizard()
+        public void AFilingBuildsFromTheListingAndItsSubmissionOpensTheSubmitterWizard()
         {
             FilerTests.NewDataDirectory();
             string built = null;
@@ -89,7 +89,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J16_AnEditFilesFilingStaysInAdvancedModeOnTheListing()
+        public void AnEditFilesFilingStaysInAdvancedModeOnTheListing()
         {
             FilingInfo edited = new FilingInfo { SpecGroup = new SpecGroup("Suta", "Quarterly", "OH"), EditFile = "merged.xml", FromHistory = true, AdvancedMode = true, ActualCompanyName = "Susquehanna Gear Co", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };
             var asked = UiDriver.Run(() =>

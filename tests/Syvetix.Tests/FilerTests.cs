@@ -25,7 +25,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J15_OldPathCreatorsBuildThroughFileBuilder()
+        public void OldPathCreatorsBuildThroughFileBuilder()
         {
             NewDataDirectory();
             FilingInfo fi = new FilingInfo { SpecGroup = new SpecGroup("EEO", "EEO-1", "US"), InputXML = Data("eeo-payroll.xml"), ActualCompanyName = "The Keystone Widgets Inc.", RepDate = new DateTime(2025, 12, 31) };
@@ -59,7 +59,7 @@ namespace Syvetix.Tests
         }
     
         [Fact]
-        public void J16_HistoryEntryPointsReopenASavedBuild()
+        public void HistoryEntryPointsReopenASavedBuild()
         {
             string data = NewDataDirectory();
             FilingInfo fi = new FilingInfo { SpecGroup = new SpecGroup("EEO", "EEO-1", "US"), InputXML = Data("eeo-payroll.xml"), ActualCompanyName = "The Keystone Widgets Inc.", RepDate = new DateTime(2025, 12, 31), RegistrationInfo = SubmitterTests.Registration };

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Syvetix.Tests
 {
-    // J21: the forms filers against the web-service stand-in that test.sh starts.
+    // The forms filers against the web-service stand-in that test.sh starts.
     public class FormsFilerTests
     {
         static CompanyInfo Contact()

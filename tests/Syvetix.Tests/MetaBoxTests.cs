@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Syvetix.Tests
 {
-    // J22: the example form EX-1, from the MagNET stand-in that test.sh starts.
+    // MetaBox with the example form EX-1, from the MagNET stand-in that test.sh starts.
     public class MetaBoxTests
     {
         static BoxInfo Box(string id, float py, string format, string factor, string equation, string minvalue)

@@ -26,7 +26,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J13_VerifiesTheEmployeesAndWritesTheProblemReport()
+        public void VerifiesTheEmployeesAndWritesTheProblemReport()
         {
             string data = FilerTests.NewDataDirectory();
             var state = new StandAloneFilerWizardState { XmlFile = FilerTests.Data("efile-wizard-payroll.xml"), RegistrationInfo = SubmitterTests.Registration };

@@ -80,7 +80,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J2_TheCenterStartsTheWizardForTheLogonsCompany()
+        public void TheCenterStartsTheWizardForTheLogonsCompany()
         {
             var captions = UiDriver.Run(() => Program.Main(Args("AcmeApp", "0010")));
             Assert.Equal(new[] { "E-File Wizard" }, captions);
@@ -90,7 +90,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J3_AnnualW2WalksPinStateIdsAndLocalMappingToExport()
+        public void AnnualW2WalksPinStateIdsAndLocalMappingToExport()
         {
             var pages = new List<string>();
             string refused = null;
@@ -171,7 +171,7 @@ namespace Syvetix.Tests
         }
     
         [Fact]
-        public void J3_1099FromDynamicsSLWithDefaultClassAndBoxMaps()
+        public void Annual1099FromDynamicsSLWithDefaultClassAndBoxMaps()
         {
             var pages = new List<string>();
             object[] types = null;
@@ -251,7 +251,7 @@ namespace Syvetix.Tests
         /// saved rows again when the page is set up again.
         /// </summary>
         [Fact]
-        public void J3_TheMapperStoresTheChosenBoxAndKeepsTheSavedOnes()
+        public void TheMapperStoresTheChosenBoxAndKeepsTheSavedOnes()
         {
             var data = new DataTable();
             data.Columns.Add("SolBox");
@@ -299,7 +299,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J4_QuarterlySutaReportOptionsAnd941ToExport()
+        public void QuarterlySutaReportOptionsAnd941ToExport()
         {
             var pages = new List<string>();
             int sutaRows = 0;
@@ -378,7 +378,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J5_OtherFilingsNewHireSsnvAnd401kToExport()
+        public void OtherFilingsNewHireSsnvAnd401kToExport()
         {
             var pages = new List<string>();
             string lastMapped = null;
@@ -432,7 +432,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J5_NewHireExportsTheHiresOfTheRange()
+        public void NewHireExportsTheHiresOfTheRange()
         {
             var pages = new List<string>();
             XDocument xml = null;
@@ -459,7 +459,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J6_J7_HostCallsAnswerFromTheCompanyDatabase()
+        public void HostCallsAnswerFromTheCompanyDatabase()
         {
             string sql = Path.Combine(StandIn.NewFolder(), "update.sql");
             File.WriteAllText(sql, "CREATE TABLE gsUpdateCheck (Applied int)\nGO\nINSERT INTO gsUpdateCheck VALUES (1)\nGO\n");
@@ -499,10 +499,10 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J6_W2FormsUploadTheCompressedExportAndStartTheImport()
+        public void W2FormsUploadTheCompressedExportAndStartTheImport()
         {
             // Under Mono the forms client's base class swaps the domain's configuration for the web
-            // one (mono/mono#20205), after which no setting reads: it runs in a domain of its own.
+            // one, after which no setting reads: it runs in a domain of its own.
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             AppDomain domain = AppDomain.CreateDomain("W2Export", null, setup);
             try
@@ -543,7 +543,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J6_1099FormsPortionEndsInTheExportAndItsFinalXml()
+        public void Forms1099PortionEndsInTheExportAndItsFinalXml()
         {
             var pages = new List<string>();
             XDocument xml = null;
@@ -584,7 +584,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J3_1099FromATabDelimitedFile()
+        public void Annual1099FromATabDelimitedFile()
         {
             string file = Path.Combine(StandIn.NewFolder(), "vendors.tab");
             File.WriteAllText(file, "VendorID\tTIN\tVendor Name\tAddress\tCity\tState\tZip\t1099 Type\tBox1\tBox7\n"

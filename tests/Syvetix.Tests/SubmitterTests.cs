@@ -41,7 +41,7 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void J14_CDSubmissionWritesTheFileAndShowsTheLabel()
+        public void CDSubmissionWritesTheFileAndShowsTheLabel()
         {
             EFileOption cd = new EFileOption { Format = "CD", SpecID = 42, JurisdictionAbbr = "OH", TaxType = "Suta", SubType = "Quarterly", AgencyInfo = new AgencyInfo { Name = "OH Department of Job and Family Services", Address1 = "PO Box 182413", Address2 = "Columbus OH 43218" } };
             FilerTests.NewDataDirectory();
@@ -76,7 +76,7 @@ namespace Syvetix.Tests
         }
     
         [Fact]
-        public void J14_OnlineSubmissionShowsTheInstructionsAndRecordsTheSubmission()
+        public void OnlineSubmissionShowsTheInstructionsAndRecordsTheSubmission()
         {
             string dir = Path.Combine(FilerTests.NewDataDirectory(), "built");
             Directory.CreateDirectory(dir);
@@ -106,7 +106,7 @@ namespace Syvetix.Tests
         }
     
         [Fact]
-        public void J14_FireSubmissionUploadsAndItsHistoryShowsTheStatus()
+        public void FireSubmissionUploadsAndItsHistoryShowsTheStatus()
         {
             EFileOption auto = new EFileOption { Format = "AUTO", SpecID = 77, JurisdictionAbbr = "US", TaxType = "1099", SubType = "MISC" };
             EFileOption fire = new EFileOption { Format = "FIRE", SpecID = 78, JurisdictionAbbr = "US", TaxType = "1099", SubType = "MISC" };
@@ -138,7 +138,7 @@ namespace Syvetix.Tests
         }
     
         [Fact]
-        public void J14_MailedNewBuildGoesOnTheChosenMediaWithItsLabelAndForms()
+        public void MailedNewBuildGoesOnTheChosenMediaWithItsLabelAndForms()
         {
             string dir = Path.Combine(FilerTests.NewDataDirectory(), "941");
             Directory.CreateDirectory(dir);
