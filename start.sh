@@ -44,14 +44,14 @@ case "${1:-}" in
         mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
     payments|filings|periods)
-        # The deadline calculator examples (J17, J18, J19).
+        # The deadline calculator examples: payment due dates, filing due dates, deposit periods.
         case "$1" in payments) e=PaymentDueDates;; filings) e=FilingDueDates;; periods) e=DepositPeriods;; esac
         dotnet build examples/$e/$e.csproj -c Release -nologo -v q >/dev/null || exit 1
         [ "$e" = DepositPeriods ] || start_webservices
         mono examples/$e/bin/Release/net48/$e.exe
         ;;
     filingteam)
-        # J11 example against the web-service stand-in: ./start.sh filingteam [payroll.xml [atlasID]]
+        # The filing team's engine calls, against the web-service stand-in: ./start.sh filingteam [payroll.xml [atlasID]]
         dotnet build examples/FilingTeam/FilingTeam.csproj -c Release -nologo -v q || exit 1
         shift
         start_webservices
@@ -70,14 +70,14 @@ case "${1:-}" in
         MONO_PATH="$PWD" mono /usr/lib/mono/4.5/installutil.exe ZCustomInstaller.dll
         ;;
     metabox|formsfilers)
-        # The example hosts of the on-screen forms (J22) and the forms filers (J21).
+        # The example hosts of the on-screen forms and of the forms filers.
         name=$([ "$1" = metabox ] && echo MetaBox || echo FormsFilers)
         dotnet build examples/$name/${name}Example.csproj -c Release -nologo -v q || exit 1
         start_webservices
         mono examples/$name/bin/Release/net48/${name}Example.exe
         ;;
     center)
-        # J6, J7, J16: the Center's calls of the SL wizard and the e-file wizard, one command a run
+        # The Center's calls of the SL wizard and the e-file wizard, one command a run
         dotnet build examples/CenterHost/CenterHost.csproj -c Release -nologo -v q >/dev/null || exit 1
         shift
         sqlserver

@@ -1,4 +1,4 @@
-// Example host for J6, J7 and J16: the Tax Filing Center's part. It logs on to a Dynamics SL
+// Example host of the Tax Filing Center's part. It logs on to a Dynamics SL
 // company as the Center does (the logon's 7 arguments to SolEFileWizard.Init, the registration
 // through SyvetixCenter's Program.GetRegistration, SetRegistration, SetParentCompanyID), then runs
 // one command of the wizard's host API or of the e-file wizard's entry points and prints what came

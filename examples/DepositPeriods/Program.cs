@@ -1,4 +1,4 @@
-// J19 example: the caller's part of 008. It splits the first quarter of 2014 into New Jersey's
+// Example: the caller's part of 008. It splits the first quarter of 2014 into New Jersey's
 // weekly and Pennsylvania's semi-weekly deposit periods and prints them.
 using System;
 using System.Collections.Generic;

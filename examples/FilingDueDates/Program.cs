@@ -1,4 +1,4 @@
-// J18 example: the caller's part of FilingWorker. For each return it names the period of the
+// Example: the caller's part of FilingWorker. For each return it names the period of the
 // last one filed and prints the next return's period and due date.
 using System;
 using Syvetix.GALVADOR.DeadlineCalculator;

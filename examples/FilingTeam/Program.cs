@@ -1,4 +1,4 @@
-// Example (J11): what the filing team does with one filing, through GALVADORCore: validate the
+// Example: what the filing team does with one filing, through GALVADORCore: validate the
 // user's data (the totals they sign off on are cached), approve it, build it for submission (the
 // build must match what was approved), submit a build, look up statuses and cancel.
 // Usage: FilingTeam.exe payroll.xml [atlasID]

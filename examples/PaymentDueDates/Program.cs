@@ -1,4 +1,4 @@
-// J17 example: the caller's part of PaymentWorker. It makes a payroll, asks the worker of each
+// Example: the caller's part of PaymentWorker. It makes a payroll, asks the worker of each
 // tax for the payment schedule of some liabilities and prints the due dates with their reasons.
 using System;
 using System.Collections.Generic;
