@@ -266,7 +266,7 @@ namespace Syvetix.SolEFileWizard
 				PeldaRelSoapClient service = new TalveNix.PeldaRelSpace.PeldaRelSoapClient();
                 Ten99Box[] newbox = service.GetTen99Boxes("YOUR_SERVICE_KEY",state.ReportingYear);
 
-                //bug 8540 make sure 1099 MISC does not appear by default in the list (the loop below leaves it out)
+                //make sure 1099 MISC does not appear by default in the list (the loop below leaves it out)
                 Ten99Box[] ten99boxes = newbox;
 
                 // An empty box list means no 1099 types exist for the year, so the page stops with
@@ -362,7 +362,7 @@ namespace Syvetix.SolEFileWizard
 			}
 			else
 			{
-				// Bug 8238 hardcode to MISC if overrides are turned off
+				// hardcode to MISC if overrides are turned off
 				state.Ten99DefaultType = "MISC";
 			}
 			// The remap answer is stored on both paths, whatever the override answer was.

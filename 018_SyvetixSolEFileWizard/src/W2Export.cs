@@ -85,7 +85,7 @@ namespace Syvetix.SolEFileWizard
                     using (XmlTextReader xr = new XmlTextReader(strmXMLFile))
                     {
                         //Concept - When we find a node with a W2TaxData access we can get the FederalWages.  If federal wages is not enough to 
-                        //          generate a form don't count any of the withheld.  The bug for this said that we should instead mess with the PSW2 
+                        //          generate a form don't count any of the withheld.  Another option was to instead mess with the PSW2 
                         //          settings, but that didn't seem like a good idea since those are plainly labeled.
                         bool federalWagesZeroed = false;
                         // Totals come from one forward pass over the exported XML, so each

@@ -24,7 +24,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
 
         protected override FilingWorkerCalculations GetFilingWorkerCalculations(TypeJur tj, string frequencyOfPaymentAssociatedWithThisFiling, DateTime lastReportedThroughPeriodEnding, DateTime lastCheckDate)
         {
-            //Bug 25326 - We need tq verify that there is an E-Filing in Atlas for the TJ, and if there isn't we don't consider the TJ supported
+            //We need to verify that there is an E-Filing in Atlas for the TJ, and if there isn't we don't consider the TJ supported
             EFiling atlasFiling = Main.GetSpecificAtlasFilingInformationFor(tj, frequencyOfPaymentAssociatedWithThisFiling);
 
             // Unlike the local workers, a filing unknown to the lookup raises an exception here

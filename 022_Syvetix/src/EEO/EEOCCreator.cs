@@ -639,7 +639,6 @@ namespace Syvetix.EEO
             if (es.CompanyInformation.Contact == null)
                 throw new UserFriendlyException("The Contact Name must be filled in for " + es.CompanyInformation.CompanyName);
             sw.Write(SizeString(es.CompanyInformation.Contact.Replace(",", "").Replace(".", ""), 35, "Contact Name"));
-            //Updated WORKFLOW-671
             sw.Write(SizeString(li.Phone != null ? li.Phone.Replace("-", "").Replace(".", "") : null , 10, "Company Phone for " + li.EstablishmentName + " (" + li.LocationID + ")"));
             sw.Write(SizeString(es.CompanyInformation.Email, 40, "Company Email", true));
 
@@ -648,7 +647,7 @@ namespace Syvetix.EEO
             bool isGenuine = (StatusCode == 2 || StatusCode == 1);
 
 
-            //Start Job Information Update WORKFLOW-703 12/15/2012
+            //Job Information
             //Headings are removed and modified to increase spacing between inputs. 
             for (JobClassification jc = JobClassification.ExecutiveOrSeniorManagers; jc <= JobClassification.UnskilledLaborers; jc++)
             {
