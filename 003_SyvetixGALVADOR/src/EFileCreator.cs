@@ -3081,12 +3081,12 @@ namespace Syvetix.GALVADOR
                     if (rts.ContainsKey(key))
                     {
                         //found a matching liability row, so fill in the payment information
-                        Dictionary<string, object> hasRow = rts[key];
+                        Dictionary<string, object> liabilityRow = rts[key];
                         // When several payments share one paid-through date, each later one
                         // overwrites the previous, so only the last payment is kept.
-                        hasRow["PaymentAmount"] = paymentAmount;
-                        hasRow["LiabilityPaidThroughDate"] = liabilityPaidThroughDate;
-                        hasRow["PaymentDate"] = paymentDate;
+                        liabilityRow["PaymentAmount"] = paymentAmount;
+                        liabilityRow["LiabilityPaidThroughDate"] = liabilityPaidThroughDate;
+                        liabilityRow["PaymentDate"] = paymentDate;
                     }
                     else
                     {

@@ -55,8 +55,8 @@ namespace Syvetix.GALVADOR
 
             if (validateAfterFileBuild)
             {          
-                string cultureInfoNumber = Thread.CurrentThread.CurrentCulture.ToString();
-                NumberFormatInfo provider = new CultureInfo(cultureInfoNumber).NumberFormat;
+                string cultureName = Thread.CurrentThread.CurrentCulture.ToString();
+                NumberFormatInfo provider = new CultureInfo(cultureName).NumberFormat;
                 // Pattern 1 shows negative currency as a leading minus, for example -$5.00, so the
                 // sign is clear in the message.
                 provider.CurrencyNegativePattern = 1;            

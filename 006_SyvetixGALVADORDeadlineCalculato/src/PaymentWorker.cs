@@ -468,8 +468,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator
             // Example: Aug 10 gives a quarter start of Jul 1. The day before is Jun 30, whose
             // quarter starts Apr 1, so the range is Apr 1 to Jul 1.
             var dateOfFirstOfLastQuarterWeWantToGrab = DTGetFirstDayOfQuarter(dateOfFirstDayOfThisQuarter.AddDays(-1));
-            decimal monthLiability = (decimal)payrollViewer.GetPaymentLiability(TJ, dateOfFirstOfLastQuarterWeWantToGrab, dateOfFirstDayOfThisQuarter);
-            return monthLiability;
+            decimal lastQuarterLiability = (decimal)payrollViewer.GetPaymentLiability(TJ, dateOfFirstOfLastQuarterWeWantToGrab, dateOfFirstDayOfThisQuarter);
+            return lastQuarterLiability;
         }
 
         protected decimal GetLastCalendarYearLiability(System.DateTime transaction, TypeJur TJ)
@@ -483,8 +483,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator
         {
             // Covers one year back from the transaction date through the end of the transaction
             // day.
-            decimal monthLiability = (decimal)payrollViewer.GetPaymentLiability(TJ, transaction.Date.AddYears(-1), transaction.Date.AddDays(1));
-            return monthLiability;
+            decimal last12MonthLiability = (decimal)payrollViewer.GetPaymentLiability(TJ, transaction.Date.AddYears(-1), transaction.Date.AddDays(1));
+            return last12MonthLiability;
         }
 
         /// <summary>
@@ -923,8 +923,8 @@ namespace Syvetix.GALVADOR.DeadlineCalculator
         protected decimal GetQTDLiability(System.DateTime transaction, TypeJur TJ)
         {
             // Quarter-to-date includes the transaction day.
-            decimal mtdLiability = (decimal)payrollViewer.GetPaymentLiability(TJ, DTGetFirstDayOfQuarter(transaction), transaction.Date.AddDays(1));
-            return mtdLiability;
+            decimal qtdLiability = (decimal)payrollViewer.GetPaymentLiability(TJ, DTGetFirstDayOfQuarter(transaction), transaction.Date.AddDays(1));
+            return qtdLiability;
         }
 
         #endregion

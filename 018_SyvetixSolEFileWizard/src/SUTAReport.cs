@@ -634,10 +634,10 @@ namespace Syvetix.SolEFileWizard
                 string toolTip = "";
                 // An id made of the state abbreviation plus D1 or D2, for example "CAD1", is
                 // flagged as a likely state income tax code.
-                var nonUnemploymentception1 = stateabbr + "D1";
-                var nonUnemploymentception2 = stateabbr + "D2";
+                var incomeTaxLikeCode1 = stateabbr + "D1";
+                var incomeTaxLikeCode2 = stateabbr + "D2";
 
-                if (sutaid == nonUnemploymentception1 || sutaid == nonUnemploymentception2)
+                if (sutaid == incomeTaxLikeCode1 || sutaid == incomeTaxLikeCode2)
                 {
                     bWarning = true;
                     toolTip =

@@ -683,8 +683,8 @@ namespace Syvetix.SolEFileWizard
 
 			if(validforthis)
 			{
-				SolVersion solver = new SolVersion(ConnectionString);
-				string version = solver.Version;
+				SolVersion solVersion = new SolVersion(ConnectionString);
+				string version = solVersion.Version;
 				// A differing database version is reported only once SetParentCompanyID has set an
 				// id above 0, since the default is -1.
 				if(version != packageversion)

@@ -1685,7 +1685,7 @@ namespace Syvetix.GALVADOR
 				}
 
 			}
-			EParameter isEparameter = null;
+			EParameter eParameter = null;
 			// An EParameter is only considered when no loop owns the field. A loop column with the
 			// same name takes precedence.
 			if (parentDataEntity == null && EParameters.ContainsKey(value))
@@ -1697,7 +1697,7 @@ namespace Syvetix.GALVADOR
 					Fields = EParameters.Select(s => s.Key).ToList(),
 					StackLevel = -1,
 				};
-				isEparameter = (EParameter)EParameters[value];
+				eParameter = (EParameter)EParameters[value];
 			}
 			// If no entity claims the field, it is tagged to the innermost loop. Outside any loop
 			// it is tagged to "Unknown", so the field is still listed.
@@ -1736,14 +1736,14 @@ namespace Syvetix.GALVADOR
 
 			// EParameter metadata overrides the mapping. An EParameter is never a total, and it is
 			// required only when it is neither optional nor global.
-			if (isEparameter != null)
+			if (eParameter != null)
 			{
-				utilizedData.DataType = isEparameter.DataType;
-				utilizedData.IsRequired = !isEparameter.IsOptional && !isEparameter.IsGlobal;
+				utilizedData.DataType = eParameter.DataType;
+				utilizedData.IsRequired = !eParameter.IsOptional && !eParameter.IsGlobal;
 				utilizedData.IsTotal = false;
 				// Global EParameters are dropped before they are stored, so they never reach
 				// UtilizedData.
-				if (isEparameter.IsGlobal)
+				if (eParameter.IsGlobal)
 					return null;
 
 

@@ -2851,7 +2851,7 @@ namespace Syvetix.GALVADOR
 
                 // Pennsylvania codes other than Philadelphia are replaced by the companies'
                 // combined Act 32 reporting jurisdictions, only when at least one was removed.
-                int numPALocalsRemoved = toReturn.RemoveAll(a32 => a32.StartsWith("US-PA-") && a32 != "US-PA-Philadelphia");
+                int numPALocalsRemoved = toReturn.RemoveAll(jurisdiction => jurisdiction.StartsWith("US-PA-") && jurisdiction != "US-PA-Philadelphia");
 
                 if (numPALocalsRemoved > 0)
                 {
@@ -2905,8 +2905,8 @@ namespace Syvetix.GALVADOR
                 foreach (var xcompany in companies)
                 {
                     var company = (XmlCompanyData)xcompany;
-                    List<string> hqrj = company.GetCompanyStorage("HQReportingJurisdiction");
-                    if (hqrj == null || hqrj.Count == 0)
+                    List<string> hqReportingJurisdictions = company.GetCompanyStorage("HQReportingJurisdiction");
+                    if (hqReportingJurisdictions == null || hqReportingJurisdictions.Count == 0)
                     {
                         List<string> mainreportingjurisdiction = company.GetCompanyStorage("MainReportingJurisdiction");
                         if (mainreportingjurisdiction != null && mainreportingjurisdiction.Count > 0)
@@ -2917,7 +2917,7 @@ namespace Syvetix.GALVADOR
                     }
                     else
                     {
-                        toReturn.AddRange(hqrj);
+                        toReturn.AddRange(hqReportingJurisdictions);
                     }
 
                 }
@@ -2938,7 +2938,7 @@ namespace Syvetix.GALVADOR
                     toReturn.AddRange(company.GetCompanyStorage("MonthlyLocalW2LocalCodes"));
                 }
 
-                int numPALocalsRemoved = toReturn.RemoveAll(a32 => a32.StartsWith("US-PA-") && a32 != "US-PA-Philadelphia");
+                int numPALocalsRemoved = toReturn.RemoveAll(jurisdiction => jurisdiction.StartsWith("US-PA-") && jurisdiction != "US-PA-Philadelphia");
 
                 if (numPALocalsRemoved > 0)
                 {

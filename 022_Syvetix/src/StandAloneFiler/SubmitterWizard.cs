@@ -258,18 +258,18 @@ namespace Syvetix.StandAloneFiler
                 {
                     // The diskette option is added before the CD option, so it comes first in the
                     // options array.
-                    EFileOption efo4mwds = new EFileOption();
-                    efo4mwds.Format = "Diskette";
-                    efo4mwds.JurisdictionAbbr = atlasEFilingSerialized.CrmJurisdiction;
-                    efo4mwds.TaxType = atlasEFilingSerialized.CrmMagMediaType;
-                    efo4mwds.SubType = atlasEFilingSerialized.CrmSubType;
-                    efo4mwds.AgencyInfo = new AgencyInfo();
-                    efo4mwds.AgencyInfo.Name = mediaFilingSubmissionInfo.AddressLabelLine1;
-                    efo4mwds.AgencyInfo.Address1 = mediaFilingSubmissionInfo.AddressLabelLine2;
-                    efo4mwds.AgencyInfo.Address2 = mediaFilingSubmissionInfo.AddressLabelLine3;
-                    efo4mwds.AgencyInfo.Address3 = mediaFilingSubmissionInfo.AddressLabelLine4;
-                    efo4mwds.AgencyInfo.Address4 = mediaFilingSubmissionInfo.AddressLabelLine5;
-                    eFileOptions.Add(efo4mwds);
+                    EFileOption mediaOption = new EFileOption();
+                    mediaOption.Format = "Diskette";
+                    mediaOption.JurisdictionAbbr = atlasEFilingSerialized.CrmJurisdiction;
+                    mediaOption.TaxType = atlasEFilingSerialized.CrmMagMediaType;
+                    mediaOption.SubType = atlasEFilingSerialized.CrmSubType;
+                    mediaOption.AgencyInfo = new AgencyInfo();
+                    mediaOption.AgencyInfo.Name = mediaFilingSubmissionInfo.AddressLabelLine1;
+                    mediaOption.AgencyInfo.Address1 = mediaFilingSubmissionInfo.AddressLabelLine2;
+                    mediaOption.AgencyInfo.Address2 = mediaFilingSubmissionInfo.AddressLabelLine3;
+                    mediaOption.AgencyInfo.Address3 = mediaFilingSubmissionInfo.AddressLabelLine4;
+                    mediaOption.AgencyInfo.Address4 = mediaFilingSubmissionInfo.AddressLabelLine5;
+                    eFileOptions.Add(mediaOption);
                 }
 
                 EFileOption efo = new EFileOption();
@@ -667,13 +667,13 @@ td { padding: 2px 5px; }
 
                 List<string> companyNames = new List<string>();
 
-                foreach (GALVADORTotal ccttt in ct)
+                foreach (GALVADORTotal companyTotal in ct)
                 {
                     // The company name is the text between the leading '[' and the first ']', so
                     // "[ABC] Wages" yields "ABC". Every total name that starts with '[' needs a
                     // ']' after it. Duplicates collapse, and companies keep the order they were
                     // first seen.
-                    string companyName = ccttt.TotalName.Substring(1, ccttt.TotalName.IndexOf(']') - 1);
+                    string companyName = companyTotal.TotalName.Substring(1, companyTotal.TotalName.IndexOf(']') - 1);
                     if (!companyNames.Contains(companyName))
                     {
                         companyNames.Add(companyName);
@@ -708,8 +708,8 @@ td { padding: 2px 5px; }
                 {
                     // Matching on "[name]" with both brackets keeps "[AB]" totals out of "[ABC]",
                     // and the reverse.
-                    List<GALVADORTotal> cttm = ct.Where(t => t.TotalName.StartsWith(String.Format("[{0}]", companyName))).ToList();
-                    WriteCompanyTotals(xtw, cttm, companyName, wroteChildTotals);
+                    List<GALVADORTotal> companyTotals = ct.Where(t => t.TotalName.StartsWith(String.Format("[{0}]", companyName))).ToList();
+                    WriteCompanyTotals(xtw, companyTotals, companyName, wroteChildTotals);
                 }
 
                 // Checked on the full list, so the message appears only when there are no totals

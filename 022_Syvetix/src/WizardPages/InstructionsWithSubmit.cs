@@ -505,13 +505,9 @@ namespace Syvetix.WizardPages {
 		#region webbrowser
 
 		private void wbHtmlInstructions_NewWindow(object sender, System.ComponentModel.CancelEventArgs e) {
-			System.Object link = sender;
-			string foo = link.ToString();
 		}
 
 		private void wbHtmlInstructions_Navigated(object sender, WebBrowserNavigatedEventArgs e) {
-			System.Object route = sender;
-			string foo = route.ToString();
 		}
 
 		void webBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e) {

@@ -15,21 +15,21 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
                 // The field is read once before the loop. Later passes reuse the value returned by
                 // CompareExchange rather than reading the field again, so each pass works from the
                 // value the failed exchange actually saw.
-                System.EventHandler<GetContactIDCompletedEventArgs> inverseMonitor = this.GetContactIDCompletedField;
-                System.EventHandler<GetContactIDCompletedEventArgs> monitor;
+                System.EventHandler<GetContactIDCompletedEventArgs> current = this.GetContactIDCompletedField;
+                System.EventHandler<GetContactIDCompletedEventArgs> expected;
                 do {
-                    // monitor is the value this pass expects to replace. inverseMonitor gets
+                    // expected is the value this pass expects to replace. current gets
                     // overwritten by the exchange, so the expected value has to be kept separately
                     // for the loop test.
-                    monitor = inverseMonitor;
+                    expected = current;
                     // Delegates are immutable, so Combine returns a new delegate and never alters
-                    // monitor. A raise that already captured the old list keeps invoking exactly
-                    // the old list. If monitor is null, Combine returns value. If value is null,
-                    // it returns monitor, and the exchange then stores the same reference. Adding
+                    // expected. A raise that already captured the old list keeps invoking exactly
+                    // the old list. If expected is null, Combine returns value. If value is null,
+                    // it returns expected, and the exchange then stores the same reference. Adding
                     // one handler twice puts it in the list twice, so it runs twice per
                     // completion.
-                    System.EventHandler<GetContactIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetContactIDCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    // CompareExchange stores newMonitor only if the field still holds monitor, the
+                    System.EventHandler<GetContactIDCompletedEventArgs> updated = ((System.EventHandler<GetContactIDCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    // CompareExchange stores updated only if the field still holds expected, the
                     // value this pass was built from. It always returns what the field held just
                     // before the call. If another thread changed the field in between, nothing is
                     // written and the returned value starts the next pass. Without this check, one
@@ -37,29 +37,29 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
                     // it. Example: the field holds [A], and threads adding B and C both read [A].
                     // The first stores [A,B]. The second's exchange returns [A,B], which differs
                     // from [A], so it retries and stores [A,B,C].
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetContactIDCompletedField, newMonitor, monitor);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetContactIDCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
                 // The remove accessor uses the same lock-free retry as add. A removal racing with
                 // an add on another thread cannot undo that add, because whichever exchange loses
                 // rebuilds from the winner's value.
-                System.EventHandler<GetContactIDCompletedEventArgs> inverseMonitor = this.GetContactIDCompletedField;
-                System.EventHandler<GetContactIDCompletedEventArgs> monitor;
+                System.EventHandler<GetContactIDCompletedEventArgs> current = this.GetContactIDCompletedField;
+                System.EventHandler<GetContactIDCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
+                    expected = current;
                     // Remove takes out the last occurrence of value's invocation list. If value is
-                    // not present or is null, it returns monitor unchanged. Removing the only
+                    // not present or is null, it returns expected unchanged. Removing the only
                     // handler yields null, so the field can go back to empty. With a handler added
                     // twice, one removal leaves one copy, and it still runs once per completion.
-                    System.EventHandler<GetContactIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetContactIDCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
+                    System.EventHandler<GetContactIDCompletedEventArgs> updated = ((System.EventHandler<GetContactIDCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
                     // If the exchange fails, the next pass calls Remove again on the newer list. A
                     // handler another thread added meanwhile therefore survives, and value is
                     // still removed once.
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetContactIDCompletedField, newMonitor, monitor);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetContactIDCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -69,26 +69,26 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> GetAllDataProviderFieldsCompleted {
             add {
-                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetAllDataProviderFieldsCompletedField;
-                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> monitor;
+                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> current = this.GetAllDataProviderFieldsCompletedField;
+                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
+                    expected = current;
                     // Combine builds a fresh delegate on each pass, so a failed pass discards its
                     // result without side effects and the retry starts clean.
-                    System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllDataProviderFieldsCompletedField, newMonitor, monitor);
+                    System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> updated = ((System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetAllDataProviderFieldsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetAllDataProviderFieldsCompletedField;
-                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> monitor;
+                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> current = this.GetAllDataProviderFieldsCompletedField;
+                System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllDataProviderFieldsCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs> updated = ((System.EventHandler<GetAllDataProviderFieldsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetAllDataProviderFieldsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -98,24 +98,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetDataProviderFieldsCompletedEventArgs> GetDataProviderFieldsCompleted {
             add {
-                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldsCompletedField;
-                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> monitor;
+                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> current = this.GetDataProviderFieldsCompletedField;
+                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldsCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldsCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetDataProviderFieldsCompletedEventArgs> updated = ((System.EventHandler<GetDataProviderFieldsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldsCompletedField;
-                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> monitor;
+                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> current = this.GetDataProviderFieldsCompletedField;
+                System.EventHandler<GetDataProviderFieldsCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetDataProviderFieldsCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldsCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldsCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetDataProviderFieldsCompletedEventArgs> updated = ((System.EventHandler<GetDataProviderFieldsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -125,24 +125,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> GetDataProviderFieldDisplayInfoCompleted {
             add {
-                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldDisplayInfoCompletedField;
-                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> current = this.GetDataProviderFieldDisplayInfoCompletedField;
+                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldDisplayInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> updated = ((System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldDisplayInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> inverseMonitor = this.GetDataProviderFieldDisplayInfoCompletedField;
-                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> current = this.GetDataProviderFieldDisplayInfoCompletedField;
+                System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldDisplayInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs> updated = ((System.EventHandler<GetDataProviderFieldDisplayInfoCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetDataProviderFieldDisplayInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -152,24 +152,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<IsOptionalParameterCompletedEventArgs> IsOptionalParameterCompleted {
             add {
-                System.EventHandler<IsOptionalParameterCompletedEventArgs> inverseMonitor = this.IsOptionalParameterCompletedField;
-                System.EventHandler<IsOptionalParameterCompletedEventArgs> monitor;
+                System.EventHandler<IsOptionalParameterCompletedEventArgs> current = this.IsOptionalParameterCompletedField;
+                System.EventHandler<IsOptionalParameterCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<IsOptionalParameterCompletedEventArgs> newMonitor = ((System.EventHandler<IsOptionalParameterCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.IsOptionalParameterCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<IsOptionalParameterCompletedEventArgs> updated = ((System.EventHandler<IsOptionalParameterCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.IsOptionalParameterCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<IsOptionalParameterCompletedEventArgs> inverseMonitor = this.IsOptionalParameterCompletedField;
-                System.EventHandler<IsOptionalParameterCompletedEventArgs> monitor;
+                System.EventHandler<IsOptionalParameterCompletedEventArgs> current = this.IsOptionalParameterCompletedField;
+                System.EventHandler<IsOptionalParameterCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<IsOptionalParameterCompletedEventArgs> newMonitor = ((System.EventHandler<IsOptionalParameterCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.IsOptionalParameterCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<IsOptionalParameterCompletedEventArgs> updated = ((System.EventHandler<IsOptionalParameterCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.IsOptionalParameterCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -179,24 +179,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetAllEParametersCompletedEventArgs> GetAllEParametersCompleted {
             add {
-                System.EventHandler<GetAllEParametersCompletedEventArgs> inverseMonitor = this.GetAllEParametersCompletedField;
-                System.EventHandler<GetAllEParametersCompletedEventArgs> monitor;
+                System.EventHandler<GetAllEParametersCompletedEventArgs> current = this.GetAllEParametersCompletedField;
+                System.EventHandler<GetAllEParametersCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetAllEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllEParametersCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllEParametersCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetAllEParametersCompletedEventArgs> updated = ((System.EventHandler<GetAllEParametersCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetAllEParametersCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetAllEParametersCompletedEventArgs> inverseMonitor = this.GetAllEParametersCompletedField;
-                System.EventHandler<GetAllEParametersCompletedEventArgs> monitor;
+                System.EventHandler<GetAllEParametersCompletedEventArgs> current = this.GetAllEParametersCompletedField;
+                System.EventHandler<GetAllEParametersCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetAllEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetAllEParametersCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetAllEParametersCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetAllEParametersCompletedEventArgs> updated = ((System.EventHandler<GetAllEParametersCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetAllEParametersCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -206,24 +206,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetGlobalEParametersCompletedEventArgs> GetGlobalEParametersCompleted {
             add {
-                System.EventHandler<GetGlobalEParametersCompletedEventArgs> inverseMonitor = this.GetGlobalEParametersCompletedField;
-                System.EventHandler<GetGlobalEParametersCompletedEventArgs> monitor;
+                System.EventHandler<GetGlobalEParametersCompletedEventArgs> current = this.GetGlobalEParametersCompletedField;
+                System.EventHandler<GetGlobalEParametersCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetGlobalEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetGlobalEParametersCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetGlobalEParametersCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetGlobalEParametersCompletedEventArgs> updated = ((System.EventHandler<GetGlobalEParametersCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetGlobalEParametersCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetGlobalEParametersCompletedEventArgs> inverseMonitor = this.GetGlobalEParametersCompletedField;
-                System.EventHandler<GetGlobalEParametersCompletedEventArgs> monitor;
+                System.EventHandler<GetGlobalEParametersCompletedEventArgs> current = this.GetGlobalEParametersCompletedField;
+                System.EventHandler<GetGlobalEParametersCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetGlobalEParametersCompletedEventArgs> newMonitor = ((System.EventHandler<GetGlobalEParametersCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetGlobalEParametersCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetGlobalEParametersCompletedEventArgs> updated = ((System.EventHandler<GetGlobalEParametersCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetGlobalEParametersCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -233,24 +233,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetEParameterCompletedEventArgs> GetEParameterCompleted {
             add {
-                System.EventHandler<GetEParameterCompletedEventArgs> inverseMonitor = this.GetEParameterCompletedField;
-                System.EventHandler<GetEParameterCompletedEventArgs> monitor;
+                System.EventHandler<GetEParameterCompletedEventArgs> current = this.GetEParameterCompletedField;
+                System.EventHandler<GetEParameterCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetEParameterCompletedEventArgs> newMonitor = ((System.EventHandler<GetEParameterCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetEParameterCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetEParameterCompletedEventArgs> updated = ((System.EventHandler<GetEParameterCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetEParameterCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetEParameterCompletedEventArgs> inverseMonitor = this.GetEParameterCompletedField;
-                System.EventHandler<GetEParameterCompletedEventArgs> monitor;
+                System.EventHandler<GetEParameterCompletedEventArgs> current = this.GetEParameterCompletedField;
+                System.EventHandler<GetEParameterCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetEParameterCompletedEventArgs> newMonitor = ((System.EventHandler<GetEParameterCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetEParameterCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetEParameterCompletedEventArgs> updated = ((System.EventHandler<GetEParameterCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetEParameterCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -261,24 +261,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> ApproveForGALVADORBuildAndSubmissionCompleted {
             add {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmissionCompletedField;
-                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> monitor;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> current = this.ApproveForGALVADORBuildAndSubmissionCompletedField;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmissionCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> updated = ((System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmissionCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmissionCompletedField;
-                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> monitor;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> current = this.ApproveForGALVADORBuildAndSubmissionCompletedField;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmissionCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs> updated = ((System.EventHandler<ApproveForGALVADORBuildAndSubmissionCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmissionCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -288,24 +288,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> ApproveForGALVADORBuildAndSubmission2Completed {
             add {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmission2CompletedField;
-                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> monitor;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> current = this.ApproveForGALVADORBuildAndSubmission2CompletedField;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmission2CompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> updated = ((System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmission2CompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> inverseMonitor = this.ApproveForGALVADORBuildAndSubmission2CompletedField;
-                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> monitor;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> current = this.ApproveForGALVADORBuildAndSubmission2CompletedField;
+                System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> newMonitor = ((System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmission2CompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs> updated = ((System.EventHandler<ApproveForGALVADORBuildAndSubmission2CompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.ApproveForGALVADORBuildAndSubmission2CompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -315,24 +315,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> GetSubmissionTotalsBySubmissionIDCompleted {
             add {
-                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionTotalsBySubmissionIDCompletedField;
-                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> monitor;
+                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> current = this.GetSubmissionTotalsBySubmissionIDCompletedField;
+                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionTotalsBySubmissionIDCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> updated = ((System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionTotalsBySubmissionIDCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionTotalsBySubmissionIDCompletedField;
-                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> monitor;
+                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> current = this.GetSubmissionTotalsBySubmissionIDCompletedField;
+                System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionTotalsBySubmissionIDCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs> updated = ((System.EventHandler<GetSubmissionTotalsBySubmissionIDCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionTotalsBySubmissionIDCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -342,24 +342,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> GetSubmissionInfoFromFriendlySubmissionIDCompleted {
             add {
-                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField;
-                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> monitor;
+                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> current = this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField;
+                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> updated = ((System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField;
-                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> monitor;
+                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> current = this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField;
+                System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs> updated = ((System.EventHandler<GetSubmissionInfoFromFriendlySubmissionIDCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromFriendlySubmissionIDCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -369,24 +369,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> GetSubmissionInfoFromOtherInfoCompleted {
             add {
-                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromOtherInfoCompletedField;
-                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> current = this.GetSubmissionInfoFromOtherInfoCompletedField;
+                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromOtherInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> updated = ((System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromOtherInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> inverseMonitor = this.GetSubmissionInfoFromOtherInfoCompletedField;
-                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> current = this.GetSubmissionInfoFromOtherInfoCompletedField;
+                System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromOtherInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs> updated = ((System.EventHandler<GetSubmissionInfoFromOtherInfoCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetSubmissionInfoFromOtherInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -397,24 +397,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<CancelSubmissionCompletedEventArgs> CancelSubmissionCompleted {
             add {
-                System.EventHandler<CancelSubmissionCompletedEventArgs> inverseMonitor = this.CancelSubmissionCompletedField;
-                System.EventHandler<CancelSubmissionCompletedEventArgs> monitor;
+                System.EventHandler<CancelSubmissionCompletedEventArgs> current = this.CancelSubmissionCompletedField;
+                System.EventHandler<CancelSubmissionCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<CancelSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<CancelSubmissionCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.CancelSubmissionCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<CancelSubmissionCompletedEventArgs> updated = ((System.EventHandler<CancelSubmissionCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.CancelSubmissionCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<CancelSubmissionCompletedEventArgs> inverseMonitor = this.CancelSubmissionCompletedField;
-                System.EventHandler<CancelSubmissionCompletedEventArgs> monitor;
+                System.EventHandler<CancelSubmissionCompletedEventArgs> current = this.CancelSubmissionCompletedField;
+                System.EventHandler<CancelSubmissionCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<CancelSubmissionCompletedEventArgs> newMonitor = ((System.EventHandler<CancelSubmissionCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.CancelSubmissionCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<CancelSubmissionCompletedEventArgs> updated = ((System.EventHandler<CancelSubmissionCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.CancelSubmissionCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -423,24 +423,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> GetLiabilitySubTypesCompleted {
             add {
-                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> inverseMonitor = this.GetLiabilitySubTypesCompletedField;
-                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> monitor;
+                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> current = this.GetLiabilitySubTypesCompletedField;
+                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> newMonitor = ((System.EventHandler<GetLiabilitySubTypesCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetLiabilitySubTypesCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> updated = ((System.EventHandler<GetLiabilitySubTypesCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetLiabilitySubTypesCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> inverseMonitor = this.GetLiabilitySubTypesCompletedField;
-                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> monitor;
+                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> current = this.GetLiabilitySubTypesCompletedField;
+                System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> newMonitor = ((System.EventHandler<GetLiabilitySubTypesCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetLiabilitySubTypesCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetLiabilitySubTypesCompletedEventArgs> updated = ((System.EventHandler<GetLiabilitySubTypesCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetLiabilitySubTypesCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -449,24 +449,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetScriptsCompletedEventArgs> GetScriptsCompleted {
             add {
-                System.EventHandler<GetScriptsCompletedEventArgs> inverseMonitor = this.GetScriptsCompletedField;
-                System.EventHandler<GetScriptsCompletedEventArgs> monitor;
+                System.EventHandler<GetScriptsCompletedEventArgs> current = this.GetScriptsCompletedField;
+                System.EventHandler<GetScriptsCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetScriptsCompletedEventArgs> newMonitor = ((System.EventHandler<GetScriptsCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetScriptsCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetScriptsCompletedEventArgs> updated = ((System.EventHandler<GetScriptsCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetScriptsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetScriptsCompletedEventArgs> inverseMonitor = this.GetScriptsCompletedField;
-                System.EventHandler<GetScriptsCompletedEventArgs> monitor;
+                System.EventHandler<GetScriptsCompletedEventArgs> current = this.GetScriptsCompletedField;
+                System.EventHandler<GetScriptsCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetScriptsCompletedEventArgs> newMonitor = ((System.EventHandler<GetScriptsCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetScriptsCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetScriptsCompletedEventArgs> updated = ((System.EventHandler<GetScriptsCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetScriptsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -475,24 +475,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetFilingInfoCompletedEventArgs> GetFilingInfoCompleted {
             add {
-                System.EventHandler<GetFilingInfoCompletedEventArgs> inverseMonitor = this.GetFilingInfoCompletedField;
-                System.EventHandler<GetFilingInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetFilingInfoCompletedEventArgs> current = this.GetFilingInfoCompletedField;
+                System.EventHandler<GetFilingInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetFilingInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetFilingInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetFilingInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetFilingInfoCompletedEventArgs> updated = ((System.EventHandler<GetFilingInfoCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetFilingInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetFilingInfoCompletedEventArgs> inverseMonitor = this.GetFilingInfoCompletedField;
-                System.EventHandler<GetFilingInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetFilingInfoCompletedEventArgs> current = this.GetFilingInfoCompletedField;
+                System.EventHandler<GetFilingInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetFilingInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetFilingInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetFilingInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetFilingInfoCompletedEventArgs> updated = ((System.EventHandler<GetFilingInfoCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetFilingInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -502,24 +502,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> GetMediaFilingSubmissionInfoCompleted {
             add {
-                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> inverseMonitor = this.GetMediaFilingSubmissionInfoCompletedField;
-                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> current = this.GetMediaFilingSubmissionInfoCompletedField;
+                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetMediaFilingSubmissionInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> updated = ((System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetMediaFilingSubmissionInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> inverseMonitor = this.GetMediaFilingSubmissionInfoCompletedField;
-                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> current = this.GetMediaFilingSubmissionInfoCompletedField;
+                System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetMediaFilingSubmissionInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs> updated = ((System.EventHandler<GetMediaFilingSubmissionInfoCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetMediaFilingSubmissionInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -530,28 +530,28 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateBuiltMarriedSubmissionsCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseMonitor = this.UpdateBuiltMarriedSubmissionsCompletedField;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> monitor;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.UpdateBuiltMarriedSubmissionsCompletedField;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
+                    expected = current;
                     // A null value leaves the list unchanged, so subscribing null is a no-op
                     // rather than an error.
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newMonitor = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.UpdateBuiltMarriedSubmissionsCompletedField, newMonitor, monitor);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.UpdateBuiltMarriedSubmissionsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inverseMonitor = this.UpdateBuiltMarriedSubmissionsCompletedField;
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> monitor;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> current = this.UpdateBuiltMarriedSubmissionsCompletedField;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
+                    expected = current;
                     // Removing a handler that was never added returns the same delegate, so this
                     // loop ends after one pass and changes nothing.
-                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newMonitor = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.UpdateBuiltMarriedSubmissionsCompletedField, newMonitor, monitor);
+                    System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> updated = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.UpdateBuiltMarriedSubmissionsCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -560,24 +560,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetPaymentInfoCompletedEventArgs> GetPaymentInfoCompleted {
             add {
-                System.EventHandler<GetPaymentInfoCompletedEventArgs> inverseMonitor = this.GetPaymentInfoCompletedField;
-                System.EventHandler<GetPaymentInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetPaymentInfoCompletedEventArgs> current = this.GetPaymentInfoCompletedField;
+                System.EventHandler<GetPaymentInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetPaymentInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetPaymentInfoCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetPaymentInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetPaymentInfoCompletedEventArgs> updated = ((System.EventHandler<GetPaymentInfoCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetPaymentInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetPaymentInfoCompletedEventArgs> inverseMonitor = this.GetPaymentInfoCompletedField;
-                System.EventHandler<GetPaymentInfoCompletedEventArgs> monitor;
+                System.EventHandler<GetPaymentInfoCompletedEventArgs> current = this.GetPaymentInfoCompletedField;
+                System.EventHandler<GetPaymentInfoCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetPaymentInfoCompletedEventArgs> newMonitor = ((System.EventHandler<GetPaymentInfoCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetPaymentInfoCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetPaymentInfoCompletedEventArgs> updated = ((System.EventHandler<GetPaymentInfoCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetPaymentInfoCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
         
@@ -587,24 +587,24 @@ namespace Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace {
         /// </summary>
         public event System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> GetWageBaseForJurisdicationAndStartDateCompleted {
             add {
-                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> inverseMonitor = this.GetWageBaseForJurisdicationAndStartDateCompletedField;
-                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> monitor;
+                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> current = this.GetWageBaseForJurisdicationAndStartDateCompletedField;
+                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> newMonitor = ((System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs>)(System.Delegate.Combine(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetWageBaseForJurisdicationAndStartDateCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> updated = ((System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetWageBaseForJurisdicationAndStartDateCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
             remove {
-                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> inverseMonitor = this.GetWageBaseForJurisdicationAndStartDateCompletedField;
-                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> monitor;
+                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> current = this.GetWageBaseForJurisdicationAndStartDateCompletedField;
+                System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> expected;
                 do {
-                    monitor = inverseMonitor;
-                    System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> newMonitor = ((System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs>)(System.Delegate.Remove(monitor, value)));
-                    inverseMonitor = System.Threading.Interlocked.CompareExchange(ref this.GetWageBaseForJurisdicationAndStartDateCompletedField, newMonitor, monitor);
+                    expected = current;
+                    System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs> updated = ((System.EventHandler<GetWageBaseForJurisdicationAndStartDateCompletedEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.GetWageBaseForJurisdicationAndStartDateCompletedField, updated, expected);
                 }
-                    while (((object)monitor != (object)inverseMonitor));
+                    while (((object)expected != (object)current));
             }
         }
     }

@@ -252,11 +252,11 @@ namespace Syvetix.Cosmos.Filer
 		private string ParseStack(string sa)  {
 			string source = sa.Substring(sa.IndexOf("["));
 			string[] split1 = source.Split(new Char [] {':'});
-			string stuf = split1[0].Replace("[", "").Trim();
+			string label = split1[0].Replace("[", "").Trim();
 			string val = split1[1].Replace("]", "").Replace(",", "").Trim();
 
-			if(stuf != String.Empty && val != String.Empty) {
-				return " with a " + stuf + " of " + val;
+			if(label != String.Empty && val != String.Empty) {
+				return " with a " + label + " of " + val;
 			}
 			return String.Empty;
 		}
