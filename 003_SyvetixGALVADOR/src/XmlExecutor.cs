@@ -461,7 +461,7 @@ namespace Syvetix.GALVADOR
             if (value == null)
                 return null;
             LastGetValue = value;
-            object rt = null;
+            object rt;
             bool found = variables.TryGetValue(value, out rt);
             if (!found)
             {

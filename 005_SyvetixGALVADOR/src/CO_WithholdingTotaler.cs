@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Colorado withholding totals; exactly one of the overpayment or balance-due lines is added.
@@ -49,7 +48,7 @@ namespace Syvetix.GALVADOR
         {
             List<GALVADORTotal> galvadorTotals = new List<GALVADORTotal>();
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("CO").ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState("CO");
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Georgia withholding totals; the lines added depend on the company's own PaymentFrequency,
@@ -49,7 +48,7 @@ namespace Syvetix.GALVADOR
         {
             List<GALVADORTotal> galvadorTotals = new List<GALVADORTotal>();
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("GA").ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState("GA");
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Illinois withholding totals; exactly one of Total Amount Due or Credit Due is added for each
@@ -52,7 +51,7 @@ namespace Syvetix.GALVADOR
 
             eFiling.DefaultFrequency = GALVADORCore.GetFilingFrequencyFromReportingDates(reportingPeriodStart, reportingPeriodEnd);
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("IL").ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState("IL");
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

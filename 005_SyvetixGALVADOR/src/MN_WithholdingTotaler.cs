@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Minnesota withholding totals, including penalty, interest and credit in the amount due.
@@ -53,7 +52,7 @@ namespace Syvetix.GALVADOR
             // the reporting dates.
             eFiling.DefaultFrequency = GALVADORCore.GetFilingFrequencyFromReportingDates(reportingPeriodStart, reportingPeriodEnd);
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("MN").ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState("MN");
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

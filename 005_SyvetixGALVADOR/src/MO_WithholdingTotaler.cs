@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
 
 
@@ -56,7 +55,7 @@ namespace Syvetix.GALVADOR
             string missouriJurisdiction = "US-"+stateAbbr;
 
             // Get Companies that have employees in this state
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr).ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr);
             foreach (Dictionary<string, object> company in companies)
             {
                 string companyId = company.GetString("CompanyID");

@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Ohio withholding totals; a refund line is added only when payments and credits exceed the
@@ -54,7 +53,7 @@ namespace Syvetix.GALVADOR
             // even when one was already set.
             eFiling.DefaultFrequency = GALVADORCore.GetFilingFrequencyFromReportingDates(reportingPeriodStart, reportingPeriodEnd);
 
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState("OH").ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState("OH");
             foreach (Dictionary<string, object> company in companies)
             {
                 // Does data imply this company has withholding?

@@ -1,7 +1,6 @@
 using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Syvetix.GALVADOR
 {
@@ -41,7 +40,7 @@ namespace Syvetix.GALVADOR
             var results = new List<GALVADORTotal>();
 
             // Get the list of companies for the totaler.
-            List<Dictionary<string, Object>> companies = dataProvider.CompaniesForState(state).ToList();
+            IEnumerable<Dictionary<string, Object>> companies = dataProvider.CompaniesForState(state);
 
             // Assemble the necessary data needed for the generation of the totals for each company.
             foreach (var cmp in companies)

@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Utah withholding totals, built from employee wage and tax columns.
@@ -53,7 +52,7 @@ namespace Syvetix.GALVADOR
             string jurisdiction = "US-" + stateAbbr;
 
             // Get Companies that have employees in this state
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr).ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr);
             foreach (Dictionary<string, object> company in companies)
             {
                 string companyId = company.GetString("CompanyID");

@@ -2,7 +2,6 @@ namespace Syvetix.GALVADOR
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// General withholding totaler for any two-letter US state jurisdiction; its priority of 3 is
@@ -74,7 +73,7 @@ namespace Syvetix.GALVADOR
             }
 
             // Get Companies that have employees in this state
-            List<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr).ToList();
+            IEnumerable<Dictionary<string, object>> companies = dataProvider.CompaniesForState(stateAbbr);
             foreach (Dictionary<string, object> company in companies)
             {
                 string companyId = company.GetString("CompanyID");

@@ -30,9 +30,7 @@ namespace Syvetix.Examples
             if (validation.Errors.Any(e => e.Severity == GALVADORErrorSeverity.Error))
                 return 1;
 
-            bool waitingForSpouse;
-            int spouseAtlasID;
-            string approved = GALVADORCore.ApproveForGALVADORBuildAndSubmit(SubmissionType.Filing, atlasID, workspace, workspaceID, 1, end, start, end, null, "FilingTeam", Environment.MachineName, payroll(), out waitingForSpouse, out spouseAtlasID);
+            string approved = GALVADORCore.ApproveForGALVADORBuildAndSubmit(SubmissionType.Filing, atlasID, workspace, workspaceID, 1, end, start, end, null, "FilingTeam", Environment.MachineName, payroll(), out _, out _);
             Console.WriteLine("approve: {0} ({1})", approved, GALVADORCore.GetSubmissionStatus(approved));
 
             var built = GALVADORCore.BuildForGALVADORBuildAndSubmit(approved, payroll(), workspace);

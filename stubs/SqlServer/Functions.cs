@@ -11,9 +11,8 @@ namespace Stubs.SqlServer
     {
         public override object Invoke(object[] args)
         {
-            decimal d;
             return args[0] != null && args[0] != DBNull.Value
-                && decimal.TryParse(Convert.ToString(args[0], CultureInfo.InvariantCulture).Trim(), NumberStyles.Currency, CultureInfo.InvariantCulture, out d) ? 1 : 0;
+                && decimal.TryParse(Convert.ToString(args[0], CultureInfo.InvariantCulture).Trim(), NumberStyles.Currency, CultureInfo.InvariantCulture, out _) ? 1 : 0;
         }
     }
 
