@@ -29,19 +29,19 @@ start_webservices() {
 
 case "${1:-}" in
     login)
-        dotnet build 015_SolomonCenterLogin/GSSOLLI.csproj -c Release -nologo -v q || exit 1
+        dotnet build GSSOLLI/GSSOLLI.csproj -c Release -nologo -v q || exit 1
         # the Dynamics SL screen stand-in, where the logon looks for it (PR\0275000.exe beside it)
         dotnet build stubs/SLScreen/SLScreen.csproj -c Release -nologo -v q || exit 1
-        mkdir -p 015_SolomonCenterLogin/bin/Release/net48/PR
-        cp stubs/SLScreen/bin/Release/net48/0275000.exe* 015_SolomonCenterLogin/bin/Release/net48/PR/
+        mkdir -p GSSOLLI/bin/Release/net48/PR
+        cp stubs/SLScreen/bin/Release/net48/0275000.exe* GSSOLLI/bin/Release/net48/PR/
         # the Center that the logon starts, where it looks first (<its folder>\Syvetix Software\Syvetix Center)
-        dotnet build 032_SyvetixCenter/SyvetixCenter.csproj -c Release -nologo -v q || exit 1
-        center="015_SolomonCenterLogin/bin/Release/net48/Syvetix Software/Syvetix Center"
-        mkdir -p "$center" && cp -r 032_SyvetixCenter/bin/Release/net48/. "$center/"
+        dotnet build SyvetixCenter/SyvetixCenter.csproj -c Release -nologo -v q || exit 1
+        center="GSSOLLI/bin/Release/net48/Syvetix Software/Syvetix Center"
+        mkdir -p "$center" && cp -r SyvetixCenter/bin/Release/net48/. "$center/"
         sqlserver
         start_webservices
         shift
-        mono 015_SolomonCenterLogin/bin/Release/net48/GSSOLLI.exe "$@"
+        mono GSSOLLI/bin/Release/net48/GSSOLLI.exe "$@"
         ;;
     payments|filings|periods)
         # The deadline calculator examples: payment due dates, filing due dates, deposit periods.
@@ -64,9 +64,9 @@ case "${1:-}" in
         ;;
     installer)
         # the installer assembly under Mono's installutil; its install package is its own folder
-        dotnet build 001_SyvetixSyvetixCenter/ZCustomInstaller.csproj -c Release -nologo -v q || exit 1
+        dotnet build ZCustomInstaller/ZCustomInstaller.csproj -c Release -nologo -v q || exit 1
         sqlserver
-        cd 001_SyvetixSyvetixCenter/bin/Release/net48
+        cd ZCustomInstaller/bin/Release/net48
         MONO_PATH="$PWD" mono /usr/lib/mono/4.5/installutil.exe ZCustomInstaller.dll
         ;;
     metabox|formsfilers)

@@ -1,4 +1,4 @@
-// Example host: the host's part of the forms filers (010, 012, 013, 014, 016). Each
+// Example host: the host's part of the forms filers (Syvetix.Cosmos.Filer). Each
 // button takes a FormSet of this folder the way the forms program would: it builds the e-file
 // with the filer's CreateEFile and hands it to EFile, or asks the filer to AutoMail the forms.
 // The filers reach the stand-ins named in app.config. Start it with ./start.sh formsfilers.

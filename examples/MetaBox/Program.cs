@@ -1,4 +1,4 @@
-// Example host: the host's part of showing an on-screen form in MetaBox (017). It loads
+// Example host: the host's part of showing an on-screen form in MetaBox. It loads
 // the form EX-1 (its metafile from the MagNET stand-in, its boxes from EX-1.xml), shows the
 // recalculated total after each change, and prints the form to the file named in the print
 // settings. Start it with ./start.sh metabox.

@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress WinForms library (a component library that is not served here):
-// only the types and members that 007's editors use, with the same names, working on WinForms.
+// only the types and members that the advanced mode editors use, with the same names, working on WinForms.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress grid (GridControl, GridView, GridColumn) that 007's editors use,
+// Stand-in for the DevExpress grid (GridControl, GridView, GridColumn) that the advanced mode editors use,
 // on a WinForms DataGridView: the same names and the behaviour the editors rely on.
 using System;
 using System.Collections;

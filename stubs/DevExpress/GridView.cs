@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress GridView that 007's editors use: its columns, options and
+// Stand-in for the DevExpress GridView that the advanced mode editors use: its columns, options and
 // events, driving the DataGridView of its GridControl.
 using System;
 using System.Collections;

@@ -9,7 +9,7 @@ namespace Syvetix.FileBuilder
 
 	public partial class Builder94x
 	{
-		// The spec ids of the 940 and 941 filers (010, 013).
+		// The spec ids of the 940 and 941 filers.
 		public const int Form940 = 430;
 		public const int Form941 = 404;
 

@@ -9,7 +9,7 @@ using Xunit;
 namespace Syvetix.Tests
 {
     /// <summary>
-    /// The deadline calculator (006, 008): payment due dates, filing due dates, deposit periods,
+    /// The deadline calculator: payment due dates, filing due dates, deposit periods,
     /// and the rules they rest on.
     /// </summary>
     public class DeadlineCalculatorTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace Syvetix.Tests
 {
     /// <summary>
-    /// The Dynamics SL filing wizard (018) as the Center starts it, over the seeded SL company
+    /// The Dynamics SL filing wizard as the Center starts it, over the seeded SL company
     /// databases and the web-service stand-ins.
     /// </summary>
     public class SolWizardTests

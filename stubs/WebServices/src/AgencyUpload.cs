@@ -1,4 +1,4 @@
-// Part of the web-service stand-in: the agencies' upload sites that the internet filers (030)
+// Part of the web-service stand-in: the agencies' upload sites that the internet filers
 // post e-files to, /FIRE (the IRS FIRE system, 1099s) and /BSO (the SSA's Business Services
 // Online, W-2s). Each file is kept in the state folder and answered with the id it was given.
 using System;

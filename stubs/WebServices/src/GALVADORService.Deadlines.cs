@@ -1,4 +1,4 @@
-// Part of the web-service stand-in: the GALVADOR operations that give the deadline calculator (006)
+// Part of the web-service stand-in: the GALVADOR operations that give the deadline calculator
 // its reference data, read from the tables under data/ (EPayments, EPaymentFrequencies,
 // Holidays); its e-filings come from GetAllEFilings in EFileService.cs.
 using System.ServiceModel;

@@ -1,5 +1,5 @@
 // Part of the web-service stand-in: the GALVADOR e-file service. Its contract is the server side of
-// the client contract in 004 (same name, namespace, actions and data contracts), holding the
+// the client contract in GALVADORWebServiceSpace (same name, namespace, actions and data contracts), holding the
 // operations the project calls; each answer is computed from the tables under data/.
 using System.Linq;
 using System.ServiceModel;

@@ -1,5 +1,5 @@
 // Part of the web-service stand-in: the MagNET service (SOAP 1.1, XmlSerializer) that the forms
-// filers (016) and MetaBox (017) call: the AutoMail authorization, which always refuses, the
+// filers and MetaBox call: the AutoMail authorization, which always refuses, the
 // AutoMail upload, and the form metafiles, served from data/MetaFiles.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Part of the web-service stand-in: PeldaRel's e-file operations that the internet filers (030)
+// Part of the web-service stand-in: PeldaRel's e-file operations that the internet filers
 // call: the submission log with its duplicate check, and the 940/941 returns the vendor
 // transmits. What they receive is kept in the state folder (State.cs): efile-submissions.txt
 // holds one line per logged submission, the returns lie beside it.

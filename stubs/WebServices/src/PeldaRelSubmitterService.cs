@@ -1,5 +1,5 @@
-// Part of the web-service stand-in: the PeldaRel operations of the e-file wizard and its submitters
-// (020, 022): spec groups, filing instructions, transmittal forms, the automatic submission and its
+// Part of the web-service stand-in: the PeldaRel operations of the e-file wizard and its submitters:
+// spec groups, filing instructions, transmittal forms, the automatic submission and its
 // status, and the SSN verification batches. Answers come from the tables in data/peldarel and from
 // what was submitted to this process; a submitted batch is verified at once against the SSA
 // records table. The licence and permission checks stay refused (PeldaRelService.cs).

@@ -1,4 +1,4 @@
-// Part of the web-service stand-in: the PeldaRel operations of the Dynamics SL filing wizard (018):
+// Part of the web-service stand-in: the PeldaRel operations of the Dynamics SL filing wizard:
 // 1099 boxes and their reporting thresholds, the vendor columns of a 1099 import file, local taxes and
 // their reporting mappings, 401(k) banks and fields, unemployment wage bases and the accounting
 // packages; the calls that only report to the vendor are written to the console. Answers come from

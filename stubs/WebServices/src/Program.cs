@@ -1,6 +1,6 @@
 // Stand-in for the vendor's web services, which are not available: it hosts the GALVADOR e-file
-// service (WCF, basicHttpBinding, the contract of 004) and the PeldaRel service (SOAP, the
-// contract of 023), the online forms service DMFService (SOAP) and the registration service (JSON) on 127.0.0.1, at the addresses in its app.config. Only the operations the
+// service (WCF, basicHttpBinding, the contract of GALVADORWebServiceSpace) and the PeldaRel service (SOAP, the
+// contract of TalveNix.PeldaRelSpace), the online forms service DMFService (SOAP) and the registration service (JSON) on 127.0.0.1, at the addresses in its app.config. Only the operations the
 // project calls answer, computed from the tables under data/. It runs until it is stopped.
 using System;
 using System.Configuration;
