@@ -88,6 +88,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
                     DateTime accStart = DTGetFirstDayOfMonth(periodEndDateOfMostRecentFiling.AddDays(1));
 
                     bool have_found_an_acceleratedBeginning = false;
+                    DateTime latestLiability = payrollViewer.GetLatestDateCompanyAccruedLiability(new TypeJur("Withholding", tj.Jurisdiction));
 
                     // Months with zero or negative liability are stepped over until the first month
                     // with liability, and that month becomes the period. Past the last liability
@@ -95,7 +96,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
                     while (!have_found_an_acceleratedBeginning)
                     {
                         if (payrollViewer.GetPaymentLiability(new TypeJur("Withholding", tj.Jurisdiction), accStart, DTGetLastDayOfMonth(accStart)) > 0.0M
-                            || accStart > payrollViewer.GetLatestDateCompanyAccruedLiability(new TypeJur("Withholding", tj.Jurisdiction)))
+                            || accStart > latestLiability)
                         {
                             res.ReportingPeriodStart = accStart;
                             have_found_an_acceleratedBeginning = true;
