@@ -63,8 +63,7 @@ namespace Syvetix.GALVADOR
                 // employer liability.
                 var reemploymentServiceLiability = dataProvider.TotalLiability(companyID, eFiling.Jurisdiction, "Unemployment", "Re-employment Service Fund");
 
-                // Several rows use TotalType.TotalConfiguredEmployees, as in the CA totaler, so
-                // type-based lookups cannot tell them apart.
+                // The city, Yonkers and fund amounts are NotAdded rows, apart from the employee count.
                 totals.Add(new GALVADORTotal("Total Employees", dataProvider.TotalEmployees(companyID), companyID, TotalType.TotalConfiguredEmployees));
                 totals.Add(new GALVADORTotal("Unemployment Tax Rate", sutaTaxRate, companyID, TotalType.NetRate));
 
@@ -72,7 +71,7 @@ namespace Syvetix.GALVADOR
                 totals.Add(new GALVADORTotal("Quarterly Suta Taxable Wages", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlyTaxableWages"), companyID, TotalType.TaxableWages));
                 totals.Add(new GALVADORTotal("Quarterly Suta Excess Wages", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlySutaExcessWages"), companyID, TotalType.QuarterlySutaExcessWages));
                 totals.Add(new GALVADORTotal("Quarterly Suta Tax Liability", unemploymentLiability, companyID, TotalType.QuarterlyStateUnemploymentTaxDue));
-                totals.Add(new GALVADORTotal("Quarterly Suta Payments Made", unemploymentPaymentHistory, companyID, TotalType.QuarterlyStatePaymentMade));
+                totals.Add(new GALVADORTotal("Quarterly Suta Payments Made", unemploymentPaymentHistory, companyID, TotalType.Quarterly_Suta_Payments_Made));
 
                 // The (int) casts truncate any fractional hours or weeks.
                 totals.Add(new GALVADORTotal("Hours Worked", (int)dataProvider.TotalEmployeesForStateColumn(companyID, state, "HoursWorked"), companyID, TotalType.EmployeeHoursWorked));
@@ -85,9 +84,9 @@ namespace Syvetix.GALVADOR
                 totals.Add(new GALVADORTotal("Quarterly State Tax Withheld", quarterlyStateWithheld, companyID, TotalType.QuarterlyStateTaxWithheld));
                 totals.Add(new GALVADORTotal("Quarterly State Payments Made", taxWithheldHistory, companyID, TotalType.QuarterlyStatePaymentMade));
 
-                totals.Add(new GALVADORTotal("Quarterly NY City Tax Withheld", nyCityLiability, companyID, TotalType.TotalConfiguredEmployees));
-                totals.Add(new GALVADORTotal("Quarterly Yonkers Tax Withheld", yonkersLiability, companyID, TotalType.TotalConfiguredEmployees));
-                totals.Add(new GALVADORTotal("Quarterly Reemployment Service Fund Liability", reemploymentServiceLiability, companyID, TotalType.TotalConfiguredEmployees));
+                totals.Add(new GALVADORTotal("Quarterly NY City Tax Withheld", nyCityLiability, companyID, TotalType.NotAdded));
+                totals.Add(new GALVADORTotal("Quarterly Yonkers Tax Withheld", yonkersLiability, companyID, TotalType.NotAdded));
+                totals.Add(new GALVADORTotal("Quarterly Reemployment Service Fund Liability", reemploymentServiceLiability, companyID, TotalType.NotAdded));
                 // Five liabilities are summed against two payment histories, so a shortfall in any
                 // one shows up only as a single combined mismatch.
                 ValidationHelper.ValidatePaymentsEqualLiabilities(quarterlyStateWithheld + nyCityLiability + yonkersLiability + unemploymentLiability + reemploymentServiceLiability,

@@ -102,9 +102,7 @@ namespace Syvetix.GALVADOR
                         totals.Add(new GALVADORTotal("Total Employees", employeeCount, companyID, TotalType.TotalEmployees));
                         totals.Add(new GALVADORTotal(eFiling.DefaultFrequency + " Local Wages", localWages, companyID, TotalType.MonthlyLocalTaxableWages));
                         totals.Add(new GALVADORTotal(eFiling.DefaultFrequency + " Local Tax Withheld", localTaxWithheld, companyID, TotalType.MonthlyLocalTaxWithheld));
-                        // The label says payments but the total type is a liability type, unlike
-                        // the quarterly branch.
-                        totals.Add(new GALVADORTotal(eFiling.DefaultFrequency + " Local Payments Made", localPayments, companyID, TotalType.LocalWithholdingLiability));
+                        totals.Add(new GALVADORTotal(eFiling.DefaultFrequency + " Local Payments Made", localPayments, companyID, TotalType.Monthly_Local_Payments_Made));
                     }
                     else
                     {

@@ -72,7 +72,7 @@ namespace Syvetix.GALVADOR
                 totals.Add(new GALVADORTotal("Quarterly Suta Taxable Wages", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlyTaxableWages"), companyID, TotalType.TaxableWages));
                 totals.Add(new GALVADORTotal("Quarterly Suta Excess Wages", dataProvider.TotalEmployeesForStateColumn(companyID, state, "QuarterlySutaExcessWages"), companyID, TotalType.QuarterlySutaExcessWages));
                 totals.Add(new GALVADORTotal("Quarterly Suta Tax Liability", unemploymentLiability, companyID, TotalType.QuarterlyStateUnemploymentTaxDue));
-                totals.Add(new GALVADORTotal("Quarterly Suta Payments Made", unemploymentPaymentHistory, companyID, TotalType.QuarterlyStatePaymentMade));
+                totals.Add(new GALVADORTotal("Quarterly Suta Payments Made", unemploymentPaymentHistory, companyID, TotalType.Quarterly_Suta_Payments_Made));
 
                 // The int casts drop any fraction of the summed hours or weeks.
                 totals.Add(new GALVADORTotal("Hours Worked", (int)dataProvider.TotalEmployeesForStateColumn(companyID, state, "HoursWorked"), companyID, TotalType.EmployeeHoursWorked));
