@@ -58,8 +58,7 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.FilingWorkers
                 }
 
                 calcs.FilingFrequency = "Monthly";
-                // The monthly period still gets a quarter-style name built from its end date.
-                calcs.ReportingPeriodName = DTGetQuarterNameWithSuffixAndYear(calcs.ReportingPeriodEnd);
+                calcs.ReportingPeriodName = "Monthly";
             }
             else return null;
 

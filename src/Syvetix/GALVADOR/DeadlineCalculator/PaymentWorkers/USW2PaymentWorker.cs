@@ -51,11 +51,10 @@ namespace Syvetix.GALVADOR.DeadlineCalculator.PaymentWorkers
         {
             bool result = FillWithFedDueDate(liabilityTransaction, false);
 
-            // For batch submitters the due date moves one calendar day earlier. No banking day
-            // adjustment is made.
+            // For batch submitters the due date moves to the banking day before.
             if (payrollViewer.IsBatchEFTPSBatchSubmitter)
             {
-                liabilityTransaction.DueDate = liabilityTransaction.DueDate.AddDays(-1);
+                liabilityTransaction.DueDate = DTGetPreviousWeekDay(liabilityTransaction.DueDate, liabilityTransaction.TJ);
             }
 
             return result;
