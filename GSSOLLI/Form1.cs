@@ -312,6 +312,7 @@ namespace SolomonCenterLogin
                 }
                 listCompanies.Enabled = true;
                 listCompanies.SelectedIndex = -1;
+                btnSelect.Enabled = false;
 
 
 
@@ -1271,7 +1272,11 @@ namespace SolomonCenterLogin
             //version of gs solomon we want to use
             string ver = "SOLOMON" + GetVersion(constr);
 
-            if (ver == "SOLOMON") return;
+            if (ver == "SOLOMON")
+            {
+                Close();
+                return;
+            }
             try
             {
                 //only needs to happen to one db. solomond includes everything common in the company table so 
