@@ -280,13 +280,14 @@ namespace Syvetix
                     }
                     else
                     {
-                        // Reached only when no quarter is zero, so all four share
-                        // the excess equally.
-                        decimal equalAmount = differenceAmount / 4;
+                        // Reached only when no counted quarter is zero, so the
+                        // quarters the employee was active in share the excess equally.
+                        int activeQuarters = employeeInfo.employeeEndQuarter == 0 ? 4 : employeeInfo.employeeEndQuarter;
+                        decimal equalAmount = differenceAmount / activeQuarters;
                         employeeInfo.qtr1FICA += equalAmount;
-                        employeeInfo.qtr2FICA += equalAmount;
-                        employeeInfo.qtr3FICA += equalAmount;
-                        employeeInfo.qtr4FICA += equalAmount;
+                        if (activeQuarters > 1) employeeInfo.qtr2FICA += equalAmount;
+                        if (activeQuarters > 2) employeeInfo.qtr3FICA += equalAmount;
+                        if (activeQuarters > 3) employeeInfo.qtr4FICA += equalAmount;
                     }
                 }
             }

@@ -271,11 +271,14 @@ namespace Syvetix.SolEFileWizard
                     Logger.WriteToLog("conversion Mapping is null. Can't convert anything.");
                 }
 
-                // The conversion dictionary is filled again for every company. Entries already
-                // present are skipped, and pairs found to be ambiguous stay removed.
+                // The conversion dictionary is filled afresh for every company, so each company
+                // sees the same pairs, without the ones found to be ambiguous.
                 foreach (String CompanyID in companyIDs)
                 {
                     Logger.WriteToLog("Converting company: " + CompanyID);
+                    conversionDictionary.Clear();
+                    taxTypes.Clear();
+                    duplicates.Clear();
                     foreach (GSLocalTaxCodeMappingForReporting tmpmap in conversionMapping)
                     {
                         // The tax type is stored the first time a local code is seen. Later

@@ -552,7 +552,7 @@ namespace Syvetix.SolEFileWizard
 			{
 				MasterConnectStr="Data Source="+this.dbname+";Integrated Security=no;Initial Catalog=master;User Id=sa;Password="+sapassword+";";
 				
-				using(con = SqlUtils.GetNewConnection(ConnectionString))
+				using(con = SqlUtils.GetNewConnection(MasterConnectStr))
 				{
 					using(cmd = new SqlCommand())
 					{

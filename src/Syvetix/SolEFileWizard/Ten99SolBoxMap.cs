@@ -80,6 +80,7 @@ namespace Syvetix.SolEFileWizard
             paymentamounts.Columns.Add("Code");
             paymentamounts.Columns.Add("Box");
             paymentamounts.Columns.Add("PaymentAmount");
+            this.ten99types = SqlUtils.ExecuteReader("SELECT DISTINCT Ten99Type AS [Type] FROM gsVendorClassMap WHERE CompanyID='" + SqlQuote(state.CompanyID) + "'", this.state.ConnectionString);
 
             try
             {
@@ -198,7 +199,6 @@ namespace Syvetix.SolEFileWizard
         void SetupMapper()
         {
             this.boxmaptable = SqlUtils.ExecuteReader("SELECT Ten99Type, SolBox, Ten99Box FROM gsTypeBoxMap WHERE CompanyID='" + SqlQuote(this.state.CompanyID) + "'", this.state.ConnectionString);
-            this.ten99types = SqlUtils.ExecuteReader("SELECT DISTINCT Ten99Type AS [Type] FROM gsVendorClassMap WHERE CompanyID='" + SqlQuote(state.CompanyID) + "'", this.state.ConnectionString);
 
             // this is the parent table.
             GenericColumn classcolumn = new GenericColumn(ColumnTypes.Selector, null, this.ten99types, null, "1099 Type", 100, false, "Type", "Type");

@@ -243,10 +243,15 @@ namespace Syvetix.SolEFileWizard
                                         string vendorClass = dr.GetString("ClassID");
                                         // The class-specific map wins when the class has one;
                                         // otherwise the gsDefault map built in GetVendorHash is
-                                        // used.
+                                        // used. Without either (unmapped vendors excluded) the
+                                        // vendor is skipped.
                                         VendorMaps vm = (VendorMaps)htvmaps["gsDefault"];
                                         if (htvmaps.ContainsKey(vendorClass)) {
                             		        vm = (VendorMaps)htvmaps[vendorClass];
+                                        }
+                                        if (vm == null) {
+                                            Logger.WriteToLog(String.Format("Vendor {0} was skipped because his vendorclass {1} has no map and unmapped vendors are excluded.", vendorId, vendorClass));
+                                            continue;
                                         }
                                         Logger.WriteToLog("We have a vendor map");
                                         string nameControl = "";
