@@ -86,9 +86,6 @@ namespace Syvetix.StandAloneFiler
         /// </summary>
         void BuildGalvadorCoreAndWriteOutputFiles()
         {
-            byte[] xmlBytes = System.IO.File.ReadAllBytes(wizardState.XmlFile);
-            GALVADOR.XmlDataProvider galvadorProvider = new GALVADOR.XmlDataProvider(xmlBytes);
-
             // Any submission type other than "Payment" or "FilingAndPayment" builds as Filing.
             GALVADOR.SubmissionType st = GALVADOR.SubmissionType.Filing;
             if (wizardState.SubmissionType == "Payment")
@@ -107,6 +104,8 @@ namespace Syvetix.StandAloneFiler
 
             try
             {
+                byte[] xmlBytes = System.IO.File.ReadAllBytes(wizardState.XmlFile);
+                GALVADOR.XmlDataProvider galvadorProvider = new GALVADOR.XmlDataProvider(xmlBytes);
                 //Build for self submit
                 GALVADOR.GALVADORCore.BuildResult buildResult = GALVADOR.GALVADORCore.BuildForSelfSubmit(galvadorProvider, st, wizardState.AtlasID, wizardState.ReportingPeriodBeginDate, 
                     wizardState.ReportingPeriodEndDate, GALVADOR.SourceWorkspaceType.FilerOrWebInquiry);

@@ -644,8 +644,8 @@ namespace Syvetix.Cosmos.Filer {
 			labcur.Text = state;
 			
 
-			progcur.Value = (int) cur;
 			progcur.Maximum = (int) total;
+			progcur.Value = (int) cur;
 			
 			Application.DoEvents();
 
