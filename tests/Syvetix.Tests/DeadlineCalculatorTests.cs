@@ -46,6 +46,17 @@ namespace Syvetix.Tests
             Assert.All(deadline.underlyingTransactions, t => Assert.Equal("Monthly", t.Frequency));
             Assert.Contains("holiday", deadline.underlyingTransactions[0].ExplanationDueDate);
             Assert.Contains("weekend", deadline.underlyingTransactions[0].ExplanationDueDate);
+
+            // A batch submitter's is due the banking day before: August's Mon Sep 15 gives Fri Sep 12.
+            PaymentSchedule batch = Schedule(new BatchSubmitterViewer(), Federal, null, new DateTime(2014, 8, 8));
+            Assert.Equal(new DateTime(2014, 9, 12, 11, 0, 0), batch[0].DueDate);
+        }
+
+        /// <summary>The payroll viewer of a company that deposits through an EFTPS batch provider.</summary>
+        class BatchSubmitterViewer : InMemoryPayrollViewer, Syvetix.GALVADOR.DeadlineCalculator.PayrollViewer.IPayrollViewer
+        {
+            public BatchSubmitterViewer() : base(PayrollSources.GSCDataSource, "OH", FederalUSPaymentFrequencies.Monthly) { }
+            public new bool IsBatchEFTPSBatchSubmitter { get { return true; } }
         }
 
         [Fact]

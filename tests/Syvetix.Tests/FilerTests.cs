@@ -98,10 +98,22 @@ namespace Syvetix.Tests
                 generic.StandAloneFilerFactory.SaveState();
                 generic.Close();
                 leftOver = ((StandAloneFilerWizardState)new StandAloneFiler.StandAloneFiler().GetState()).AtlasEFilings.Count;
+                // A data file that does not parse fails the build, which moves on and tells it in Errors.txt.
+                Directory.CreateDirectory(Path.Combine(data, "bad"));
+                File.WriteAllText(Path.Combine(data, "bad", "out.xml"), "<Payroll><Company>");
+                var badBuild = new StandAloneFiler.StandAloneFiler();
+                badBuild.InitForNewBuild(Path.Combine(data, "bad", "out.xml"), 109, "Filing", "US-OH", "Contractor New Hire", "OH Contractor New Hire Report", "Ohio New Hire Reporting Center",
+                    new DateTime(2026, 1, 31), new DateTime(2025, 10, 1), new DateTime(2025, 12, 31), "Susquehanna Gear Co", SubmitterTests.Registration);
+                badBuild.Show();
+                for (DateTime end = DateTime.Now.AddSeconds(30); badBuild.Controls.Find("ProcessingBuild", true).Length > 0 && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.Empty(badBuild.Controls.Find("ProcessingBuild", true));
+                badBuild.Close();
             });
             Assert.Equal(new[] { "Edit merged.xml", "US EEO EEO-1 - Submission Wizard", "E-File Wizard", "E-File Wizard", "E-File Wizard" }, opened);
             Assert.True(File.Exists(edited.OutputDirectory + "fi.dat"));
             Assert.Equal(0, leftOver);
+            Assert.Contains("Unexpected Build Error", File.ReadAllText(Path.Combine(data, "bad", "Errors.txt")));
             Assert.Equal("FileListing", genericPage);
             Assert.True(File.Exists(Path.Combine(data, "Totals.txt")));
             Assert.Equal(File.ReadAllText(Data("eeo-payroll.xml")), File.ReadAllText(fi.OutputDirectory + "out.xml"));
