@@ -99,6 +99,8 @@ namespace Syvetix.Tests
             string built = Path.Combine(Path.GetTempPath(), "syvetix-w2-" + Guid.NewGuid().ToString("N"));
             GALVADOR.GALVADORCore.BuildResult w2 = null;
             bool submitted = false;
+            // Old local mappings two other companies of the database left, converted on the mapping page.
+            StandIn.Scalar("AcmeApp", "INSERT INTO GSLOCALMAP (CompanyID, LOCALCODE, LOCALITY, MUNICIPALITY) VALUES ('0011', 'PHLWT', 'PHILA', '880000'), ('0012', 'PHLWT', 'PHILA', '880000')");
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -164,6 +166,7 @@ namespace Syvetix.Tests
             Assert.True(submitted);
             Assert.Contains("8 letters and numbers", refused);
             Assert.Equal("PC880000", StandIn.Scalar("AcmeApp", "SELECT gslocaltax FROM gslmapping WHERE sllocaltax = 'PHLWT' AND CompanyID = '0010'"));
+            Assert.Equal("0011 PC880000, 0012 PC880000", StandIn.Scalar("AcmeApp", "SELECT group_concat(CompanyID || ' ' || gslocaltax, ', ') FROM (SELECT * FROM gslmapping WHERE CompanyID IN ('0011', '0012') ORDER BY CompanyID)"));
             Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT DISTINCT State_EmployerID FROM W2StateLocal WHERE State = 'PA' AND SLType = 'S' AND CalYr = '2025'"));
             Assert.Equal("88-123456", StandIn.Scalar("AcmeApp", "SELECT CpnyTaxNbr FROM Deduction WHERE DedId = 'PASIT'"));
             Assert.Equal("PHL-4417", StandIn.Scalar("AcmeApp", "SELECT LOCALID FROM GSLOCALIDS WHERE LOCALITY = 'PHILADELPHIA' AND COMPANYID = '0010'"));
@@ -175,8 +178,9 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             object[] types = null;
-            XDocument xml = null;
+            XDocument xml = null, ended = null;
             string[] filings = null;
+            object excluded = null;
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -214,6 +218,22 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
                     filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
+                    // E004, who left in August, with SUTA rows (7,500 + 7,500 + 9,000) over the 22,500
+                    // of his year-end row, exported again.
+                    StandIn.Scalar("AcmeApp", "INSERT INTO gsSutaInfo (CpnyID, EmployeeId, EmployeeEndDate, RptYr, RptQtr, QTDFICAWages, YTDFICAWages) VALUES ('0010', 'E004', '2025-08-29', 2025, 1, 7500, 7500), ('0010', 'E004', '2025-08-29', 2025, 2, 7500, 15000), ('0010', 'E004', '2025-08-29', 2025, 3, 9000, 24000), ('0010', 'E004', '2025-08-29', 2025, 4, 0, 22500)");
+                    var export = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Export");
+                    export.WizSetupPage(NavigationDirection.Forward);
+                    export.WizLeavingPage(NavigationDirection.Forward);
+                    StandIn.Scalar("AcmeApp", "DELETE FROM gsSutaInfo WHERE EmployeeId = 'E004'");
+                    ended = XDocument.Load(State(w).ExportXMLPath);
+                    // The import again with unmapped vendors excluded and no threshold, then as chosen
+                    // above (for the gs1099 rows checked below).
+                    var import = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Ten99SolImport");
+                    State(w).Ten99ExcludeUnmapped = State(w).Ten99IncludeUnderThreshhold = true;
+                    import.WizSetupPage(NavigationDirection.Forward);
+                    excluded = StandIn.Scalar("AcmeApp", "SELECT group_concat(VendorID, ' ') FROM (SELECT VendorID FROM gs1099 ORDER BY VendorID)");
+                    State(w).Ten99ExcludeUnmapped = State(w).Ten99IncludeUnderThreshhold = false;
+                    import.WizSetupPage(NavigationDirection.Forward);
                 }
             });
             Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "NineForty", "Export", "FileListing" }, pages);
@@ -222,6 +242,9 @@ namespace Syvetix.Tests
             // first quarter; E003's fourth-quarter row (12,500) is 2,500 short of its 15,000, which
             // goes to its empty quarters 1-3 (833.33 each: 5.00), so the fourth takes 4,500 (27.00).
             Assert.Equal(new[] { "89.00", "5.00", "5.00", "27.00" }, xml.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
+            // E004's 1,500 excess comes off the three quarters he worked (7,000 + 7,000 + 8,500), not
+            // the fourth: his first 7,000 adds 42.00 to the first quarter, the fourth keeps 27.00.
+            Assert.Equal(new[] { "131.00", "5.00", "5.00", "27.00" }, ended.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             // The 940's company fields: total payments 165,000, 144,000 over the 7,000 limit, no line 9.
             var f940 = xml.Root.Element("Company").Element("Company940Info");
             Assert.Equal("165000.00 144000.00 0.00 27.00", string.Join(" ", new[] { "TotalPayments", "PaymentsMoreThan7000", "FUTATaxAllIncrease", "QuarterFUTALiability4" }.Select(n => Value(f940, n))));
@@ -243,6 +266,9 @@ namespace Syvetix.Tests
             Assert.Equal("5KA12", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'Ten99TCCNumber'"));
             Assert.Equal("payroll@acme.example", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'CompanyEmail'"));
             Assert.Equal(3, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT COUNT(*) FROM gs1099")));
+            // With unmapped vendors excluded, the landlord (class RENT, no map) is skipped and the
+            // vendors after him still load: the repairs, kept as no threshold applies.
+            Assert.Equal("V1001 V1002 V1004", excluded);
         }
 
         /// <summary>
@@ -463,6 +489,8 @@ namespace Syvetix.Tests
         {
             string sql = Path.Combine(StandIn.NewFolder(), "update.sql");
             File.WriteAllText(sql, "CREATE TABLE gsUpdateCheck (Applied int)\nGO\nINSERT INTO gsUpdateCheck VALUES (1)\nGO\n");
+            string admin = Path.Combine(StandIn.NewFolder(), "admin.sql");
+            File.WriteAllText(admin, "CREATE TABLE gsUpdateAdmin (SysAdmin int)\nGO\nINSERT INTO gsUpdateAdmin VALUES (IS_SRVROLEMEMBER('sysadmin'))\nGO\n");
             object portion = null;
             ArrayList files = null, names = null;
             bool registered = false;
@@ -484,6 +512,12 @@ namespace Syvetix.Tests
                 portion = w.GetNextPageOfPortion(2025, "W2", "TypeYear");
                 Assert.Equal("FedW2Pin", ((WizardPage)portion).Name);
                 }
+                // Signed in as the payroll login, the update script runs as sa, with the password given.
+                using (var p = new SolEFileWizard.SolEFileWizard())
+                {
+                    p.Init(new[] { "SOLOMON60", "False", StandIn.Server, "AcmeApp", "payroll", "Payroll1", "0010" });
+                    p.RunNewSQL(admin, StandIn.AdminPassword);
+                }
             });
             Assert.Empty(captions);
             Assert.Equal(4, w2);
@@ -492,6 +526,7 @@ namespace Syvetix.Tests
             Assert.True(registered);
             Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT Applied FROM gsUpdateCheck")));
             Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("BirchApp", "SELECT Applied FROM gsUpdateCheck")));
+            Assert.Equal(1, Convert.ToInt32(StandIn.Scalar("AcmeApp", "SELECT SysAdmin FROM gsUpdateAdmin")));
             int at = names.IndexOf("W2Federal.dat");
             string dump = Unzip((byte[])files[at]);
             Assert.StartsWith("EmpId\tCalYr\tFedWages", dump);
