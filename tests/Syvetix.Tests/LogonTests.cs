@@ -51,6 +51,7 @@ namespace Syvetix.Tests
         {
             ClearCurrentCompany("AcmeApp");
             string[] listed = null;
+            bool selectAfterRelisting = true;
             var captions = UiDriver.Run(() =>
             {
                 using (Form1 form = new Form1(new string[0]))
@@ -66,10 +67,15 @@ namespace Syvetix.Tests
                     for (int i = 0; i < listed.Length; i++)
                         listed[i] = ((ListItem)list.Items[i]).name + "/" + ((ListItem)list.Items[i]).thevalue;
                     list.SelectedIndex = Array.IndexOf(listed, "0010/AcmeApp");
+                    // Get Companies again clears the selection, and Select Company with it (Select on no company threw).
+                    UiDriver.Call(form, "btnGetCompanies_Click", null, EventArgs.Empty);
+                    selectAfterRelisting = form.Controls.Find("btnSelect", true)[0].Enabled;
+                    list.SelectedIndex = Array.IndexOf(listed, "0010/AcmeApp");
                     UiDriver.Call(form, "btnSelect_Click", form.Controls.Find("btnSelect", true)[0], EventArgs.Empty);
                 }
             });
             Assert.Equal(new[] { "0010/AcmeApp", "0020/BirchApp", "0030/AcmeOld" }, listed);
+            Assert.False(selectAfterRelisting);
             Assert.Equal(NoCenter, captions);
             string theme = File.ReadAllText(Path.Combine(center, "wintheme.dat"));
             Assert.Contains("<MasterSkin>" + Crypto.CryptIt(StandIn.Server) + "</MasterSkin>", theme);
@@ -90,6 +96,8 @@ namespace Syvetix.Tests
         public void RetypedCredentialsAreUsedAfterAFailedTry()
         {
             int listed = 0;
+            bool closed = false;
+            GeneralProperties.GSCCorePath = StandIn.NewFolder();
             var captions = UiDriver.Run(() =>
             {
                 using (Form1 form = new Form1(new string[0]))
@@ -101,11 +109,18 @@ namespace Syvetix.Tests
                     UiDriver.Call(form, "btnGetCompanies_Click", null, EventArgs.Empty);
                     UiDriver.SetText(form, "txtPassword", StandIn.AdminPassword);
                     UiDriver.Call(form, "btnGetCompanies_Click", null, EventArgs.Empty);
-                    listed = ((ListBox)form.Controls.Find("listCompanies", true)[0]).Items.Count;
+                    ListBox list = (ListBox)form.Controls.Find("listCompanies", true)[0];
+                    listed = list.Items.Count;
+                    // A company whose application database is gone fails the version check, which closes
+                    // the logon it hid (it ran on with no window).
+                    list.SelectedItem = new ListItem("0030", "AcmeOld");
+                    UiDriver.Call(form, "btnSelect_Click", form.Controls.Find("btnSelect", true)[0], EventArgs.Empty);
+                    closed = form.IsDisposed;
                 }
             });
-            Assert.Equal(new[] { "Error Listing Companies" }, captions);
+            Assert.Equal(new[] { "Error Listing Companies", "Version Error" }, captions);
             Assert.Equal(3, listed);
+            Assert.True(closed);
         }
 
         [Fact]
