@@ -52,7 +52,7 @@ namespace Syvetix.SolEFileWizard
         }
 
         /// <summary>
-        /// Runs on every visit, so both lists are rebuilt each time.
+        /// Runs on every visit, so the lists are rebuilt each time.
         /// </summary>
         void Init()
         {
