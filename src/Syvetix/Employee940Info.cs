@@ -249,13 +249,14 @@ namespace Syvetix
                 }
                 else
                 {
+                    int activeQuarters = employeeInfo.employeeEndQuarter == 0 ? 4 : employeeInfo.employeeEndQuarter;
                     if (emptyQTRS.Count > 0)
                     {
-                        // An excess is taken evenly from the non-empty quarters;
-                        // e.g. -300 with one empty quarter lowers the other three
-                        // by 100 each.
-                        decimal dividedDifference = (decimal)(differenceAmount / (decimal)(4 - emptyQTRS.Count));
-                        for (int i = 1; i < 5; i++)
+                        // An excess is taken evenly from the non-empty quarters the
+                        // employee was active in; e.g. -300 with one empty quarter of
+                        // four lowers the other three by 100 each.
+                        decimal dividedDifference = (decimal)(differenceAmount / (decimal)(activeQuarters - emptyQTRS.Count));
+                        for (int i = 1; i <= activeQuarters; i++)
                         {
                             if (!emptyQTRS.Contains(i))
                             {
@@ -282,7 +283,6 @@ namespace Syvetix
                     {
                         // Reached only when no counted quarter is zero, so the
                         // quarters the employee was active in share the excess equally.
-                        int activeQuarters = employeeInfo.employeeEndQuarter == 0 ? 4 : employeeInfo.employeeEndQuarter;
                         decimal equalAmount = differenceAmount / activeQuarters;
                         employeeInfo.qtr1FICA += equalAmount;
                         if (activeQuarters > 1) employeeInfo.qtr2FICA += equalAmount;

@@ -178,9 +178,13 @@ namespace Syvetix.Tests
         {
             var pages = new List<string>();
             object[] types = null;
-            XDocument xml = null, ended = null;
+            XDocument xml = null, ended = null, emptyFirst = null;
             string[] filings = null;
             object excluded = null;
+            bool overrideForMisc = true;
+            string restoredType = null;
+            // The lawyer's box 1 as well, mapped below to the same MISC box 10 as his box 7.
+            StandIn.Scalar("AcmeApp", "UPDATE AP_Balances SET CyBox00 = 1500 WHERE VendID = 'V1001'");
             var captions = UiDriver.Run(() =>
             {
                 using (var w = Open("AcmeApp", "0010"))
@@ -211,6 +215,7 @@ namespace Syvetix.Tests
                     var boxes = (DataTable)UiDriver.Field(Page(w), "boxmaptable");
                     boxes.Rows.Add("NEC", "Box7", "BOX1");
                     boxes.Rows.Add("MISC", "Box7", "BOX10");
+                    boxes.Rows.Add("MISC", "Box1", "BOX10");
                     pages.Add(Next(w));
                     pages.Add(Next(w));
                     Get<RadioButton>(Page(w), "noallincrease").Checked = true;
@@ -226,6 +231,12 @@ namespace Syvetix.Tests
                     export.WizLeavingPage(NavigationDirection.Forward);
                     StandIn.Scalar("AcmeApp", "DELETE FROM gsSutaInfo WHERE EmployeeId = 'E004'");
                     ended = XDocument.Load(State(w).ExportXMLPath);
+                    // Again with his first quarter empty (0 + 12,000 + 12,000 over the 22,500).
+                    StandIn.Scalar("AcmeApp", "INSERT INTO gsSutaInfo (CpnyID, EmployeeId, EmployeeEndDate, RptYr, RptQtr, QTDFICAWages, YTDFICAWages) VALUES ('0010', 'E004', '2025-08-29', 2025, 1, 0, 0), ('0010', 'E004', '2025-08-29', 2025, 2, 12000, 12000), ('0010', 'E004', '2025-08-29', 2025, 3, 12000, 24000), ('0010', 'E004', '2025-08-29', 2025, 4, 0, 22500)");
+                    export.WizSetupPage(NavigationDirection.Forward);
+                    export.WizLeavingPage(NavigationDirection.Forward);
+                    StandIn.Scalar("AcmeApp", "DELETE FROM gsSutaInfo WHERE EmployeeId = 'E004'");
+                    emptyFirst = XDocument.Load(State(w).ExportXMLPath);
                     // The import again with unmapped vendors excluded and no threshold, then as chosen
                     // above (for the gs1099 rows checked below).
                     var import = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Ten99SolImport");
@@ -234,8 +245,17 @@ namespace Syvetix.Tests
                     excluded = StandIn.Scalar("AcmeApp", "SELECT group_concat(VendorID, ' ') FROM (SELECT VendorID FROM gs1099 ORDER BY VendorID)");
                     State(w).Ten99ExcludeUnmapped = State(w).Ten99IncludeUnderThreshhold = false;
                     import.WizSetupPage(NavigationDirection.Forward);
+                    // A saved default type set up again on its page: MISC is no override, NEC is chosen.
+                    var defaultType = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Ten99SolDefaults");
+                    State(w).Ten99DefaultType = "MISC";
+                    defaultType.WizSetupPage(NavigationDirection.Forward);
+                    overrideForMisc = Get<RadioButton>(defaultType, "newyes").Checked;
+                    State(w).Ten99DefaultType = "NEC";
+                    defaultType.WizSetupPage(NavigationDirection.Forward);
+                    restoredType = Get<RadioButton>(defaultType, "newyes").Checked + " " + Get<ComboBox>(defaultType, "newtype").SelectedItem;
                 }
             });
+            StandIn.Scalar("AcmeApp", "UPDATE AP_Balances SET CyBox00 = 0 WHERE VendID = 'V1001'");
             Assert.Equal(new[] { "Ten99BasicInfo", "Ten99Source", "Ten99SolDefaults", "Ten99SolDefaultBoxMap", "Ten99SolOptions", "Ten99SolClassMap", "Ten99SolBoxMap", "Ten99SolImport", "NineForty", "Export", "FileListing" }, pages);
             // 940: each quarter's FUTA, 0.6% of the first 7,000 of each employee's wages. Every
             // employee is balanced to the year-end wages: E001 and E002 fill their 7,000 in the
@@ -245,6 +265,9 @@ namespace Syvetix.Tests
             // E004's 1,500 excess comes off the three quarters he worked (7,000 + 7,000 + 8,500), not
             // the fourth: his first 7,000 adds 42.00 to the first quarter, the fourth keeps 27.00.
             Assert.Equal(new[] { "131.00", "5.00", "5.00", "27.00" }, ended.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
+            // With his first quarter empty the excess comes off the second and third: his 7,000 in
+            // the second (42.00), nothing taken from the fourth.
+            Assert.Equal(new[] { "89.00", "47.00", "5.00", "27.00" }, emptyFirst.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             // The 940's company fields: total payments 165,000, 144,000 over the 7,000 limit, no line 9.
             var f940 = xml.Root.Element("Company").Element("Company940Info");
             Assert.Equal("165000.00 144000.00 0.00 27.00", string.Join(" ", new[] { "TotalPayments", "PaymentsMoreThan7000", "FUTATaxAllIncrease", "QuarterFUTALiability4" }.Select(n => Value(f940, n))));
@@ -257,10 +280,11 @@ namespace Syvetix.Tests
             // The 1099-MISC e-filing needs a product item the registration service does not grant.
             Assert.Empty(filings);
             Assert.Empty(captions);
-            // The consultant's box 7 goes to NEC box 1, the lawyer's to MISC box 10, the unmapped
-            // landlord's box 1 by the default map; the repairs below the threshold are left out.
+            // The consultant's box 7 goes to NEC box 1, the lawyer's boxes 7 and 1 add up in MISC box
+            // 10, the unmapped landlord's box 1 by the default map; the repairs below the threshold
+            // are left out.
             Assert.Equal("NEC 7200 SSN", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 || ' ' || TINType FROM gs1099 WHERE VendorID = 'V1002'"));
-            Assert.Equal("MISC 18500", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX10 FROM gs1099 WHERE VendorID = 'V1001'"));
+            Assert.Equal("MISC 20000", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX10 FROM gs1099 WHERE VendorID = 'V1001'"));
             Assert.Equal("MISC 36000", StandIn.Scalar("AcmeApp", "SELECT Ten99Type || ' ' || BOX1 FROM gs1099 WHERE VendorID = 'V1003'"));
             // The Export page saves the options, and keeps the e-mail the first page saved.
             Assert.Equal("5KA12", StandIn.Scalar("AcmeApp", "SELECT ValueData FROM gsOptions WHERE CompanyId = '0010' AND Name = 'Ten99TCCNumber'"));
@@ -269,6 +293,8 @@ namespace Syvetix.Tests
             // With unmapped vendors excluded, the landlord (class RENT, no map) is skipped and the
             // vendors after him still load: the repairs, kept as no threshold applies.
             Assert.Equal("V1001 V1002 V1004", excluded);
+            Assert.False(overrideForMisc);
+            Assert.Equal("True NEC", restoredType);
         }
 
         /// <summary>

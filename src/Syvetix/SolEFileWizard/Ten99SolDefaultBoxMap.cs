@@ -9,6 +9,7 @@ using Syvetix;
 using Syvetix.Controls;
 using System.Data.SqlClient;
 using TalveNix.PeldaRelSpace;
+using Syvetix.GSUtils;
 
 namespace Syvetix.SolEFileWizard
 {
@@ -112,7 +113,8 @@ namespace Syvetix.SolEFileWizard
 			}
 			catch(Exception ex)
 			{
-				ex.ToString();
+				Logger.WriteToLog(ex, "Error getting the 1099 boxes");
+				VisualUtils.ShowError("The 1099 boxes could not be loaded, so no 1099 box can be chosen.", "Error Getting 1099 Boxes");
 			}
 		}
 

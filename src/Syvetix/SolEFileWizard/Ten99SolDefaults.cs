@@ -318,8 +318,8 @@ namespace Syvetix.SolEFileWizard
                 // Types must be loaded before the saved selection and enablement are applied, or
                 // the combo would be cleared after they are set.
                 LoadDropDowns();		// make sure 1099 types are loaded...
-                newyes.Checked = (state.Ten99DefaultType == null || state.Ten99DefaultType == "" || state.Ten99DefaultType == "MISC");
-                newtype.SelectedText = state.Ten99DefaultType;
+                newyes.Checked = !(state.Ten99DefaultType == null || state.Ten99DefaultType == "" || state.Ten99DefaultType == "MISC");
+                newtype.SelectedItem = state.Ten99DefaultType;
                 rbYesRemapBoxes.Checked = state.Ten99RemapDefaultBoxes;
                 rbUseMain.Checked = state.Ten99AddressSource == "Main";
 

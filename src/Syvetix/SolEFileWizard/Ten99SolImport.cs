@@ -180,7 +180,7 @@ namespace Syvetix.SolEFileWizard
 
         /// <summary>
         /// Loads each eligible vendor's yearly box amounts into gs1099, one row per vendor and
-        /// company balance row. Errors are logged here and not rethrown.
+        /// company balance row. Errors are logged here and rethrown for the caller to show.
         /// </summary>
         private void Get1099InforFromSolCompany() {
             has1099Vendors = false;
@@ -344,6 +344,15 @@ namespace Syvetix.SolEFileWizard
                                                     continue;
                                                 }
                                             }
+                                            // Source boxes mapped to the same 1099 box add up
+                                            // in it.
+                                            if (htBoxAmt.ContainsKey(tenNinetyBox)) {
+                                                amt = (decimal.Parse(htBoxAmt[tenNinetyBox].ToString()) + decimal.Parse(amt)).ToString();
+                                                htBoxAmt[tenNinetyBox] = amt;
+                                                if (tenNinetyBox == "BOX17A")
+                                                    htBoxAmt["Ten99State"] = amt;
+                                                continue;
+                                            }
                                             htBoxAmt.Add(tenNinetyBox, amt);
                                             colNames += tenNinetyBox + ", ";
                                             // The BOX17A amount is stored a second time as the
@@ -438,6 +447,7 @@ namespace Syvetix.SolEFileWizard
 
             } catch (Exception e) {
                 Logger.WriteToLog("Error Getting 1099 info", e);
+                throw;
             }
         }
 
