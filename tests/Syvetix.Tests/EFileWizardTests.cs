@@ -52,6 +52,14 @@ namespace Syvetix.Tests
             Assert.Empty(state.FilingInfos);
             Assert.Equal("Pat Jones", state.AtlasEFilings[0].ContactName);
         }
+
+        [Fact]
+        public void ACatalogueRowIsTakenOnlyForAFrequencyItLists()
+        {
+            // US-NC withholding has a row for quarterly and semi-weekly payers and one for monthly ones.
+            Assert.Equal(206, new AtlasEFiling("US-NC", "Withholding", "Monthly", new DateTime(2025, 10, 1), new DateTime(2025, 10, 31)).AtlasID);
+            Assert.False(new AtlasEFiling("US-NC", "Withholding", "Weekly", new DateTime(2025, 10, 1), new DateTime(2025, 10, 31)).IsValid);
+        }
     
         [Fact]
         public void AFilingBuildsFromTheListingAndItsSubmissionOpensTheSubmitterWizard()

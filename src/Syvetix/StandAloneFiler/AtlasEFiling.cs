@@ -149,10 +149,11 @@ namespace Syvetix.StandAloneFiler
                 for (int i = 0; i < filingInfoMatches.Length; i++)
                 {
                     // Every matching row overwrites the fields, so when several rows qualify the
-                    // last one in catalogue order wins. Contains is a substring test, so a
-                    // frequency like "Monthly" also matches a row listing "Semi-Monthly". A null
-                    // paymentFrequency only matches rows marked "any".
-                    if (filingInfoMatches[i].OnlyNeededIfPaymentFrequencyIs == "any" || (paymentFrequency != null && filingInfoMatches[i].OnlyNeededIfPaymentFrequencyIs.Contains(paymentFrequency)))
+                    // last one in catalogue order wins. A row lists its frequencies comma
+                    // separated, and the frequency must be one of them, so "Monthly" does not
+                    // match a row listing "Semi-Monthly". A null paymentFrequency only matches
+                    // rows marked "any".
+                    if (filingInfoMatches[i].OnlyNeededIfPaymentFrequencyIs == "any" || (paymentFrequency != null && filingInfoMatches[i].OnlyNeededIfPaymentFrequencyIs.Split(',').Select(s => s.Trim()).Contains(paymentFrequency)))
                     {
                         AtlasID = filingInfoMatches[i].EFilingID;
                         SubmissionType = filingInfoMatches[i].AssociatedEPaymentID == 0 ? SubmissionType.Filing : SubmissionType.FilingAndPayment;
