@@ -147,7 +147,7 @@ namespace Syvetix.Tests
             new GALVADORStandardBuilder().Build(eFiling, payroll, (ticks, total) => { }, dir);
             string media = Path.Combine(dir, "cd-drive");
             Directory.CreateDirectory(media);
-            string label = null, mailing = null, forms = null;
+            string label = null, caption = null, mailing = null, forms = null;
             UiDriver.Run(() =>
             {
                 SubmitterWizard form = new SubmitterWizard(Registration, dir);
@@ -159,6 +159,7 @@ namespace Syvetix.Tests
                 Find(form, "tbFolder").Text = media;
                 wizard.ClickNextButton();
                 label = Find(form, "richMedia").Text;
+                caption = Find(form, "labelMedia").Text;
                 mailing = Find(form, "richMailing").Text;
                 wizard.ClickNextButton();
                 forms = Find(form, "tbForms").Text;
@@ -166,6 +167,7 @@ namespace Syvetix.Tests
             });
             Assert.Single(Directory.GetFiles(media));
             Assert.Contains("Federal 941 Summary", label);
+            Assert.Equal("Recordable CD Label", caption);
             Assert.Contains("Ogden UT 84201-0005", mailing);
             Assert.Contains("Form 941 signature page", forms);
         }

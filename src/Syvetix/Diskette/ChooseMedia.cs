@@ -110,6 +110,8 @@ namespace Syvetix.Diskette
 			// The combo shows the format string, which is also the lookup key.
 			ws.SelectedEFileOption = (Syvetix.StandAloneFiler.EFileOption) lookup[this.comboMedia.SelectedItem.ToString()];
 			ws.MediaType = this.comboMedia.Text;
+			// The wording the later pages show for it, as for a single format.
+			ws.MediaText = ws.MediaType == "CD" ? "Recordable CD" : "Diskette";
 		}//SelectedIndexChanged
 	}//class
 }//namespace
