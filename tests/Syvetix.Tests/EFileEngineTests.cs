@@ -214,6 +214,15 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void ALateSouthCarolinaWithholdingPaymentIsRefusedWithItsFiling()
+        {
+            var sc = Choose<System.Collections.IEnumerable>("GetValidators", SubmissionType.FilingAndPayment, "Withholding", "US-SC").OfType<SC_Validator>().Single();
+            var errors = sc.Validate(Payroll(), SubmissionType.FilingAndPayment, SourceWorkspaceType.PTM, 0, "Withholding", "US-SC", 0, new DateTime(2025, 1, 1), new DateTime(2025, 3, 31), "C1", "Keystone Widgets Inc", null, null, null, false);
+
+            Assert.Equal(3042, errors.Single().ErrorID);
+        }
+
+        [Fact]
         public void TheFilingTeamValidatesApprovesBuildsAndCancels()
         {
             var validation = GALVADORCore.ValidateForGALVADORBuildAndSubmit(Payroll(), SubmissionType.Filing, 102, Q4Start, Q4End, Q4End, 1, 1, "T1", SourceWorkspaceType.GSC, 9, 1, Q4End);

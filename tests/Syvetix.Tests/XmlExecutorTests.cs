@@ -85,6 +85,15 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void APatternCheckReportsTheSeverityTheSpecGives()
+        {
+            EFileCreatorText creator;
+            Run("<ForEachSubmitter><Field><ValidateRegEx RegEx=\"^[0-9]{9}$\" value=\"The EIN is not 9 digits.\" Severity=\"Warning\">12-345</ValidateRegEx></Field></ForEachSubmitter>", out creator);
+
+            Assert.Equal("The EIN is not 9 digits. Warning", creator.Errors.Select(e => e.Message + " " + e.Severity).Single());
+        }
+
+        [Fact]
         public void VariablesAreFoundFirstAndUnknownMethodsAreReported()
         {
             EFileCreatorText creator;

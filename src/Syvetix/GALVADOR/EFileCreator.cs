@@ -2385,9 +2385,8 @@ namespace Syvetix.GALVADOR
                 // The field reported in the error is the last column read through Get, not
                 // necessarily the one validated here.
                 string field = LastGetValue;
-                // The Severity parameter is not used. Every failure here is recorded as
-                // FatalFileError.
-                Errors.Add(new GALVADORError(value, GALVADORErrorType.DataMapping, GALVADORErrorSeverity.FatalFileError, GetString("CompanyID"), GetEmployeeOrVendorID(), GetFriendlyEmployeeOrCompany(), field, null, ErrorID));
+                // The spec's Severity names the error's severity (FatalFileError by default).
+                Errors.Add(new GALVADORError(value, GALVADORErrorType.DataMapping, (GALVADORErrorSeverity)Enum.Parse(typeof(GALVADORErrorSeverity), Severity.ToString()), GetString("CompanyID"), GetEmployeeOrVendorID(), GetFriendlyEmployeeOrCompany(), field, null, ErrorID));
             }
 
             return Text;

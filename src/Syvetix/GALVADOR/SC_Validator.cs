@@ -5,7 +5,8 @@ using Syvetix.GALVADOR.GALVADORCommon.GALVADORWebServiceSpace;
 namespace Syvetix.GALVADOR
 {
     /// <summary>
-    /// South Carolina checks for any submission or tax type; only withholding payments are checked.
+    /// South Carolina checks for any submission or tax type; only withholding payments, alone or with
+    /// the filing, are checked.
     /// </summary>
     public class SC_Validator : IEFPValidator
     {
@@ -33,7 +34,7 @@ namespace Syvetix.GALVADOR
         {
             List<GALVADORError> result = new List<GALVADORError>(); 
 
-            if (submissionType == SubmissionType.Payment && atlasType == "Withholding")
+            if ((submissionType == SubmissionType.Payment || submissionType == SubmissionType.FilingAndPayment) && atlasType == "Withholding")
                 CheckIfStateWillStillAcceptThisPayment(reportingPeriodEnd, companyID, companyName, result);
 
             return result;
