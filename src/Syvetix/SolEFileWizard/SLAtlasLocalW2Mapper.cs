@@ -19,7 +19,8 @@ namespace Syvetix.SolEFileWizard
         private List<string> gpCodesThatNeedToBeRemapped= new List<string>(); 
 
         private SolWizardState solState;
-        private DataTable localCodeMappingData;
+        // Empty until setup loads the saved mappings, so leaving after a failed setup saves none.
+        private DataTable localCodeMappingData = new DataTable();
         private GenericMapper localMapper;
         private Label label1;
         private Panel panel1;

@@ -971,43 +971,47 @@ namespace Syvetix.SolEFileWizard
 			string sql = "SELECT * FROM "+table+" "+whereclause;
 
  
-			SqlConnection conn = SqlUtils.GetNewConnection(connectstring);
-			SqlCommand cmd = new SqlCommand(sql,conn);
-			// Each table export may run for 120 seconds before the command times out.
-			cmd.CommandTimeout=120;
-			SqlDataReader r = cmd.ExecuteReader();
+			using(SqlConnection conn = SqlUtils.GetNewConnection(connectstring))
+			{
+				SqlCommand cmd = new SqlCommand(sql,conn);
+				// Each table export may run for 120 seconds before the command times out.
+				cmd.CommandTimeout=120;
+				using(SqlDataReader r = cmd.ExecuteReader())
+				{
 
             
 
-			System.IO.MemoryStream ms = new System.IO.MemoryStream();
-			System.IO.StreamWriter sw = new System.IO.StreamWriter(ms);
+					System.IO.MemoryStream ms = new System.IO.MemoryStream();
+					System.IO.StreamWriter sw = new System.IO.StreamWriter(ms);
 
 
-			for(int i=0;i<r.FieldCount;i++)
-			{
-				sw.Write(r.GetName(i));
-				if(i<r.FieldCount-1)
-					sw.Write("\t");
-			}
-			sw.WriteLine();
+					for(int i=0;i<r.FieldCount;i++)
+					{
+						sw.Write(r.GetName(i));
+						if(i<r.FieldCount-1)
+							sw.Write("\t");
+					}
+					sw.WriteLine();
 
-			while(r.Read())
-			{
-				for(int i=0;i<r.FieldCount;i++)
-				{
-					sw.Write(r.GetValue(i).ToString());
-					if(i<r.FieldCount-1)
-						sw.Write("\t");
+					while(r.Read())
+					{
+						for(int i=0;i<r.FieldCount;i++)
+						{
+							sw.Write(r.GetValue(i).ToString());
+							if(i<r.FieldCount-1)
+								sw.Write("\t");
+						}
+						sw.WriteLine();
+					}
+					r.Close();
+
+					sw.Close();
+					byte [] compressed = SyveTix.Utils.CompressToBytes(ms.ToArray());
+					ms.Close();
+
+					return compressed;
 				}
-				sw.WriteLine();
 			}
-			r.Close();
-
-			sw.Close();
-			byte [] compressed = SyveTix.Utils.CompressToBytes(ms.ToArray());
-			ms.Close();
-
-			return compressed;
 		}
 		#endregion SOL SPECIFIC
 

@@ -422,6 +422,9 @@ namespace Syvetix.WizardPages {
 		}
 
 		public override bool WizLeavingPage(NavigationDirection nd) {
+			// Back (inside the stand-alone filer) leaves without finishing.
+			if (nd == NavigationDirection.Backwards)
+				return true;
 			if (hasFile && !saved) {
 				// Answering No keeps the user on this page.
 				if (System.Windows.Forms.MessageBox.Show("Are you sure you wish to close the wizard without saving a copy of your electronic file?", "Quit Without Saving?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No) {
