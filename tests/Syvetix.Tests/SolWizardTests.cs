@@ -223,20 +223,20 @@ namespace Syvetix.Tests
                     pages.Add(Next(w));
                     xml = XDocument.Load(State(w).ExportXMLPath);
                     filings = ((Syvetix.StandAloneFiler.StandAloneFilerWizardState)((Syvetix.StandAloneFiler.StandAloneFiler)UiDriver.Field(UiDriver.Field(w, "swf"), "saf")).GetState()).AtlasEFilings.Select(e => e.Jurisdiction + " " + e.Type).ToArray();
-                    // E004, who left in August, with SUTA rows (7,500 + 7,500 + 9,000) over the 22,500
+                    // E004, who left in August, with SUTA rows for his three quarters over the 22,500
                     // of his year-end row, exported again.
-                    StandIn.Scalar("AcmeApp", "INSERT INTO gsSutaInfo (CpnyID, EmployeeId, EmployeeEndDate, RptYr, RptQtr, QTDFICAWages, YTDFICAWages) VALUES ('0010', 'E004', '2025-08-29', 2025, 1, 7500, 7500), ('0010', 'E004', '2025-08-29', 2025, 2, 7500, 15000), ('0010', 'E004', '2025-08-29', 2025, 3, 9000, 24000), ('0010', 'E004', '2025-08-29', 2025, 4, 0, 22500)");
                     var export = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Export");
-                    export.WizSetupPage(NavigationDirection.Forward);
-                    export.WizLeavingPage(NavigationDirection.Forward);
-                    StandIn.Scalar("AcmeApp", "DELETE FROM gsSutaInfo WHERE EmployeeId = 'E004'");
-                    ended = XDocument.Load(State(w).ExportXMLPath);
-                    // Again with his first quarter empty (0 + 12,000 + 12,000 over the 22,500).
-                    StandIn.Scalar("AcmeApp", "INSERT INTO gsSutaInfo (CpnyID, EmployeeId, EmployeeEndDate, RptYr, RptQtr, QTDFICAWages, YTDFICAWages) VALUES ('0010', 'E004', '2025-08-29', 2025, 1, 0, 0), ('0010', 'E004', '2025-08-29', 2025, 2, 12000, 12000), ('0010', 'E004', '2025-08-29', 2025, 3, 12000, 24000), ('0010', 'E004', '2025-08-29', 2025, 4, 0, 22500)");
-                    export.WizSetupPage(NavigationDirection.Forward);
-                    export.WizLeavingPage(NavigationDirection.Forward);
-                    StandIn.Scalar("AcmeApp", "DELETE FROM gsSutaInfo WHERE EmployeeId = 'E004'");
-                    emptyFirst = XDocument.Load(State(w).ExportXMLPath);
+                    Func<int, int, int, XDocument> exportWithE004 = (q1, q2, q3) =>
+                    {
+                        StandIn.Scalar("AcmeApp", string.Format("INSERT INTO gsSutaInfo (CpnyID, EmployeeId, EmployeeEndDate, RptYr, RptQtr, QTDFICAWages, YTDFICAWages) VALUES ('0010', 'E004', '2025-08-29', 2025, 1, {0}, {0}), ('0010', 'E004', '2025-08-29', 2025, 2, {1}, {3}), ('0010', 'E004', '2025-08-29', 2025, 3, {2}, {4}), ('0010', 'E004', '2025-08-29', 2025, 4, 0, 22500)", q1, q2, q3, q1 + q2, q1 + q2 + q3));
+                        export.WizSetupPage(NavigationDirection.Forward);
+                        export.WizLeavingPage(NavigationDirection.Forward);
+                        StandIn.Scalar("AcmeApp", "DELETE FROM gsSutaInfo WHERE EmployeeId = 'E004'");
+                        return XDocument.Load(State(w).ExportXMLPath);
+                    };
+                    ended = exportWithE004(7500, 7500, 9000);
+                    // Again with his first quarter empty.
+                    emptyFirst = exportWithE004(0, 12000, 12000);
                     // The import again with unmapped vendors excluded and no threshold, then as chosen
                     // above (for the gs1099 rows checked below).
                     var import = (WizardPage)UiDriver.Call(UiDriver.Field(w, "swf"), "GetCachedPage", "Ten99SolImport");
@@ -265,8 +265,8 @@ namespace Syvetix.Tests
             // E004's 1,500 excess comes off the three quarters he worked (7,000 + 7,000 + 8,500), not
             // the fourth: his first 7,000 adds 42.00 to the first quarter, the fourth keeps 27.00.
             Assert.Equal(new[] { "131.00", "5.00", "5.00", "27.00" }, ended.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
-            // With his first quarter empty the excess comes off the second and third: his 7,000 in
-            // the second (42.00), nothing taken from the fourth.
+            // With his first quarter empty (0 + 12,000 + 12,000) the excess comes off the second and
+            // third: his 7,000 in the second (42.00), nothing taken from the fourth.
             Assert.Equal(new[] { "89.00", "47.00", "5.00", "27.00" }, emptyFirst.Root.Element("Company").Element("Liabilities").Elements().Select(l => Value(l, "LiabilityAmount")));
             // The 940's company fields: total payments 165,000, 144,000 over the 7,000 limit, no line 9.
             var f940 = xml.Root.Element("Company").Element("Company940Info");
